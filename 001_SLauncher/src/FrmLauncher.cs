@@ -17,7 +17,7 @@ using System.Runtime.InteropServices;
 using SLauncher.DataSets;
 using SLauncher.Classes;
 using System.Resources;
-using Languages;
+using SLauncher.Languages;
 
 namespace SLauncher
 {
@@ -1135,8 +1135,8 @@ namespace SLauncher
                     {
                         try
                         {
-                            tabs[0].Desc = ResText.Internet;
-                            tabs[1].Desc = ResText.App;
+                            DBTools.GetTabRow(0).Description = ResText.Internet;
+                            DBTools.GetTabRow(1).Description = ResText.App;
                         }
                         catch { }
                     }

@@ -1,4 +1,4 @@
-namespace SLauncher.Properties {
+namespace SLauncher.Languages {
     using System;
     
     
@@ -48,6 +48,24 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string AddMusicTab {
+            get {
+                return ResourceManager.GetString("AddMusicTab", resourceCulture);
+            }
+        }
+        
+        internal static string AddNewItem {
+            get {
+                return ResourceManager.GetString("AddNewItem", resourceCulture);
+            }
+        }
+        
+        internal static string AddSeparator {
+            get {
+                return ResourceManager.GetString("AddSeparator", resourceCulture);
+            }
+        }
+        
         internal static string AddSkins {
             get {
                 return ResourceManager.GetString("AddSkins", resourceCulture);
@@ -60,9 +78,27 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string AddTabIcon {
+            get {
+                return ResourceManager.GetString("AddTabIcon", resourceCulture);
+            }
+        }
+        
         internal static string Advanced {
             get {
                 return ResourceManager.GetString("Advanced", resourceCulture);
+            }
+        }
+        
+        internal static string AllFiles {
+            get {
+                return ResourceManager.GetString("AllFiles", resourceCulture);
+            }
+        }
+        
+        internal static string AlwaysOnTop {
+            get {
+                return ResourceManager.GetString("AlwaysOnTop", resourceCulture);
             }
         }
         
@@ -78,15 +114,33 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string App {
+            get {
+                return ResourceManager.GetString("App", resourceCulture);
+            }
+        }
+        
         internal static string Application {
             get {
                 return ResourceManager.GetString("Application", resourceCulture);
             }
         }
         
+        internal static string ApplicationFiles {
+            get {
+                return ResourceManager.GetString("ApplicationFiles", resourceCulture);
+            }
+        }
+        
         internal static string Arguments {
             get {
                 return ResourceManager.GetString("Arguments", resourceCulture);
+            }
+        }
+        
+        internal static string AssignThisTab {
+            get {
+                return ResourceManager.GetString("AssignThisTab", resourceCulture);
             }
         }
         
@@ -129,6 +183,12 @@ namespace SLauncher.Properties {
         internal static string Browse {
             get {
                 return ResourceManager.GetString("Browse", resourceCulture);
+            }
+        }
+        
+        internal static string BrowseFolder {
+            get {
+                return ResourceManager.GetString("BrowseFolder", resourceCulture);
             }
         }
         
@@ -198,6 +258,24 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string ConfigOnExe {
+            get {
+                return ResourceManager.GetString("ConfigOnExe", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurationExportedSuccessfully {
+            get {
+                return ResourceManager.GetString("ConfigurationExportedSuccessfully", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurationFiles {
+            get {
+                return ResourceManager.GetString("ConfigurationFiles", resourceCulture);
+            }
+        }
+        
         internal static string Contact {
             get {
                 return ResourceManager.GetString("Contact", resourceCulture);
@@ -231,6 +309,12 @@ namespace SLauncher.Properties {
         internal static string CouldNotOpenImage {
             get {
                 return ResourceManager.GetString("CouldNotOpenImage", resourceCulture);
+            }
+        }
+        
+        internal static string Crossfade {
+            get {
+                return ResourceManager.GetString("Crossfade", resourceCulture);
             }
         }
         
@@ -333,6 +417,12 @@ namespace SLauncher.Properties {
         internal static string ExecutingApplication {
             get {
                 return ResourceManager.GetString("ExecutingApplication", resourceCulture);
+            }
+        }
+        
+        internal static string Exit {
+            get {
+                return ResourceManager.GetString("Exit", resourceCulture);
             }
         }
         
@@ -486,9 +576,21 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string ImageFiles {
+            get {
+                return ResourceManager.GetString("ImageFiles", resourceCulture);
+            }
+        }
+        
         internal static string Import {
             get {
                 return ResourceManager.GetString("Import", resourceCulture);
+            }
+        }
+        
+        internal static string ImportConfiguration {
+            get {
+                return ResourceManager.GetString("ImportConfiguration", resourceCulture);
             }
         }
         
@@ -504,15 +606,33 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string Internet {
+            get {
+                return ResourceManager.GetString("Internet", resourceCulture);
+            }
+        }
+        
         internal static string InvalidConfiguration {
             get {
                 return ResourceManager.GetString("InvalidConfiguration", resourceCulture);
             }
         }
         
+        internal static string InvalidImageFormat {
+            get {
+                return ResourceManager.GetString("InvalidImageFormat", resourceCulture);
+            }
+        }
+        
         internal static string Italic {
             get {
                 return ResourceManager.GetString("Italic", resourceCulture);
+            }
+        }
+        
+        internal static string Key {
+            get {
+                return ResourceManager.GetString("Key", resourceCulture);
             }
         }
         
@@ -525,6 +645,24 @@ namespace SLauncher.Properties {
         internal static string Licence {
             get {
                 return ResourceManager.GetString("Licence", resourceCulture);
+            }
+        }
+        
+        internal static string LockForm {
+            get {
+                return ResourceManager.GetString("LockForm", resourceCulture);
+            }
+        }
+        
+        internal static string LockIcons {
+            get {
+                return ResourceManager.GetString("LockIcons", resourceCulture);
+            }
+        }
+        
+        internal static string LockTabs {
+            get {
+                return ResourceManager.GetString("LockTabs", resourceCulture);
             }
         }
         
@@ -564,6 +702,12 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string OnTopFullscreen {
+            get {
+                return ResourceManager.GetString("OnTopFullscreen", resourceCulture);
+            }
+        }
+        
         internal static string Opacity {
             get {
                 return ResourceManager.GetString("Opacity", resourceCulture);
@@ -594,6 +738,12 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string OpenUnderTabs {
+            get {
+                return ResourceManager.GetString("OpenUnderTabs", resourceCulture);
+            }
+        }
+        
         internal static string Options {
             get {
                 return ResourceManager.GetString("Options", resourceCulture);
@@ -618,6 +768,12 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string PlayAnimations {
+            get {
+                return ResourceManager.GetString("PlayAnimations", resourceCulture);
+            }
+        }
+        
         internal static string Player {
             get {
                 return ResourceManager.GetString("Player", resourceCulture);
@@ -639,6 +795,12 @@ namespace SLauncher.Properties {
         internal static string PluginAudio {
             get {
                 return ResourceManager.GetString("PluginAudio", resourceCulture);
+            }
+        }
+        
+        internal static string PluginFiles {
+            get {
+                return ResourceManager.GetString("PluginFiles", resourceCulture);
             }
         }
         
@@ -696,9 +858,33 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string Properties {
+            get {
+                return ResourceManager.GetString("Properties", resourceCulture);
+            }
+        }
+        
         internal static string Publisher {
             get {
                 return ResourceManager.GetString("Publisher", resourceCulture);
+            }
+        }
+        
+        internal static string QuickSetup {
+            get {
+                return ResourceManager.GetString("QuickSetup", resourceCulture);
+            }
+        }
+        
+        internal static string Random {
+            get {
+                return ResourceManager.GetString("Random", resourceCulture);
+            }
+        }
+        
+        internal static string RefreshPlayList {
+            get {
+                return ResourceManager.GetString("RefreshPlayList", resourceCulture);
             }
         }
         
@@ -750,6 +936,36 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string Rename {
+            get {
+                return ResourceManager.GetString("Rename", resourceCulture);
+            }
+        }
+        
+        internal static string RenameDesc {
+            get {
+                return ResourceManager.GetString("RenameDesc", resourceCulture);
+            }
+        }
+        
+        internal static string RenameTab {
+            get {
+                return ResourceManager.GetString("RenameTab", resourceCulture);
+            }
+        }
+        
+        internal static string RenameTabDesc {
+            get {
+                return ResourceManager.GetString("RenameTabDesc", resourceCulture);
+            }
+        }
+        
+        internal static string Repeat {
+            get {
+                return ResourceManager.GetString("Repeat", resourceCulture);
+            }
+        }
+        
         internal static string ResetDefaultConfiguration {
             get {
                 return ResourceManager.GetString("ResetDefaultConfiguration", resourceCulture);
@@ -774,15 +990,51 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string SavingConfiguration {
+            get {
+                return ResourceManager.GetString("SavingConfiguration", resourceCulture);
+            }
+        }
+        
         internal static string SelectApplication {
             get {
                 return ResourceManager.GetString("SelectApplication", resourceCulture);
             }
         }
         
+        internal static string SelectConfigurationImport {
+            get {
+                return ResourceManager.GetString("SelectConfigurationImport", resourceCulture);
+            }
+        }
+        
+        internal static string SelectImageAdd {
+            get {
+                return ResourceManager.GetString("SelectImageAdd", resourceCulture);
+            }
+        }
+        
         internal static string Selectlanguage {
             get {
                 return ResourceManager.GetString("Selectlanguage", resourceCulture);
+            }
+        }
+        
+        internal static string SelectPluginFile {
+            get {
+                return ResourceManager.GetString("SelectPluginFile", resourceCulture);
+            }
+        }
+        
+        internal static string SelectSkinAdd {
+            get {
+                return ResourceManager.GetString("SelectSkinAdd", resourceCulture);
+            }
+        }
+        
+        internal static string SelectTabIconAdd {
+            get {
+                return ResourceManager.GetString("SelectTabIconAdd", resourceCulture);
             }
         }
         
@@ -834,9 +1086,21 @@ namespace SLauncher.Properties {
             }
         }
         
+        internal static string SkinFiles {
+            get {
+                return ResourceManager.GetString("SkinFiles", resourceCulture);
+            }
+        }
+        
         internal static string Speed {
             get {
                 return ResourceManager.GetString("Speed", resourceCulture);
+            }
+        }
+        
+        internal static string StartIn {
+            get {
+                return ResourceManager.GetString("StartIn", resourceCulture);
             }
         }
         

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SLauncher.Forms;
 using SLauncher.Classes;
-using Languages;
+using SLauncher.Languages;
 
 namespace SLauncher.UserControls
 {

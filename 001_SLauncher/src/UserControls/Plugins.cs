@@ -262,7 +262,7 @@ namespace SLauncher.UserControls
                 }
                 else
                 {
-                    System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.InvalidPlugin, ResText.AudioPlugin), ResText.AddPlugin, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.PluginInvalid, ResText.AudioPlugin), ResText.PluginAdd, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -273,7 +273,7 @@ namespace SLauncher.UserControls
             if (pluginFilename != "")
             {
                 // Every chosen file is refused here, and nothing is stored.
-                System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.InvalidPlugin, ResText.PluginTab), ResText.AddPlugin, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.PluginInvalid, ResText.PluginTab), ResText.PluginAdd, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -283,7 +283,7 @@ namespace SLauncher.UserControls
             if (pluginFilename != "")
             {
                 // As with tab plugins, every chosen file is refused and nothing is stored.
-                System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.InvalidPlugin, ResText.IconPlugin), ResText.AddPlugin, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.PluginInvalid, ResText.PluginIcon), ResText.PluginAdd, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -385,7 +385,7 @@ namespace SLauncher.UserControls
             if (listBox.SelectedIndex < 0) return;
             ListItem item = (ListItem)listBox.SelectedItem;
 
-            if (System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.RemovePluginConfirm, item.Value), ResText.RemovePlugin, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (System.Windows.Forms.MessageBox.Show(this, string.Format(ResText.PluginRemoveConfirm, item.Value), ResText.PluginRemove, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // The list entry goes first. The row's links are then cleared before it is
                 // deleted, so no tab or icon is left pointing at a removed plugin id.

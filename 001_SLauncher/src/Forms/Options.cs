@@ -2,16 +2,25 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using SLauncher.Classes;
+using SLauncher.Languages;
+using SLauncher.UserControls;
 
-namespace SLauncher
+namespace SLauncher.Forms
 {
 	/// <summary>
-	/// Options dialog over a FrmLauncher. Set frmLauncher before showing it, because Load reads
-	/// every setting from it.
+	/// Options window over FrmLauncher.Me: the behaviour settings (open, hide and tab change) and
+	/// the pages General, Tabs, Icons, Animation, Advanced and Plugins, which change the bar live.
+	/// Opening takes a snapshot; Ok saves, Cancel brings the snapshot back.
 	/// </summary>
-	public class FrmOptions : Form
+	public class Options : Form
 	{
-		public FrmLauncher frmLauncher;
+		public enum OptionMenus { General, Behavior, Tabs, Icons, Animation, Advanced, Plugins }
+
+		public static Options Me;
+		private FrmLauncher frmLauncher = FrmLauncher.Me;
+		private TabControl tabControl;
+		private Func<Control>[] pages = { General.Me, null, Tabs.Me, Icons.Me, Animation.Me, Advanced.Me, Plugins.Me };
 
 		#region Windows Form Designer
 
@@ -60,7 +69,7 @@ namespace SLauncher
 
 		private void InitializeComponent()
 		{
-			ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmOptions));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(Options));
 			this.butOK = new Button();
 			this.butCancel = new Button();
 			this.butReset = new Button();
@@ -489,10 +498,82 @@ namespace SLauncher
 
 		#endregion
 
-		public FrmOptions()
+		public Options()
 		{
 			InitializeComponent();
-			this.Text = "Options - sTabLauncher " + FrmLauncher.versionDesc;
+			// The behaviour settings become one page among the others.
+			tabControl = new TabControl();
+			tabControl.Location = new Point(6, 6);
+			tabControl.Size = new Size(598, 512);
+			foreach (OptionMenus page in Enum.GetValues(typeof(OptionMenus)))
+				tabControl.TabPages.Add(new TabPage());
+			tabControl.TabPages[(int)OptionMenus.Behavior].Controls.AddRange(new Control[] { groupBox2, groupBox1, groupBox4, checkShowIconDesc });
+			tabControl.SelectedIndexChanged += new EventHandler(tabControl_SelectedIndexChanged);
+			Controls.Add(tabControl);
+			ClientSize = new Size(610, 556);
+			butOK.Location = new Point(528, 526);
+			butCancel.Location = new Point(446, 526);
+			butReset.Location = new Point(364, 526);
+			RefreshText();
+		}
+
+		/// <summary>
+		/// One window: asking again brings it forward on the page asked for.
+		/// </summary>
+		public static void ShowMe(OptionMenus page)
+		{
+			if (Me == null || Me.IsDisposed)
+			{
+				FrmLauncher.Me.SaveMem();
+				Me = new Options();
+				Me.Show();
+			}
+			Me.tabControl.SelectedIndex = (int)page;
+			Me.ShowPage();
+			Me.Activate();
+		}
+
+		public void RefreshText()
+		{
+			this.Text = ResText.Options + " - sTabLauncher " + FrmLauncher.versionDesc;
+			string[] names = { ResText.General, ResText.Behavior, ResText.Tabs, ResText.Icons, ResText.Animation, ResText.Advanced, ResText.Plugins };
+			for (int i = 0; i < names.Length; i++)
+				tabControl.TabPages[i].Text = names[i];
+			groupBox4.Text = ResText.OpenLauncher;
+			radioOpenAutomatic.Text = ResText.OpenAutomatic;
+			radioOpenClick.Text = ResText.OpenClick;
+			label14.Text = ResText.OpenDelay;
+			groupBox1.Text = ResText.HideLauncher;
+			radioHideAutomatic.Text = ResText.HideAutomatic;
+			radioHideClick.Text = ResText.HideClick;
+			label4.Text = ResText.HideDelay;
+			groupBox2.Text = ResText.ChangeTabs;
+			radioChangeAutomatic.Text = ResText.ChangeAutomatic;
+			radioChangeClick.Text = ResText.ChangeClick;
+			label8.Text = ResText.ChangeDelay;
+			checkChangeLast.Text = ResText.ChangeLast;
+			checkShowIconDesc.Text = ResText.ShowIconDescription;
+			butOK.Text = ResText.Ok;
+			butCancel.Text = ResText.Cancel;
+			butReset.Text = ResText.ResetDefaults;
+		}
+
+		/// <summary>
+		/// Each page reloads its contents from the bar when it is shown.
+		/// </summary>
+		private void ShowPage()
+		{
+			Func<Control> page = pages[tabControl.SelectedIndex];
+			if (page == null)
+				return;
+			Control control = page();
+			if (control.Parent != tabControl.SelectedTab)
+				tabControl.SelectedTab.Controls.Add(control);
+		}
+
+		private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			ShowPage();
 		}
 	
 		#region FORM FUNCTIONS
@@ -525,34 +606,36 @@ namespace SLauncher
 				this.frmLauncher.autoOpen = this.radioOpenAutomatic.Checked;
 				// Each setting goes to the launcher's field and to configRow. Only SaveDS below
 				// persists configRow.
-				this.frmLauncher.configRow.AutoOpen = this.frmLauncher.autoOpen;
+				DBTools.configRow.AutoOpen = this.frmLauncher.autoOpen;
 				// Trackbar values are at most 100, so they fit in a short.
 				this.frmLauncher.autoOpenDelay = (short)this.trackOpen.Value;
-				this.frmLauncher.configRow.AutoOpenDelay = this.frmLauncher.autoOpenDelay;
+				DBTools.configRow.AutoOpenDelay = this.frmLauncher.autoOpenDelay;
 
 				// AutoHide
 				this.frmLauncher.autoHide = this.radioHideAutomatic.Checked;
-				this.frmLauncher.configRow.AutoHide = this.frmLauncher.autoHide;
+				DBTools.configRow.AutoHide = this.frmLauncher.autoHide;
 				this.frmLauncher.autoHideDelay = (short)this.trackHide.Value;
-				this.frmLauncher.configRow.AutoHideDelay = this.frmLauncher.autoHideDelay;
+				DBTools.configRow.AutoHideDelay = this.frmLauncher.autoHideDelay;
 				// Auto-hide takes effect at once instead of waiting for the next mouse leave.
 				if (this.frmLauncher.autoHide) this.frmLauncher.HideForm();
 
 				// AutoTabChange
 				this.frmLauncher.autoTabChange = this.radioChangeAutomatic.Checked;
-				this.frmLauncher.configRow.AutoTabChange = this.frmLauncher.autoTabChange;
+				DBTools.configRow.AutoTabChange = this.frmLauncher.autoTabChange;
 				this.frmLauncher.autoTabChangeDelay = (short)this.trackChange.Value;
-				this.frmLauncher.configRow.AutoTabChangeDelay = this.frmLauncher.autoTabChangeDelay;
+				DBTools.configRow.AutoTabChangeDelay = this.frmLauncher.autoTabChangeDelay;
 				// This is stored inverted, the same as in Load.
 				this.frmLauncher.autoTabChangeOpen = !this.checkChangeLast.Checked;
-				this.frmLauncher.configRow.AutoTabChangeOpen = this.frmLauncher.autoTabChangeOpen;
+				DBTools.configRow.AutoTabChangeOpen = this.frmLauncher.autoTabChangeOpen;
 
 				// ShowIconDesc
 				this.frmLauncher.showIconDesc = this.checkShowIconDesc.Checked;
-				this.frmLauncher.configRow.ShowIconDesc = this.frmLauncher.showIconDesc;
+				DBTools.configRow.ShowIconDesc = this.frmLauncher.showIconDesc;
 				
 				// Save
-				this.frmLauncher.SaveDS();
+				DBTools.SaveDS();
+				if (this.frmLauncher.doResetFormPosition)
+					this.frmLauncher.ResetFormPosition();
 
 				// The dialog closes only after a successful save.
 				this.Close();
@@ -566,8 +649,8 @@ namespace SLauncher
 
 		private void butCancel_Click(object sender, EventArgs e)
 		{
-			// No setting is written on Cancel, because values are only copied in butOK_Click.
-			this.frmLauncher.ResetFormPosition();
+			// The pages change the bar live, so the snapshot taken on opening is put back.
+			this.frmLauncher.ReloadAll();
 			this.Close();
 		}
 

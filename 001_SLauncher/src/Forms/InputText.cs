@@ -3,13 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace SLauncher
+namespace SLauncher.Forms
 {
 	/// <summary>
 	/// Modal prompt for one string. The result is returned through static fields, so only the
 	/// latest dialog's outcome is held.
 	/// </summary>
-	public class FrmInput : Form
+	public class InputText : Form
 	{
 		#region DECLARATIONS
 
@@ -38,7 +38,7 @@ namespace SLauncher
 
 		private void InitializeComponent()
 		{
-			ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmInput));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(InputText));
 			this.textValue = new TextBox();
 			this.labDesc = new Label();
 			this.butOK = new Button();
@@ -111,7 +111,7 @@ namespace SLauncher
 
 		public static string InputBox(string description, string defaultValue)
 		{
-			FrmInput frmInput = new FrmInput(description, defaultValue);
+			InputText frmInput = new InputText(description, defaultValue);
 			frmInput.ShowDialog();
 
 			// A cancelled prompt returns defaultValue unchanged, so the caller cannot tell it from
@@ -121,7 +121,7 @@ namespace SLauncher
 
 		#endregion
 
-		public FrmInput(string description, string defaultValue)
+		public InputText(string description, string defaultValue)
 		{
 			InitializeComponent();
 			this.Text = "sTabLauncher " + FrmLauncher.versionDesc;

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SLauncher.UserControls
+{
+    public partial class Tabs : UserControl
+    {
+    }
+}
