@@ -1733,6 +1733,9 @@ namespace SLauncher
                     tabs[i].Skins = (Image[])mem_tabs[i].Skins.Clone();
                     tabs[i].Icons = (sIcon[])mem_tabs[i].Icons.Clone();
                 }
+                tabOrder.Clear();
+                for (int i = 0; i < tabs.Length; i++)
+                    tabOrder.Add(tabs[i].X, i);
 
                 CheckHideCompletely();
 

@@ -1,0 +1,255 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SLauncher.Classes;
+using SLauncher.DataSets;
+using SLauncher.Forms;
+using SLauncher.UserControls;
+using Xunit;
+
+namespace SLauncher.Tests
+{
+    /// <summary>
+    /// The Options window as the bar's menus open it, each page driven through its own handlers.
+    /// </summary>
+    public class OptionsTests
+    {
+        static T F<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Starts a launcher and opens Options from the bar menu (General) or the tab menu (Tabs),
+        /// then shows the page asked for as a click on its tab would.
+        /// </summary>
+        static Options Open(Launcher launcher, Options.OptionMenus page)
+        {
+            // A window left open by another test belongs to that test's launcher.
+            Ui.Call(() => { if (Options.Me != null) Options.Me.Dispose(); });
+            launcher.Start();
+            launcher.ChooseLanguage();
+            FrmLauncher form = launcher.Loaded();
+            Ui.Call(() => Click(form, page == Options.OptionMenus.Tabs ? "MenuOptionsTab" : "MenuOptions"));
+            Options options = Ui.OpenForm<Options>();
+            Ui.Call(() => F<TabControl>(options, "tabControl").SelectedIndex = (int)page);
+            return options;
+        }
+
+        static ConfigDS Saved(Launcher launcher)
+        {
+            ConfigDS saved = new ConfigDS();
+            saved.ReadXml(launcher.ConfigFile);
+            return saved;
+        }
+
+        [Fact]
+        public void BehaviorSettingsReachTheBarAndAreSavedOnOk()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Behavior);
+                Ui.Call(() =>
+                {
+                    F<RadioButton>(options, "radioOpenClick").PerformClick();
+                    F<TrackBar>(options, "trackHide").Value = 40;
+                    F<RadioButton>(options, "radioChangeClick").PerformClick();
+                    F<CheckBox>(options, "checkChangeLast").Checked = true;
+                    Click(options, "butOK_Click");
+                });
+
+                Assert.True(options.IsDisposed);
+                Assert.False(launcher.Form.autoOpen);
+                Assert.Equal(40, launcher.Form.autoHideDelay);
+                Assert.False(launcher.Form.autoTabChangeOpen);
+                ConfigDS saved = Saved(launcher);
+                Assert.False(saved.Config[0].AutoOpen);
+                Assert.Equal(40, saved.Config[0].AutoHideDelay);
+                Assert.False(saved.Config[0].AutoTabChange);
+            }
+        }
+
+        [Fact]
+        public void GeneralDocksTheBarAtTheBottom()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.General);
+                int iconY = launcher.Form.tabs[0].TabIconY;
+                Ui.Call(() => F<RadioButton>(General.Me(), "radioDockDown").Checked = true);
+
+                Assert.Equal(FrmLauncher.DockEnum.Down, launcher.Form.dock);
+                Assert.Equal(100 - iconY, launcher.Form.tabs[0].TabIconY);
+                Assert.Equal((short)FrmLauncher.DockEnum.Down, DBTools.configRow.Dock);
+                Assert.Equal(Screen.PrimaryScreen.Bounds.Height - launcher.Form.formHeight, launcher.Form.Top);
+            }
+        }
+
+        [Fact]
+        public void TabsAddsAPlayerTabWithItsPlayerItems()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Tabs);
+                Tabs page = Tabs.Me();
+                Ui.Call(() =>
+                {
+                    Click(page, "butAddTab_Click");
+                    F<TextBox>(page, "textTabDesc").Text = "Player";
+                });
+                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
+                Ui.Answer("Yes");
+                Ui.WaitFor(() => launcher.Form.tabs[2].IconCount == 5 ? "" : null);
+
+                Assert.Equal(3, launcher.Form.tabCount);
+                Assert.Equal("Player", launcher.Form.tabs[2].Desc);
+                Assert.Equal(FrmLauncher.TabTypeEnum.Player, launcher.Form.tabs[2].TabType);
+                ConfigDS saved = Saved(launcher);
+                Assert.Equal(3, saved.Tab.Count);
+                Assert.Equal(new[] { "Remove", "Stop", "Pause", "Previous", "Next" }, saved.Icon.Select("TabID = 2").Cast<ConfigDS.IconRow>().Select(i => i.Run));
+            }
+        }
+
+        [Fact]
+        public void IconsAlignmentIsCopiedToAllTabs()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Icons);
+                Icons page = Icons.Me();
+                Ui.Call(() =>
+                {
+                    F<ComboBox>(page, "comboIconAlign").SelectedIndex = (int)FrmLauncher.IconAlign.Right;
+                    Click(page, "butCopyPos_Click");
+                });
+
+                Assert.All(launcher.Form.tabs, t => Assert.Equal(FrmLauncher.IconAlign.Right, t.IconAlign));
+                Assert.All(DBTools.configDS.Tab.Cast<ConfigDS.TabRow>(), t => Assert.Equal((byte)FrmLauncher.IconAlign.Right, t.IconAlign));
+            }
+        }
+
+        [Fact]
+        public void AnimationMinimumOpacityReachesTheBar()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Animation);
+                Ui.Call(() => F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30);
+
+                Assert.Equal(30, launcher.Form.MinAlpha);
+                Assert.Equal(30, DBTools.configRow.MinAlpha);
+                Assert.True(launcher.Form.doResetFormPosition);
+            }
+        }
+
+        [Fact]
+        public void AdvancedMovesTheConfigurationBesideTheExe()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Advanced);
+                Directory.CreateDirectory(Path.GetDirectoryName(FrmLauncher.ConfigPathFullExe));
+                Ui.Call(() =>
+                {
+                    F<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = true;
+                    Click(options, "butOK_Click");
+                });
+
+                Assert.Equal(FrmLauncher.ConfigPathFullExe, DBTools.mFilePath);
+                ConfigDS saved = new ConfigDS();
+                saved.ReadXml(FrmLauncher.ConfigPathFullExe);
+                Assert.True(saved.Config[0].ConfigOnExe);
+            }
+        }
+
+        [Fact]
+        public void PluginsRemoveClearsTheTabsThatUsedIt()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Plugins);
+                Plugins page = Ui.Call(() =>
+                {
+                    DBTools.GetTabRow(1).PluginAudioId = DBTools.AddPlugin(FrmLauncher.PluginType.Audio, "sTabPlay.dll");
+                    Plugins me = Plugins.Me();
+                    F<ListBox>(me, "listAudio").SelectedIndex = 0;
+                    return me;
+                });
+                Ui.Post(() => Click(page, "butAudioRemove_Click"));
+                Ui.Answer("Yes");
+                Ui.WaitFor(() => DBTools.configDS.Plugin.Count == 0 ? "" : null);
+
+                Assert.True(DBTools.GetTabRow(1).IsPluginAudioIdNull());
+                Assert.Equal(0, Ui.Call(() => F<ListBox>(page, "listAudio").Items.Count));
+            }
+        }
+
+        [Fact]
+        public void CancelBringsBackTheBarAndTheFileAsTheyWereOnOpening()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Tabs);
+                int minAlpha = launcher.Form.MinAlpha;
+                string before = File.ReadAllText(launcher.ConfigFile);
+                Tabs page = Tabs.Me();
+                Ui.Call(() => Click(page, "butAddTab_Click"));
+                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
+                Ui.Answer("Yes");
+                Ui.WaitFor(() => launcher.Form.tabs[2].IconCount == 5 ? "" : null);
+                Ui.Call(() =>
+                {
+                    F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
+                    F<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = !launcher.Form.AllowCopy;
+                    F<RadioButton>(General.Me(), "radioDockDown").Checked = true;
+                });
+                bool allowCopy = !launcher.Form.AllowCopy;
+
+                Ui.Call(() => Click(options, "butCancel_Click"));
+
+                Assert.True(options.IsDisposed);
+                Assert.Equal(before, File.ReadAllText(launcher.ConfigFile));
+                Assert.Equal(2, launcher.Form.tabs.Length);
+                Assert.Equal(2, launcher.Form.tabOrder.Count);
+                Assert.Equal(minAlpha, launcher.Form.MinAlpha);
+                Assert.Equal(allowCopy, launcher.Form.AllowCopy);
+                Assert.Equal(FrmLauncher.DockEnum.Up, launcher.Form.dock);
+                Assert.Equal(0, launcher.Form.Top);
+                Assert.Equal(2, DBTools.configDS.Tab.Count);
+            }
+        }
+
+        [Fact]
+        public void OkKeepsTheChangesAfterARestart()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Behavior);
+                Ui.Call(() =>
+                {
+                    F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
+                    F<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = true;
+                    F<RadioButton>(options, "radioOpenClick").PerformClick();
+                    Click(options, "butOK_Click");
+                    launcher.Form.Dispose();
+                    launcher.Form = null;
+                    DBTools.configDS = null;
+                    DBTools.configRow = null;
+                });
+                launcher.Start();
+                FrmLauncher form = launcher.Loaded();
+
+                Assert.Equal(30, form.MinAlpha);
+                Assert.True(form.AllowCopy);
+                Assert.False(form.autoOpen);
+            }
+        }
+    }
+}
