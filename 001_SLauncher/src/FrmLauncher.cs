@@ -3198,7 +3198,7 @@ namespace SLauncher
                                 {
                                     // Runs only when the button is released over the same item it
                                     // was pressed on.
-                                    if (clickIconId == GetIconID(e.X - (int)animX, e.Y - (int)animY))
+                                    if (clickIconId == GetIconID(e.X - (int)animX, e.Y))
                                         ExecuteApp();
                                 }
                                 catch(Exception) {}
@@ -3728,6 +3728,7 @@ namespace SLauncher
                 case Keys.Apps:
                 case Keys.LMenu:
                 case Keys.RMenu:
+                case Keys.Menu | Keys.Alt:
                     if (IdIconMouseOver >= 0 && IdIconMouseOver < tabs[tabIndex].IconCount)
                     {
                         clickTabId = tabIndex;
@@ -3739,6 +3740,7 @@ namespace SLauncher
                 case Keys.Up:
                 case Keys.Down:
                 case Keys.Tab:
+                case Keys.Tab | Keys.Shift:
                     IdIconMouseOver = 0;
                     // Up and Shift+Tab go to the previous tab, Down and Tab to the next; both wrap
                     // around.
