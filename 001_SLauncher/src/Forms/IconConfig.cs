@@ -212,6 +212,8 @@ namespace SLauncher.Forms
             Canceled = true;
 
             Programa.Me.tabs[tabIndex].Icons[iconIndex] = mem_Icon;
+            // SetIcon also wrote the chosen image path into the item's row.
+            DBTools.GetIconRow(tabIndex, iconIndex).Icon = mem_Icon.IconPath;
             // para reverter alteraçoes na janela principal
             if (Programa.Me.tabIndex == tabIndex) {
                 Programa.Me.RefreshRender(true);
@@ -288,8 +290,10 @@ namespace SLauncher.Forms
             if (icon.IconPath != "") {
                 // A reference such as "C:\A.DLL,5" names a resource inside a file. The trailing
                 // index after the last comma is dropped so the whole file is loaded as candidates.
-                string pathToAdd = icon.IconPath.ToUpper();
-                if (pathToAdd.Contains(".EXE,") || pathToAdd.Contains(".DLL,") || pathToAdd.Contains(".ICO,") || pathToAdd.Contains(".ICL,")) {
+                // Only the test is made in upper case, so the path still names the file where case
+                // matters.
+                string pathToAdd = icon.IconPath;
+                if (pathToAdd.ToUpper().Contains(".EXE,") || pathToAdd.ToUpper().Contains(".DLL,") || pathToAdd.ToUpper().Contains(".ICO,") || pathToAdd.ToUpper().Contains(".ICL,")) {
                     string[] command = pathToAdd.Split(',');
                     if (command.Length > 2) {
                         pathToAdd = "";
