@@ -137,8 +137,8 @@ namespace SLauncher.Forms
 		private void butOK_Click(object sender, EventArgs e)
 		{
 			Value = this.textValue.Text;
-			this.DialogResult = DialogResult.OK;
 			this.OkClick = true;
+			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
 
