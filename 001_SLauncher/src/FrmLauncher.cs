@@ -3271,7 +3271,8 @@ namespace SLauncher
                 RefreshRender(true);
                 return;
             }
-            else if (emDrag) return;
+            // Under Mono the form still gets mouse moves while an item drag runs.
+            else if (emDrag || dragInterno) return;
 
             mouseMoveX = e.X - (int)animX;
             mouseMoveY = e.Y;
@@ -3464,6 +3465,12 @@ namespace SLauncher
                             eff = DoDragDrop(new DataObject(DataFormats.StringFormat, "sTabLauncher"), DragDropEffects.Copy | DragDropEffects.Move);
                         }
                         
+                        // Under Mono the drop on the bar can arrive after DoDragDrop returns.
+                        for (int wait = 0; wait < 10 && !dropInterno; wait++)
+                        {
+                            Thread.Sleep(20);
+                            Application.DoEvents();
+                        }
                         // While an item properties window is open, a drag changes nothing.
                         if (frmIconConfigOn)
                         {
