@@ -1666,7 +1666,7 @@ namespace SLauncher
                 
                 mem_tabCount = tabCount;
 
-                File.Copy(ConfigPathFull, ConfigPath + "Config.bak", true);
+                File.Copy(DBTools.mFilePath, ConfigPath + "Config.bak", true);
             }
             catch (Exception)
             {
@@ -1719,7 +1719,10 @@ namespace SLauncher
                 {
                     configOnExe = mem_configOnExe;
                     if (configOnExe)
+                    {
+                        File.Copy(ConfigPath + "Config.bak", ConfigPathFullExe, true);
                         DBTools.mFilePath = ConfigPathFullExe;
+                    }
                     else
                         DBTools.mFilePath = ConfigPathFull;
                 }

@@ -170,6 +170,52 @@ namespace SLauncher.Tests
         }
 
         [Fact]
+        public void AdvancedShowDescriptionsIsKeptOnOk()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Advanced);
+                Ui.Call(() =>
+                {
+                    F<CheckBox>(Advanced.Me(), "checkShowIconDesc").Checked = false;
+                    Click(options, "butOK_Click");
+                });
+
+                Assert.False(launcher.Form.showIconDesc);
+                Assert.False(Saved(launcher).Config[0].ShowIconDesc);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationBesideTheExeStaysThereOnCancelAndMovesBackOnOk()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Advanced);
+                Directory.CreateDirectory(Path.GetDirectoryName(FrmLauncher.ConfigPathFullExe));
+                Ui.Call(() =>
+                {
+                    F<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = true;
+                    Click(options, "butOK_Click");
+                });
+                foreach (string button in new[] { "butCancel_Click", "butOK_Click" })
+                {
+                    Ui.Call(() => Click(launcher.Form, "MenuOptions"));
+                    options = Ui.OpenForm<Options>();
+                    Ui.Call(() =>
+                    {
+                        F<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = false;
+                        Click(options, button);
+                    });
+                    Assert.Equal(button == "butCancel_Click", DBTools.configRow.ConfigOnExe);
+                    Assert.Equal(button == "butCancel_Click", File.Exists(FrmLauncher.ConfigPathFullExe));
+                }
+                Assert.Equal(FrmLauncher.ConfigPathFull, DBTools.mFilePath);
+                Assert.False(Saved(launcher).Config[0].ConfigOnExe);
+            }
+        }
+
+        [Fact]
         public void PluginsRemoveClearsTheTabsThatUsedIt()
         {
             using (Launcher launcher = new Launcher())

@@ -153,6 +153,7 @@ namespace SLauncher.Forms
 			this.checkShowIconDesc.TabIndex = 0;
 			this.checkShowIconDesc.Text = "Show Icon's description";
 			this.checkShowIconDesc.UseVisualStyleBackColor = true;
+			this.checkShowIconDesc.CheckedChanged += new EventHandler(this.checkShowIconDesc_CheckedChanged);
 			// 
 			// groupBox4
 			// 
@@ -565,7 +566,11 @@ namespace SLauncher.Forms
 		{
 			Func<Control> page = pages[tabControl.SelectedIndex];
 			if (page == null)
+			{
+				// The Advanced page changes showIconDesc too.
+				checkShowIconDesc.Checked = frmLauncher.showIconDesc;
 				return;
+			}
 			Control control = page();
 			if (control.Parent != tabControl.SelectedTab)
 				tabControl.SelectedTab.Controls.Add(control);
@@ -628,7 +633,8 @@ namespace SLauncher.Forms
 				this.frmLauncher.autoTabChangeOpen = !this.checkChangeLast.Checked;
 				DBTools.configRow.AutoTabChangeOpen = this.frmLauncher.autoTabChangeOpen;
 
-				// ShowIconDesc
+				// ShowIconDesc (live, as on the Advanced page, which may have changed it since)
+				this.checkShowIconDesc.Checked = this.frmLauncher.showIconDesc;
 				this.frmLauncher.showIconDesc = this.checkShowIconDesc.Checked;
 				DBTools.configRow.ShowIconDesc = this.frmLauncher.showIconDesc;
 				
@@ -684,6 +690,11 @@ namespace SLauncher.Forms
 			// box is disabled and cleared, so Ok stores autoTabChangeOpen as true.
 			this.checkChangeLast.Enabled = !this.radioChangeAutomatic.Checked;
 			this.checkChangeLast.Checked = !this.radioChangeAutomatic.Checked && this.checkChangeLast.Checked;
+		}
+
+		private void checkShowIconDesc_CheckedChanged(object sender, EventArgs e)
+		{
+			this.frmLauncher.showIconDesc = this.checkShowIconDesc.Checked;
 		}
 
 		private void trackOpen_ValueChanged(object sender, EventArgs e)

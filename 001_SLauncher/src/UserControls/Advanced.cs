@@ -142,6 +142,9 @@ namespace SLauncher.UserControls
 				DBTools.mFilePath = FrmLauncher.ConfigPathFullExe;
 			} else {
 				File.Copy(FrmLauncher.ConfigPathFullExe, FrmLauncher.ConfigPathFull, true);
+				// The file moves back: one left beside the exe still says ConfigOnExe and would be
+				// loaded first on the next start.
+				File.Delete(FrmLauncher.ConfigPathFullExe);
 				DBTools.mFilePath = FrmLauncher.ConfigPathFull;
 			}
 		}
