@@ -291,7 +291,7 @@ namespace sTabPlay
             {
                 // A track still playing or paused when Next is called counts as skipped; a stopped
                 // stream means it finished, and the timer has already counted it as played.
-                if (BASS.ActivityState != BASSActive.BASS_ACTIVE_STOPPED)
+                if (BASS.ActivityState != BASS.State.Stopped)
                     AddTimesSkipped();
             }
             catch
@@ -915,7 +915,7 @@ namespace sTabPlay
         /// </summary>
         private void TimePass_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (BASS.ActivityState == BASSActive.BASS_ACTIVE_STOPPED)
+            if (BASS.ActivityState == BASS.State.Stopped)
             {
                 if (IsPlayList)
                 {

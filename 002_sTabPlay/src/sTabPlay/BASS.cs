@@ -236,7 +236,7 @@ namespace sTabPlay
             {
                 if (!BASS._BassInitialized)
                 {
-                    BASS._BassInitialized = BASS.BASS_Init(1, 44100, 0, AudioPlugin.mHost, 0);
+                    BASS._BassInitialized = BASS.BASS_Init(1, 44100, 0, (IntPtr)AudioPlugin.mHost, 0);
                 }
                 return BASS._BassInitialized;
             }
