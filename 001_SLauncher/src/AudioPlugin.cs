@@ -80,7 +80,9 @@ namespace SLauncher
 						}
 						string fileNameWithoutExtension = global::System.IO.Path.GetFileNameWithoutExtension(mDllPath);
 						Assembly assembly = null;
-						assembly = Assembly.LoadFile(mDllPath);
+						// The full path also turns the Windows separators into the native ones, so Mono
+						// looks for the plugin's native libraries beside it.
+						assembly = Assembly.LoadFile(global::System.IO.Path.GetFullPath(mDllPath));
 						if (assembly != null)
 						{
 							// The type is found by convention: the file name without extension is
