@@ -115,8 +115,9 @@ namespace sTabPlay
             }
             catch (Exception ex)
             {
-                // Stop closes the connection under the reader; the server may also hang up.
-                Console.WriteLine(ex.Message);
+                // Stop closes the connection under the reader; only a server that hangs up is told.
+                if (reading == client)
+                    Console.WriteLine(ex.Message);
             }
         }
 
