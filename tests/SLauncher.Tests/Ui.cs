@@ -142,6 +142,8 @@ namespace SLauncher.Tests
         public void Dispose()
         {
             Ui.Call(() => { if (Form != null) Form.Dispose(); });
+            // A launched item may have made the folder the current directory.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
     }
