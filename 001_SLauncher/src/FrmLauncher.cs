@@ -1906,7 +1906,7 @@ namespace SLauncher
         }
         public void SelectTab(short tabId, Boolean renderTab)
         {
-            SelectTab(tabId, false, false);
+            SelectTab(tabId, renderTab, false);
         }
         /// <summary>
         /// Out-of-range ids are ignored. Link tabs are re-synced with their folders on every
