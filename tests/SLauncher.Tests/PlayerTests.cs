@@ -155,6 +155,48 @@ namespace SLauncher.Tests
             }
         }
 
+        // Icecast sends the title without a StreamUrl; the titles after it show too.
+        [Fact]
+        public void RadioTitleWithoutStreamUrlShowsAndSoDoesTheNextOne()
+        {
+            using (Player p = new Player())
+            using (IcyServer server = new IcyServer(16, "StreamTitle='Artist - Song';", "StreamTitle='Next - Song';"))
+            {
+                p.Audio.Play(server.Url);
+                Ui.WaitFor(() => p.Audio.NowPlaying == "Artist - Song" ? "" : null);
+                Assert.Equal(new[] { "icy-name:Loopback FM", "icy-metaint:16" }, p.Audio.NowPlayingInformation);
+                Ui.WaitFor(() => p.Audio.NowPlaying == "Next - Song" ? "" : null);
+                p.Audio.Stop();
+            }
+        }
+
+        // A removed track is not played again, in order or shuffled, when the list wraps or after
+        // Refresh Playlist, while others remain.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RemovedTrackIsNotPlayedAgainAfterWrappingOrRefresh(bool random)
+        {
+            using (Player p = new Player())
+            {
+                foreach (string name in new[] { "a", "b", "c" })
+                    p.Music(name + ".mp3", 600);
+                int item = p.Drop(p.Dir);
+                p.Form.tabs[p.Tab].Icons[item].Random = random;
+                p.Form.tabs[p.Tab].Icons[item].Repeat = true;
+                p.Click(item);
+                string removed = p.Audio.NowPlaying;
+                Assert.True(p.Audio.Remove());
+                for (int i = 0; i < 12; i++)
+                {
+                    if (i == 6)
+                        Ui.Call(() => { p.Form.clickTabId = p.Tab; p.Form.clickIconId = item; Call(p.Form, "MenuIconRefreshList", null, EventArgs.Empty); });
+                    Assert.True(p.Audio.Next());
+                    Assert.NotEqual(removed, p.Audio.NowPlaying);
+                }
+            }
+        }
+
         // Next, Previous and Remove walk the list in order (Random off) or in the shuffled order,
         // skip removed tracks, and wrap at either end only with Repeat.
         [Theory]
@@ -358,18 +400,17 @@ namespace SLauncher.Tests
         /// <summary>
         /// A shoutcast server on 127.0.0.1 for one listener: after the ICY headers, metaInt bytes of
         /// audio, an empty metadata block, metaInt bytes more and then the given metadata, padded to
-        /// 16 bytes, again and again until the listener hangs up (5 s at most).
+        /// 16 bytes, again and again until the listener hangs up (5 s at most); given several, each
+        /// is sent for an equal share of that time, in turn.
         /// </summary>
         class IcyServer : IDisposable
         {
             readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             public string Request = "";
 
-            public IcyServer(int metaInt, string metadata)
+            public IcyServer(int metaInt, params string[] metadata)
             {
                 listener.Start();
-                byte[] meta = Encoding.UTF8.GetBytes(metadata);
-                Array.Resize(ref meta, (meta.Length + 15) / 16 * 16);
                 Thread thread = new Thread(() =>
                 {
                     try
@@ -384,6 +425,8 @@ namespace SLauncher.Tests
                             stream.Write(head, 0, head.Length);
                             for (int i = 0; i < 50; i++)
                             {
+                                byte[] meta = Encoding.UTF8.GetBytes(metadata[i * metadata.Length / 50]);
+                                Array.Resize(ref meta, (meta.Length + 15) / 16 * 16);
                                 stream.Write(new byte[metaInt + 1], 0, metaInt + 1);
                                 stream.Write(new byte[metaInt], 0, metaInt);
                                 stream.WriteByte((byte)(meta.Length / 16));

@@ -334,9 +334,7 @@ namespace sTabPlay
                     }
                     else if (Repeat)
                     {
-                        // Wrapping uses PlayList[0] without checking Ignore, so the first row is
-                        // played even if it was removed.
-                        nowPlayingRow.IdPlay = playListDS.PlayList[0].Id;
+                        nowPlayingRow.IdPlay = ((PlayListDS.PlayListRow[])playListDS.PlayList.Select("Ignore = 0"))[0].Id;
                     }
                     else
                         return false;
@@ -807,12 +805,13 @@ namespace sTabPlay
         private void RandomizePlayList(PlayListDS playList, string pathXML)
         {
             // The shuffled table is rebuilt from scratch, so any previous random order is lost;
-            // every PlayList row, including ignored ones, gets one entry whose Id equals its own
-            // Id before the swap loop.
+            // every PlayList row that is not ignored gets one entry whose Id equals its own Id
+            // before the swap loop.
             playList.PlayListRandom.Rows.Clear();
 
             foreach (PlayListDS.PlayListRow pRow in playList.PlayList)
             {
+                if (pRow.Ignore) continue;
                 var pRandomRow = playList.PlayListRandom.NewPlayListRandomRow();
                 pRandomRow.Id = pRow.Id;
                 pRandomRow.IdPlay = pRow.Id;
@@ -859,9 +858,11 @@ namespace sTabPlay
             if (_NowPlaying.StartsWith("StreamTitle="))
             {
                 // Radio status arrives as ICY metadata like StreamTitle='Artist -
-                // Song';StreamUrl='x';. Skipping 13 characters jumps past "';StreamUrl='" to the
-                // URL value, and a trailing "';" is stripped.
-                string Url = _NowPlaying.Substring(_NowPlaying.IndexOf("';StreamUrl") + 13);
+                // Song';StreamUrl='x';, or from icecast as StreamTitle='Artist - Song'; alone.
+                // Skipping 13 characters jumps past "';StreamUrl='" to the URL value, and a
+                // trailing "';" is stripped.
+                int urlAt = _NowPlaying.IndexOf("';StreamUrl");
+                string Url = urlAt < 0 ? "" : _NowPlaying.Substring(urlAt + 13);
                 if (Url.EndsWith("';"))
                 {
                     Url = Url.Substring(0, Url.Length - 2);
@@ -874,9 +875,9 @@ namespace sTabPlay
                 }
 
                 _NowPlaying = _NowPlaying.Replace("StreamTitle='", "");
-                // If the status has no "';StreamUrl" marker, IndexOf returns -1 and this Substring
-                // throws.
-                _NowPlaying = _NowPlaying.Substring(0, _NowPlaying.IndexOf("';StreamUrl"));
+                // Without a "';StreamUrl" marker the title ends at the last "';".
+                int titleEnd = _NowPlaying.IndexOf("';StreamUrl");
+                _NowPlaying = _NowPlaying.Substring(0, titleEnd < 0 ? _NowPlaying.LastIndexOf("';") : titleEnd);
             }
 
             RaiseNowPlayingChanged();
