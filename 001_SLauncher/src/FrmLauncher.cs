@@ -1964,8 +1964,10 @@ namespace SLauncher
             List<string> links = new List<string>();
             Boolean needSerialize = false;
 
+            // Formed as AddIcon forms item paths, folder + file name; under Mono the listing
+            // itself gives "...\/name" for a folder ending in a backslash.
             if (Directory.Exists(sTab.LinkFolder))
-                links = new List<string>(Directory.GetFiles(sTab.LinkFolder));
+                links = new List<string>(Array.ConvertAll(Directory.GetFiles(sTab.LinkFolder), f => sTab.LinkFolder + Path.GetFileName(f)));
             if (sTab.LinkFolderAllUsers != "")
                 links.AddRange(Directory.GetFiles(sTab.LinkFolderAllUsers));
 

@@ -113,13 +113,18 @@ namespace SLauncher.Tests
             Thread.Sleep(150);
         }
 
-        /// <summary>A real X drag of the pointer from one screen point to another.</summary>
-        static void XDrag(Point from, Point to)
+        /// <summary>A real X drag of the pointer from one screen point to another, resting a second at each stop.</summary>
+        static void XDrag(Point from, Point to, params Point[] stops)
         {
             Xdo("mousemove " + from.X + " " + from.Y);
             Xdo("mousedown 1");
-            for (int i = 1; i <= 6; i++)
-                Xdo("mousemove " + (from.X + (to.X - from.X) * i / 6) + " " + (from.Y + (to.Y - from.Y) * i / 6));
+            foreach (Point stop in stops.Concat(new[] { to }))
+            {
+                for (int i = 1; i <= 6; i++)
+                    Xdo("mousemove " + (from.X + (stop.X - from.X) * i / 6) + " " + (from.Y + (stop.Y - from.Y) * i / 6));
+                Thread.Sleep(stop == to ? 0 : 1000);
+                from = stop;
+            }
             Xdo("mousemove " + to.X + " " + to.Y);
             Xdo("mouseup 1");
             Thread.Sleep(800);
@@ -407,6 +412,31 @@ namespace SLauncher.Tests
                 Lnk(links + "Other.lnk", "/bin/true");
                 Ui.Call(() => { form.SelectTab(0); form.SelectTab(1); });
                 Assert.Equal(new[] { "Env", "Other" }, Descs(form, 1).OrderBy(d => d));
+            }
+        }
+
+        [Fact]
+        public void AnItemMovedIntoALinkTabKeepsItsLabelAndHotkey()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                FrmLauncher form = Open(launcher);
+                Ui.Call(() =>
+                {
+                    form.tabs[1].TabType = FrmLauncher.TabTypeEnum.QuickLaunch;
+                    form.tabs[1].LinkFolder = launcher.Folder + "Quick Launch\\";
+                    Directory.CreateDirectory(form.tabs[1].LinkFolder);
+                    form.tabs[0].Icons[0].Key = (int)(Keys.Control | Keys.K);
+                });
+                Point header = Ui.Call(() => new Point(form.tabs[1].X + 10 + (int)Get<float>(form, "animX") - Math.Abs(Get<int>(form, "formX")),
+                    form.Top + Get<int>(form, "tabBaseY") + 5 + (int)Get<float>(form, "animY")));
+                XDrag(ItemCentre(form, 0, 0), Ui.Call(() => Screen(form, 200)), header);
+
+                Assert.True(File.Exists(launcher.Folder + "Quick Launch/explorer.lnk"));
+                Ui.Call(() => { form.SelectTab(0); form.SelectTab(1); });
+                FrmLauncher.sIcon moved = Ui.Call(() => form.tabs[1].Icons.Single(i => i.Run == "explorer.exe"));
+                Assert.Equal("Windows Explorer", moved.Desc);
+                Assert.Equal((int)(Keys.Control | Keys.K), moved.Key);
             }
         }
     }
