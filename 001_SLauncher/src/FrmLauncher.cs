@@ -2431,6 +2431,7 @@ namespace SLauncher
                         return;
                     icon.Arguments = "";
                     icon.StartIn = "";
+                    icon.Key = -1;
                     icon.AnimYAdd = 0;
                     icon.AnimHeight = tabs[tabIndex].IconSize;
                     if (refreshLinkFolder)
@@ -2545,6 +2546,7 @@ namespace SLauncher
                 icon.Run = "";
                 icon.Arguments = "";
                 icon.StartIn = "";
+                icon.Key = -1;
                 icon.AnimYAdd = 0;
                 icon.AnimHeight = tabs[tabIndex].IconSize;
                 icon.LinkPath = "";
@@ -2602,6 +2604,7 @@ namespace SLauncher
             icon.Desc = desc;
             icon.Arguments = "";
             icon.StartIn = "";
+            icon.Key = -1;
             icon.IconPath = IconPath;
             icon.Icon = IconTools.LoadIcon(IconPath);
             icon.IconOriginal = (Image)icon.Icon.Clone();

@@ -186,6 +186,26 @@ namespace SLauncher.Tests
             }
         }
 
+        /// <summary>Keys with no Windows code (the Menu key under Mono) arrive as Keys.None.</summary>
+        [Fact]
+        public void ADroppedItemIsSavedWithoutHotkeySoKeysNoneRunsNothing()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                string script = launcher.Folder + "ran.sh";
+                File.WriteAllText(script, "#!/bin/sh\ntouch '" + launcher.Folder + "ran'\n");
+                Process.Start("chmod", "+x " + script).WaitForExit();
+                FrmLauncher form = Open(launcher);
+                DropFiles(form, 500, script);
+                Ui.Call(() => Run(form, "FrmLauncher_KeyDown", form, new KeyEventArgs(Keys.None)));
+                Thread.Sleep(1000);
+                Assert.False(File.Exists(launcher.Folder + "ran"));
+                ConfigDS saved = new ConfigDS();
+                saved.ReadXml(launcher.ConfigFile);
+                Assert.Equal(-1, saved.Icon.Rows.Cast<ConfigDS.IconRow>().Single(r => r.Description == "ran").Key);
+            }
+        }
+
         /// <summary>GetIconNewID: the first item whose centre lies right of the pointer, else the end.</summary>
         [Theory]
         [InlineData(25, 0)]
