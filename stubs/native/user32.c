@@ -10,8 +10,8 @@
  * bar's area receives the mouse and Mono sees the new bounds, and when the
  * environment variable SLAUNCHER_FRAME names a file it saves the frame (the
  * bitmap selected into the source DC, a libgdiplus GpBitmap* under Mono)
- * there as PNG. No window is reported full screen: there is no foreground
- * window and no shell window. */
+ * there as PNG. The foreground window is the one with the X input focus;
+ * there is no shell window. */
 #include <X11/Xlib.h>
 #include <dlfcn.h>
 #include <pthread.h>
@@ -223,10 +223,16 @@ int UpdateLayeredWindow(void *hwnd, void *hdcDst, POINT *pptDst, SIZE *psize,
     return ok;
 }
 
-/* No window has the focus as far as SLauncher's full-screen check goes. */
+/* The window that has the X input focus; 0 for None and PointerRoot. */
 void *GetForegroundWindow(void)
 {
-    return 0;
+    Window w = None;
+    int revert;
+    pthread_mutex_lock(&lock);
+    if (display())
+        XGetInputFocus(dpy, &w, &revert);
+    pthread_mutex_unlock(&lock);
+    return (void *)(uintptr_t)(w == PointerRoot ? None : w);
 }
 
 /* The X root window. */
