@@ -11,7 +11,10 @@
 # where sTabPlay.dll goes, gets libbass.so for DllImport("bass.dll") (no map
 # needed), and libkernel32.so again for the plug-in's IniFile: Mono looks for
 # a library beside the assembly that calls it, not beside the program. Needs gcc and the libX11 headers (Debian: gcc libx11-dev); at run
-# time libX11 and libgdiplus.
+# time libX11 and libgdiplus. OUT also gets the shell scripts standing in for
+# the Windows programs the code starts by name (stubs/host: cmd.exe,
+# EXPLORER.EXE): Mono's Process.Start looks for a bare name in the current
+# directory, which the README's start command makes OUT, then on PATH.
 set -eu
 
 out=${1:?usage: $0 OUT (the folder holding SLauncher.exe)}
@@ -30,6 +33,7 @@ build "$out/libkernel32.so" kernel32.c
 build "$out/libshell32.so" shell32.c
 build "$out/Plugins/libbass.so" bass.c -lpthread
 cp "$out/libkernel32.so" "$out/Plugins/libkernel32.so"
+install -m 755 "$src/../host/cmd.exe" "$src/../host/EXPLORER.EXE" "$out"
 
 # SLauncher.exe.config maps gdi32 here, away from libgdiplus, and also
 # kernel32.dll, which Mono's own config sends to itself (__Internal) for every
