@@ -1964,8 +1964,10 @@ namespace SLauncher
             List<string> links = new List<string>();
             Boolean needSerialize = false;
 
+            // Formed as AddIcon forms item paths, folder + file name; under Mono the listing
+            // itself gives "...\/name" for a folder ending in a backslash.
             if (Directory.Exists(sTab.LinkFolder))
-                links = new List<string>(Directory.GetFiles(sTab.LinkFolder));
+                links = new List<string>(Array.ConvertAll(Directory.GetFiles(sTab.LinkFolder), f => sTab.LinkFolder + Path.GetFileName(f)));
             if (sTab.LinkFolderAllUsers != "")
                 links.AddRange(Directory.GetFiles(sTab.LinkFolderAllUsers));
 
@@ -2429,6 +2431,7 @@ namespace SLauncher
                         return;
                     icon.Arguments = "";
                     icon.StartIn = "";
+                    icon.Key = -1;
                     icon.AnimYAdd = 0;
                     icon.AnimHeight = tabs[tabIndex].IconSize;
                     if (refreshLinkFolder)
@@ -2543,6 +2546,7 @@ namespace SLauncher
                 icon.Run = "";
                 icon.Arguments = "";
                 icon.StartIn = "";
+                icon.Key = -1;
                 icon.AnimYAdd = 0;
                 icon.AnimHeight = tabs[tabIndex].IconSize;
                 icon.LinkPath = "";
@@ -2600,6 +2604,7 @@ namespace SLauncher
             icon.Desc = desc;
             icon.Arguments = "";
             icon.StartIn = "";
+            icon.Key = -1;
             icon.IconPath = IconPath;
             icon.Icon = IconTools.LoadIcon(IconPath);
             icon.IconOriginal = (Image)icon.Icon.Clone();
