@@ -14,7 +14,7 @@
 # time libX11 and libgdiplus. OUT also gets the shell scripts standing in for
 # the Windows programs the code starts by name (stubs/host: cmd.exe,
 # EXPLORER.EXE): Mono's Process.Start looks for a bare name in the current
-# directory, which the README's start command makes OUT, then on PATH.
+# directory, then on PATH, where the README's start command puts OUT.
 set -eu
 
 out=${1:?usage: $0 OUT (the folder holding SLauncher.exe)}
