@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -48,6 +49,33 @@ namespace SLauncher.Tests
             ConfigDS saved = new ConfigDS();
             saved.ReadXml(launcher.ConfigFile);
             return saved;
+        }
+
+        /// <summary>
+        /// Without Tahoma the pages are laid out larger than designed; each control must still lie
+        /// within its parent, up to the window.
+        /// </summary>
+        [Fact]
+        public void EveryPageShowsAllItsControls()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.General);
+                TabControl host = F<TabControl>(options, "tabControl");
+                foreach (Options.OptionMenus page in Enum.GetValues(typeof(Options.OptionMenus)))
+                    Ui.Call(() =>
+                    {
+                        host.SelectedIndex = (int)page;
+                        Control[] all = host.SelectedTab.Controls.Cast<Control>().ToArray();
+                        for (int i = 0; i < all.Length; i++)
+                        {
+                            all = all.Concat(all[i].Controls.Cast<Control>()).ToArray();
+                            Rectangle shown = all[i].Parent.RectangleToScreen(all[i].Bounds);
+                            for (Control p = all[i].Parent; p != null && all[i].Visible; p = p.Parent)
+                                Assert.True(p.RectangleToScreen(p.ClientRectangle).Contains(shown), page + ": " + all[i].Name + " is cut off by " + p.GetType().Name);
+                        }
+                    });
+            }
         }
 
         [Fact]

@@ -574,6 +574,14 @@ namespace SLauncher.Forms
 			Control control = page();
 			if (control.Parent != tabControl.SelectedTab)
 				tabControl.SelectedTab.Controls.Add(control);
+			// A page laid out larger than designed (without Tahoma) makes the host, the window and
+			// the buttons below grow or move to fit it.
+			Size grow = new Size(Math.Max(0, control.Right - tabControl.SelectedTab.Width), Math.Max(0, control.Bottom - tabControl.SelectedTab.Height));
+			tabControl.Size += grow;
+			ClientSize += grow;
+			butOK.Location += grow;
+			butCancel.Location += grow;
+			butReset.Location += grow;
 		}
 
 		private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
