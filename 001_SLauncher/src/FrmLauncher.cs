@@ -1050,6 +1050,8 @@ namespace SLauncher
                 SetBitmap(bitmapRender, 255);
 
                 LoadConfig();
+                // A No to LoadConfig's recovery prompts exits, which disposes this form.
+                if (IsDisposed) return;
                 SelectTab(0);
 
                 AlwaysOnTop();

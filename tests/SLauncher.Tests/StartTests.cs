@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Windows.Forms;
 using SLauncher.DataSets;
 using Xunit;
 
@@ -43,6 +44,33 @@ namespace SLauncher.Tests
                 ConfigDS saved = new ConfigDS();
                 saved.ReadXml(launcher.ConfigFile);
                 Assert.Equal(2, saved.Tab.Count);
+            }
+        }
+
+        [Fact]
+        public void BrokenConfigIsLeftAloneWhenTheUserSaysNo()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                File.WriteAllText(launcher.ConfigFile, "this is not xml");
+                File.WriteAllText(FrmLauncher.ConfigPath + "Config.bak", "nor is this");
+                StringWriter printed = new StringWriter();
+                TextWriter output = Console.Out;
+                Console.SetOut(printed);
+                try
+                {
+                    launcher.Start();
+                    Ui.Answer("No");
+                    Ui.Answer("No");
+                    Ui.WaitFor(() => launcher.Form != null && launcher.Form.IsDisposed ? "" : null);
+                }
+                finally
+                {
+                    Console.SetOut(output);
+                }
+
+                Assert.Equal("", printed.ToString());
+                Assert.Equal("this is not xml", File.ReadAllText(launcher.ConfigFile));
             }
         }
 

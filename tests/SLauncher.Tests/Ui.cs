@@ -30,7 +30,9 @@ namespace SLauncher.Tests
                 control.CreateControl();
                 IntPtr handle = control.Handle;
                 ready.Set();
-                Application.Run();
+                // Application.Exit, as the program calls it, ends a loop; the thread serves on.
+                while (true)
+                    Application.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
