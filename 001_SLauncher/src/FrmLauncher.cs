@@ -552,6 +552,8 @@ namespace SLauncher
             mem_MaxAlpha;
         private Boolean
             mem_showIconDesc,
+            mem_hideCompletely,
+            mem_playAnimations,
             mem_AllowCopy,
             mem_openUnderTabs,
             mem_alwaysOnTop,
@@ -1631,6 +1633,8 @@ namespace SLauncher
                 mem_MinAlpha = MinAlpha;
                 mem_MaxAlpha = MaxAlpha;
                 mem_showIconDesc = showIconDesc;
+                mem_hideCompletely = hideCompletely;
+                mem_playAnimations = playAnimations;
                 mem_hideSize = hideSize;
                 mem_showSize = showSize;
                 mem_mouseDragDistance = mouseDragDistance;
@@ -1695,6 +1699,8 @@ namespace SLauncher
                 MinAlpha = mem_MinAlpha;
                 MaxAlpha = mem_MaxAlpha;
                 showIconDesc = mem_showIconDesc;
+                hideCompletely = mem_hideCompletely;
+                playAnimations = mem_playAnimations;
                 hideSize = mem_hideSize;
                 showSize = mem_showSize;
                 mouseDragDistance = mem_mouseDragDistance;

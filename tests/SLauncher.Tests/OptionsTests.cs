@@ -271,7 +271,7 @@ namespace SLauncher.Tests
             using (Launcher launcher = new Launcher())
             {
                 Options options = Open(launcher, Options.OptionMenus.Tabs);
-                int minAlpha = launcher.Form.MinAlpha;
+                int minAlpha = launcher.Form.MinAlpha, hideSize = launcher.Form.hideSize;
                 string before = File.ReadAllText(launcher.ConfigFile);
                 Tabs page = Tabs.Me();
                 Ui.Call(() => Click(page, "butAddTab_Click"));
@@ -282,6 +282,8 @@ namespace SLauncher.Tests
                 {
                     F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
                     F<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = !launcher.Form.AllowCopy;
+                    F<CheckBox>(Advanced.Me(), "checkHide").Checked = true;
+                    F<CheckBox>(Advanced.Me(), "checkPlayAnimations").Checked = false;
                     F<RadioButton>(General.Me(), "radioDockDown").Checked = true;
                 });
                 bool allowCopy = !launcher.Form.AllowCopy;
@@ -294,6 +296,9 @@ namespace SLauncher.Tests
                 Assert.Equal(2, launcher.Form.tabOrder.Count);
                 Assert.Equal(minAlpha, launcher.Form.MinAlpha);
                 Assert.Equal(allowCopy, launcher.Form.AllowCopy);
+                Assert.False(launcher.Form.hideCompletely);
+                Assert.Equal(hideSize, launcher.Form.hideSize);
+                Assert.True(launcher.Form.playAnimations);
                 Assert.Equal(FrmLauncher.DockEnum.Up, launcher.Form.dock);
                 Assert.Equal(0, launcher.Form.Top);
                 Assert.Equal(2, DBTools.configDS.Tab.Count);
