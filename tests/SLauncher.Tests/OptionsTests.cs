@@ -178,6 +178,30 @@ namespace SLauncher.Tests
         }
 
         [Fact]
+        public void OkAfterANewHideSizeShowsTheBarClosedAtThatSize()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Animation);
+                FrmLauncher form = launcher.Form;
+                Ui.Call(() => form.ShowForm());
+                Ui.WaitFor(() => form.AnimForm == FrmLauncher.AnimFormEnum.StopedShow ? "" : null);
+                Ui.Call(() =>
+                {
+                    F<TrackBar>(Animation.Me(), "trackHideSize").Value = 40;
+                    Click(options, "butOK_Click");
+                    Bitmap shown = (Bitmap)F<Bitmap>(form, "bitmapForm").Clone();
+                    form.RefreshForm();
+                    Bitmap closed = F<Bitmap>(form, "bitmapForm");
+                    Assert.Equal(40, form.hideSize);
+                    for (int x = 0; x < shown.Width; x += 2)
+                        for (int y = 0; y < shown.Height; y += 2)
+                            Assert.Equal(closed.GetPixel(x, y), shown.GetPixel(x, y));
+                });
+            }
+        }
+
+        [Fact]
         public void AdvancedMovesTheConfigurationBesideTheExe()
         {
             using (Launcher launcher = new Launcher())

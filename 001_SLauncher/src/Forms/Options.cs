@@ -648,8 +648,12 @@ namespace SLauncher.Forms
 				
 				// Save
 				DBTools.SaveDS();
+				// ResetFormPosition ends closed without drawing; SelectTab draws that.
 				if (this.frmLauncher.doResetFormPosition)
+				{
 					this.frmLauncher.ResetFormPosition();
+					this.frmLauncher.SelectTab(this.frmLauncher.tabIndex);
+				}
 
 				// The dialog closes only after a successful save.
 				this.Close();
