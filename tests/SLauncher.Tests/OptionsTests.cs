@@ -164,6 +164,30 @@ namespace SLauncher.Tests
         }
 
         [Fact]
+        public void IconsEditsTheTabItShows()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.General);
+                int size = launcher.Form.tabs[0].IconSize;
+                Icons page = Ui.Call(() =>
+                {
+                    launcher.Form.SelectTab(1);
+                    F<TabControl>(options, "tabControl").SelectedIndex = (int)Options.OptionMenus.Icons;
+                    Icons me = F<TabControl>(options, "tabControl").SelectedTab.Controls.OfType<Icons>().Single();
+                    F<TrackBar>(me, "trackIconSize").Value = 20;
+                    Click(me, "trackIconSize_Scroll");
+                    return me;
+                });
+
+                Assert.Equal("Applications", Ui.Call(() => page.tabControl.SelectedTab.Text));
+                Assert.Equal(20, launcher.Form.tabs[1].IconSize);
+                Assert.Equal(size, launcher.Form.tabs[0].IconSize);
+                Assert.Equal(20, DBTools.GetTabRow(1).IconSize);
+            }
+        }
+
+        [Fact]
         public void AnimationMinimumOpacityReachesTheBar()
         {
             using (Launcher launcher = new Launcher())

@@ -380,20 +380,13 @@ namespace SLauncher.UserControls
 
             this.AddTabs();
 
-            // por padrão o tab selecionado é o primeiro
-            this.tabIndex = 0;
-            // Como ele não muda de tab por ser o primeiro então não é disparado o evento e sim o método "RefreshTab".
-            if (FrmLauncher.Me.tabIndex == 0) { this.RefreshTab(); }
+            // Shows the page of the tab Me set, mapped through tabOrder as pages are in display
+            // order. naoGrava keeps TabChanged out; Me then loads that tab's settings.
+            this.tabControl.SelectedIndex = FrmLauncher.Me.tabOrder.IndexOfValue(this.tabIndex);
 
             this.ResumeLayout();
 
-            // Cleared before the assignment below, so TabChanged runs and loads that tab's
-            // settings.
             this.naoGrava = false;
-            if (FrmLauncher.Me.tabIndex != 0)
-            {
-                this.tabControl.SelectedIndex = FrmLauncher.Me.tabIndex;
-            }
         }
         
         /// <summary>
