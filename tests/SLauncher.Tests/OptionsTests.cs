@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -48,6 +49,33 @@ namespace SLauncher.Tests
             ConfigDS saved = new ConfigDS();
             saved.ReadXml(launcher.ConfigFile);
             return saved;
+        }
+
+        /// <summary>
+        /// Without Tahoma the pages are laid out larger than designed; each control must still lie
+        /// within its parent, up to the window.
+        /// </summary>
+        [Fact]
+        public void EveryPageShowsAllItsControls()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.General);
+                TabControl host = F<TabControl>(options, "tabControl");
+                foreach (Options.OptionMenus page in Enum.GetValues(typeof(Options.OptionMenus)))
+                    Ui.Call(() =>
+                    {
+                        host.SelectedIndex = (int)page;
+                        Control[] all = host.SelectedTab.Controls.Cast<Control>().ToArray();
+                        for (int i = 0; i < all.Length; i++)
+                        {
+                            all = all.Concat(all[i].Controls.Cast<Control>()).ToArray();
+                            Rectangle shown = all[i].Parent.RectangleToScreen(all[i].Bounds);
+                            for (Control p = all[i].Parent; p != null && all[i].Visible; p = p.Parent)
+                                Assert.True(p.RectangleToScreen(p.ClientRectangle).Contains(shown), page + ": " + all[i].Name + " is cut off by " + p.GetType().Name);
+                        }
+                    });
+            }
         }
 
         [Fact]
@@ -136,6 +164,30 @@ namespace SLauncher.Tests
         }
 
         [Fact]
+        public void IconsEditsTheTabItShows()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.General);
+                int size = launcher.Form.tabs[0].IconSize;
+                Icons page = Ui.Call(() =>
+                {
+                    launcher.Form.SelectTab(1);
+                    F<TabControl>(options, "tabControl").SelectedIndex = (int)Options.OptionMenus.Icons;
+                    Icons me = F<TabControl>(options, "tabControl").SelectedTab.Controls.OfType<Icons>().Single();
+                    F<TrackBar>(me, "trackIconSize").Value = 20;
+                    Click(me, "trackIconSize_Scroll");
+                    return me;
+                });
+
+                Assert.Equal("Applications", Ui.Call(() => page.tabControl.SelectedTab.Text));
+                Assert.Equal(20, launcher.Form.tabs[1].IconSize);
+                Assert.Equal(size, launcher.Form.tabs[0].IconSize);
+                Assert.Equal(20, DBTools.GetTabRow(1).IconSize);
+            }
+        }
+
+        [Fact]
         public void AnimationMinimumOpacityReachesTheBar()
         {
             using (Launcher launcher = new Launcher())
@@ -146,6 +198,30 @@ namespace SLauncher.Tests
                 Assert.Equal(30, launcher.Form.MinAlpha);
                 Assert.Equal(30, DBTools.configRow.MinAlpha);
                 Assert.True(launcher.Form.doResetFormPosition);
+            }
+        }
+
+        [Fact]
+        public void OkAfterANewHideSizeShowsTheBarClosedAtThatSize()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.Animation);
+                FrmLauncher form = launcher.Form;
+                Ui.Call(() => form.ShowForm());
+                Ui.WaitFor(() => form.AnimForm == FrmLauncher.AnimFormEnum.StopedShow ? "" : null);
+                Ui.Call(() =>
+                {
+                    F<TrackBar>(Animation.Me(), "trackHideSize").Value = 40;
+                    Click(options, "butOK_Click");
+                    Bitmap shown = (Bitmap)F<Bitmap>(form, "bitmapForm").Clone();
+                    form.RefreshForm();
+                    Bitmap closed = F<Bitmap>(form, "bitmapForm");
+                    Assert.Equal(40, form.hideSize);
+                    for (int x = 0; x < shown.Width; x += 2)
+                        for (int y = 0; y < shown.Height; y += 2)
+                            Assert.Equal(closed.GetPixel(x, y), shown.GetPixel(x, y));
+                });
             }
         }
 
@@ -243,7 +319,7 @@ namespace SLauncher.Tests
             using (Launcher launcher = new Launcher())
             {
                 Options options = Open(launcher, Options.OptionMenus.Tabs);
-                int minAlpha = launcher.Form.MinAlpha;
+                int minAlpha = launcher.Form.MinAlpha, hideSize = launcher.Form.hideSize;
                 string before = File.ReadAllText(launcher.ConfigFile);
                 Tabs page = Tabs.Me();
                 Ui.Call(() => Click(page, "butAddTab_Click"));
@@ -254,6 +330,8 @@ namespace SLauncher.Tests
                 {
                     F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
                     F<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = !launcher.Form.AllowCopy;
+                    F<CheckBox>(Advanced.Me(), "checkHide").Checked = true;
+                    F<CheckBox>(Advanced.Me(), "checkPlayAnimations").Checked = false;
                     F<RadioButton>(General.Me(), "radioDockDown").Checked = true;
                 });
                 bool allowCopy = !launcher.Form.AllowCopy;
@@ -266,6 +344,9 @@ namespace SLauncher.Tests
                 Assert.Equal(2, launcher.Form.tabOrder.Count);
                 Assert.Equal(minAlpha, launcher.Form.MinAlpha);
                 Assert.Equal(allowCopy, launcher.Form.AllowCopy);
+                Assert.False(launcher.Form.hideCompletely);
+                Assert.Equal(hideSize, launcher.Form.hideSize);
+                Assert.True(launcher.Form.playAnimations);
                 Assert.Equal(FrmLauncher.DockEnum.Up, launcher.Form.dock);
                 Assert.Equal(0, launcher.Form.Top);
                 Assert.Equal(2, DBTools.configDS.Tab.Count);
