@@ -955,7 +955,7 @@ namespace SLauncher.UserControls
       {
         if (_skin0Index == -1)
         {
-          string b = Application.StartupPath + string.Format(@"\SKINS\{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[0], 0);
+          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[0], 0));
           b = b.ToUpper();
           if (skinFiles(0).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[0]))
           {
@@ -985,7 +985,7 @@ namespace SLauncher.UserControls
       {
         if (_skin1Index == -1)
         {
-          string b = Application.StartupPath + string.Format(@"\SKINS\{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[1], 1);
+          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[1], 1));
           b = b.ToUpper();
           if (skinFiles(1).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[1]))
           {
@@ -1015,7 +1015,7 @@ namespace SLauncher.UserControls
       {
         if (_skin2Index == -1)
         {
-          string b = Application.StartupPath + string.Format(@"\SKINS\{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[2], 2);
+          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[2], 2));
           b = b.ToUpper();
           if (skinFiles(2).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[2]))
           {
@@ -1045,7 +1045,7 @@ namespace SLauncher.UserControls
       {
         if (_skin3Index == -1)
         {
-          string b = Application.StartupPath + string.Format(@"\SKINS\{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[3], 3);
+          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[3], 3));
           b = b.ToUpper();
           if (skinFiles(3).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[3]))
           {
@@ -1096,7 +1096,7 @@ namespace SLauncher.UserControls
             l.Add("0");
             break;
         }
-        l.AddRange(Directory.GetFiles(Application.StartupPath + @"\Skins\", "*" + key.ToString() + ".png", SearchOption.AllDirectories));
+        l.AddRange(Directory.GetFiles(Path.Combine(Application.StartupPath, "Skins"), "*" + key.ToString() + ".png", SearchOption.AllDirectories));
         List<string> f = new List<string>();
         foreach (string i in l)
         {
@@ -1853,7 +1853,7 @@ namespace SLauncher.UserControls
         if (skinFile.Length > 1)
         {
           string startPath = Application.StartupPath.ToUpper();
-          skinFile = skinFile.Replace(startPath + @"\SKINS\", "");
+          skinFile = skinFile.Replace(Path.Combine(startPath, "SKINS") + Path.DirectorySeparatorChar, "");
           skinFile = skinFile.Remove(skinFile.Length - 5);
         }
 
