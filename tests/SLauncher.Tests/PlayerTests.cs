@@ -190,7 +190,7 @@ namespace SLauncher.Tests
                 for (int i = 0; i < 12; i++)
                 {
                     if (i == 6)
-                        Ui.Call(() => { p.Form.clickTabId = p.Tab; p.Form.clickIconId = item; Call(p.Form, "MenuIconRefreshList", null, EventArgs.Empty); });
+                        Ui.Call(() => { p.Form.SelectTab(p.Tab); p.Form.clickTabId = p.Tab; p.Form.clickIconId = item; Call(p.Form, "MenuIconRefreshList", null, EventArgs.Empty); });
                     Assert.True(p.Audio.Next());
                     Assert.NotEqual(removed, p.Audio.NowPlaying);
                 }
