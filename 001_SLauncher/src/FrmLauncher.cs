@@ -1875,11 +1875,11 @@ namespace SLauncher
         private Image LoadSkinFile(String path, int type)
         {
             Image img;
-            if (File.Exists(Application.StartupPath + String.Format("\\Skins\\{0}{1}.png", path, type)))
+            if (File.Exists(Path.Combine(Application.StartupPath, "Skins", String.Format("{0}{1}.png", path, type))))
             {
                 try
                 {
-                    img = Image.FromFile(Application.StartupPath + String.Format("\\Skins\\{0}{1}.png", path, type));
+                    img = Image.FromFile(Path.Combine(Application.StartupPath, "Skins", String.Format("{0}{1}.png", path, type)));
                 }
                 catch
                 {

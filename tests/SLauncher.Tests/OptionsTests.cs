@@ -145,6 +145,53 @@ namespace SLauncher.Tests
             }
         }
 
+        /// <summary>
+        /// The Skins folder beside the program: under the test host that is the host's folder, so
+        /// the test's skin files get a name of their own and are removed again. The name is in
+        /// upper case, as the page saves it: Mono finds files by their exact case.
+        /// </summary>
+        [Fact]
+        public void TabsSkinArrowShowsTheNextSkinFileAndKeepsItAfterARestart()
+        {
+            string skins = Path.Combine(Application.StartupPath, "Skins"), name = "STRIPE" + Guid.NewGuid().ToString("N").ToUpper();
+            bool made = !Directory.Exists(skins);
+            Directory.CreateDirectory(skins);
+            foreach (int piece in new[] { 2, 4 })
+                using (Bitmap image = new Bitmap(90, piece == 2 ? 100 : 30))
+                    image.Save(Path.Combine(skins, name + piece + ".png"));
+            try
+            {
+                using (Launcher launcher = new Launcher())
+                {
+                    Options options = Open(launcher, Options.OptionMenus.Tabs);
+                    Tabs page = Tabs.Me();
+                    Ui.Call(() =>
+                    {
+                        page.skin2Index = page.skinFiles(2).FindIndex(f => f.Contains(name)) - 1;
+                        Click(page, "butSkin2Next_Click");
+                    });
+
+                    Assert.Equal(90, launcher.Form.tabs[0].Skins[2].Width);
+                    Assert.Equal(name, DBTools.GetTabRow(0).Skin2Path);
+                    Ui.Call(() =>
+                    {
+                        Click(options, "butOK_Click");
+                        launcher.Form.Dispose();
+                        launcher.Form = null;
+                    });
+                    launcher.Start();
+                    Assert.Equal(90, launcher.Loaded().tabs[0].Skins[2].Width);
+                }
+            }
+            finally
+            {
+                foreach (string file in Directory.GetFiles(skins, name + "*"))
+                    File.Delete(file);
+                if (made)
+                    Directory.Delete(skins);
+            }
+        }
+
         [Fact]
         public void IconsAlignmentIsCopiedToAllTabs()
         {
