@@ -2570,6 +2570,15 @@ namespace SLauncher
                     icon.IconType = IconTypeEnum.Application;
                     icon.Icon = IconTools.ImageDefault();
                     icon.IconPath = "";
+                    // On a linked tab the item needs a shortcut in the folder, or RefreshLinkTab
+                    // drops it. Its Run is empty, so the shortcut is named "_", numbered when taken.
+                    if (useShortcut)
+                    {
+                        icon.LinkPath = tabs[tabIndex].LinkFolder + "_.lnk";
+                        for (int n = 2; File.Exists(icon.LinkPath); n++)
+                            icon.LinkPath = tabs[tabIndex].LinkFolder + "_" + n + ".lnk";
+                        Shortcuts.CreateShortcut(icon.LinkPath, icon.Run);
+                    }
                 }
                 icon.IconOriginal = (Image)icon.Icon.Clone();
 

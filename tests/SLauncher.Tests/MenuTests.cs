@@ -216,6 +216,81 @@ namespace SLauncher.Tests
             }
         }
 
+        static Control App(Forms.IconConfig window, string name)
+        {
+            return window.Controls.Find(name, true).First(c => c.Parent is UserControls.IconApp);
+        }
+
+        /// <summary>
+        /// Add New Item on a Quick Launch tab: the new item gets a shortcut in the folder, so
+        /// selecting the tab keeps it and the window edits it, not the next one.
+        /// </summary>
+        [Fact]
+        public void AddNewItemOnALinkTabEditsTheNewItemAndKeepsItWithItsShortcut()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                string links = launcher.Folder + "Quick Launch/", script = launcher.Folder + "tool.sh";
+                Directory.CreateDirectory(links);
+                Shortcuts.CreateShortcut(links + "Blue Tool.lnk", "/bin/true");
+                Shortcuts.CreateShortcut(links + "Red Tool.lnk", "/bin/false");
+                File.WriteAllText(script, "#!/bin/sh\ntouch '" + launcher.Folder + "ran'\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+                launcher.Start();
+                launcher.ChooseLanguage();
+                FrmLauncher form = Open(launcher);
+                short tab = Ui.Call(() => form.tabIndex);
+                Ui.Call(() =>
+                {
+                    form.tabs[tab].TabType = FrmLauncher.TabTypeEnum.QuickLaunch;
+                    form.tabs[tab].LinkFolder = links;
+                    DBTools.GetTabRow(tab).TabType = (byte)FrmLauncher.TabTypeEnum.QuickLaunch;
+                    DBTools.GetTabRow(tab).LinkFolder = links;
+                    form.SelectTab(tab);
+                });
+                Func<string[]> descs = () => Ui.Call(() => form.tabs[tab].Icons.Select(i => i.Desc).ToArray());
+                Func<Forms.IconConfig> addNew = () =>
+                {
+                    int blue = Array.IndexOf(descs(), "Blue Tool");
+                    int x = Ui.Call(() => (int)form.tabs[tab].Icons[blue].X + form.tabs[tab].IconSize - 2);
+                    Pick(Click(form, MouseButtons.Right, x, Ui.Call(() => (int)(float)Get(form, "iconsY") + 2), "menuIcon"), ResText.AddNewItem);
+                    return Ui.OpenForm<Forms.IconConfig>();
+                };
+
+                Forms.IconConfig window = addNew();
+                Ui.Call(() =>
+                {
+                    Assert.Equal("", App(window, "textDescription").Text);
+                    Assert.Equal("", App(window, "textRun").Text);
+                    ((Button)window.Controls.Find("butCancel", true)[0]).PerformClick();
+                });
+                Assert.Equal(new[] { "Blue Tool", "Red Tool" }, descs().OrderBy(d => d));
+                Assert.Equal(new[] { "Blue Tool.lnk", "Red Tool.lnk" }, Directory.GetFiles(links).Select(Path.GetFileName).OrderBy(f => f));
+
+                window = addNew();
+                Ui.Call(() =>
+                {
+                    App(window, "textDescription").Text = "Tool";
+                    App(window, "textRun").Text = script;
+                    ((Button)window.Controls.Find("butOK", true)[0]).PerformClick();
+                });
+                Ui.Call(() => { form.SelectTab((short)(1 - tab)); form.SelectTab(tab); });
+                string[] kept = descs();
+                Assert.Equal(3, kept.Length);
+                Assert.Equal("Tool", kept[Array.IndexOf(kept, "Blue Tool") + 1]);
+                Assert.Equal(3, Directory.GetFiles(links).Length);
+
+                Ui.Call(() => form.Dispose());
+                launcher.Start();
+                form = Open(launcher);
+                Ui.Call(() => form.SelectTab(tab));
+                Assert.Equal(kept, descs());
+                int item = Array.IndexOf(kept, "Tool");
+                Click(form, MouseButtons.Left, Ui.Call(() => (int)form.tabs[tab].Icons[item].X + 2), Ui.Call(() => (int)(float)Get(form, "iconsY") + 2), null);
+                Ui.WaitFor(() => File.Exists(launcher.Folder + "ran") ? "ran" : null);
+            }
+        }
+
         [Fact]
         public void BarMenuLockSurvivesARestartAndAboutShowsTheVersion()
         {
