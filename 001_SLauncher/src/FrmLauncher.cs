@@ -1868,18 +1868,22 @@ namespace SLauncher
         }
 
         /// <summary>
-        /// Looks for Skins\{prefix}{piece}.png under the program folder. Missing or unreadable
-        /// files fall back to the built-in style 0 piece. Image.FromFile keeps the file locked
-        /// while the image exists.
+        /// Looks for Skins\{prefix}{piece}.png under the program folder, whatever the case of its
+        /// name, as Windows finds it: the Tabs page saves prefixes in upper case. Missing or
+        /// unreadable files fall back to the built-in style 0 piece. Image.FromFile keeps the file
+        /// locked while the image exists.
         /// </summary>
         private Image LoadSkinFile(String path, int type)
         {
             Image img;
-            if (File.Exists(Path.Combine(Application.StartupPath, "Skins", String.Format("{0}{1}.png", path, type))))
+            String skins = Path.Combine(Application.StartupPath, "Skins"), file = Path.Combine(skins, String.Format("{0}{1}.png", path, type));
+            if (Directory.Exists(skins))
+                file = Array.Find(Directory.GetFiles(skins, "*", SearchOption.AllDirectories), f => String.Equals(f, file, StringComparison.OrdinalIgnoreCase)) ?? file;
+            if (File.Exists(file))
             {
                 try
                 {
-                    img = Image.FromFile(Path.Combine(Application.StartupPath, "Skins", String.Format("{0}{1}.png", path, type)));
+                    img = Image.FromFile(file);
                 }
                 catch
                 {

@@ -146,33 +146,67 @@ namespace SLauncher.Tests
         }
 
         /// <summary>
+        /// Answers the open file dialog that has the title, as a user types a path and clicks Open.
+        /// </summary>
+        static void Choose(string title, string file)
+        {
+            Form dialog = Ui.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title));
+            Ui.Call(() =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            });
+            Ui.WaitFor(() => dialog.Visible ? null : "closed");
+        }
+
+        static bool Green(Image image)
+        {
+            return ((Bitmap)image).GetPixel(image.Width / 2, image.Height / 2).ToArgb() == Color.Lime.ToArgb();
+        }
+
+        /// <summary>
         /// The Skins folder beside the program: under the test host that is the host's folder, so
-        /// the test's skin files get a name of their own and are removed again. The name is in
-        /// upper case, as the page saves it: Mono finds files by their exact case.
+        /// the test's skin files get a name of their own and are removed again. The names are in
+        /// lower case, while the page saves them in upper case, as Windows ignores case.
         /// </summary>
         [Fact]
-        public void TabsSkinArrowShowsTheNextSkinFileAndKeepsItAfterARestart()
+        public void TabsAddSkinsSkinArrowAndTabIconBrowseReachTheBarAndStayAfterARestart()
         {
-            string skins = Path.Combine(Application.StartupPath, "Skins"), name = "STRIPE" + Guid.NewGuid().ToString("N").ToUpper();
+            string skins = Path.Combine(Application.StartupPath, "Skins"), name = "stripe" + Guid.NewGuid().ToString("N");
             bool made = !Directory.Exists(skins);
             Directory.CreateDirectory(skins);
-            foreach (int piece in new[] { 2, 4 })
-                using (Bitmap image = new Bitmap(90, piece == 2 ? 100 : 30))
-                    image.Save(Path.Combine(skins, name + piece + ".png"));
             try
             {
                 using (Launcher launcher = new Launcher())
                 {
+                    // Piece 2 comes through Add Skins, piece 4 is placed by hand; Browse takes a tab icon.
+                    foreach (int piece in new[] { 2, 4 })
+                        using (Bitmap image = new Bitmap(90, piece == 2 ? 100 : 30))
+                            image.Save(piece == 2 ? launcher.Folder + name + "2.png" : Path.Combine(skins, name + "4.png"));
+                    using (Bitmap image = new Bitmap(16, 16))
+                    {
+                        using (Graphics g = Graphics.FromImage(image))
+                            g.Clear(Color.Lime);
+                        image.Save(launcher.Folder + "green.png");
+                    }
                     Options options = Open(launcher, Options.OptionMenus.Tabs);
                     Tabs page = Tabs.Me();
+                    Ui.Post(() => Click(page, "butAddSkin_Click"));
+                    Choose(Languages.ResText.SelectSkinAdd, launcher.Folder + name + "2.png");
+                    Assert.True(File.Exists(Path.Combine(skins, name + "2.png")));
                     Ui.Call(() =>
                     {
-                        page.skin2Index = page.skinFiles(2).FindIndex(f => f.Contains(name)) - 1;
+                        page.skin2Index = page.skinFiles(2).FindIndex(f => f.Contains(name.ToUpper())) - 1;
                         Click(page, "butSkin2Next_Click");
                     });
 
                     Assert.Equal(90, launcher.Form.tabs[0].Skins[2].Width);
-                    Assert.Equal(name, DBTools.GetTabRow(0).Skin2Path);
+                    Assert.Equal(30, launcher.Form.tabs[0].Skins[4].Height);
+                    Assert.Equal(name.ToUpper(), DBTools.GetTabRow(0).Skin2Path);
+
+                    Ui.Post(() => Click(page, "butIconBrowse_Click"));
+                    Choose(Languages.ResText.SelectTabIconAdd, launcher.Folder + "green.png");
+                    Assert.True(Ui.Call(() => Green(F<PictureBox>(page, "picTabIcon").Image) && Green(launcher.Form.tabs[0].TabIcon)));
                     Ui.Call(() =>
                     {
                         Click(options, "butOK_Click");
@@ -180,7 +214,9 @@ namespace SLauncher.Tests
                         launcher.Form = null;
                     });
                     launcher.Start();
-                    Assert.Equal(90, launcher.Loaded().tabs[0].Skins[2].Width);
+                    FrmLauncher form = launcher.Loaded();
+                    Assert.Equal(90, form.tabs[0].Skins[2].Width);
+                    Assert.True(Ui.Call(() => Green(form.tabs[0].TabIcon)));
                 }
             }
             finally

@@ -1318,7 +1318,7 @@ namespace SLauncher.UserControls
             }
             try
             {
-              File.Copy(fileUpper, fileSkin, true);
+              File.Copy(f, Path.Combine(Application.StartupPath, "Skins", Path.GetFileName(f)), true);
             }
             catch (Exception)
             { }
@@ -1553,7 +1553,7 @@ namespace SLauncher.UserControls
           MessageBox.Show(Languages.ResText.InvalidImageFormat, Languages.ResText.AddTabIcon, MessageBoxButtons.OK, MessageBoxIcon.Warning);
           return;
         }
-        AddTabIcon(f);
+        AddTabIcon(dlg.FileName);
       }
     }
 
