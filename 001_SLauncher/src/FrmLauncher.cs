@@ -1876,9 +1876,8 @@ namespace SLauncher
         private Image LoadSkinFile(String path, int type)
         {
             Image img;
-            String skins = Path.Combine(Application.StartupPath, "Skins"), file = Path.Combine(skins, String.Format("{0}{1}.png", path, type));
-            if (Directory.Exists(skins))
-                file = Array.Find(Directory.GetFiles(skins, "*", SearchOption.AllDirectories), f => String.Equals(f, file, StringComparison.OrdinalIgnoreCase)) ?? file;
+            String skins = Path.Combine(Application.StartupPath, "Skins"), name = Path.Combine(skins, String.Format("{0}{1}.png", path, type));
+            String file = Directory.Exists(skins) ? Array.Find(Directory.GetFiles(skins, "*", SearchOption.AllDirectories), f => String.Equals(f, name, StringComparison.OrdinalIgnoreCase)) ?? name : name;
             if (File.Exists(file))
             {
                 try
