@@ -83,11 +83,15 @@ namespace SLauncher.Tests
                     p.Music(name + ".mp3", 3);
                 p.Click(p.Drop(p.Dir));
                 string[] order = p.Order();
+                // The second track lasts until Next skips it, however slowly the test goes on.
+                p.Music(order[1] + ".mp3", 600);
                 Assert.Equal(order[0], p.Audio.NowPlaying);
 
                 Ui.WaitFor(() => p.Audio.NowPlaying == order[1] ? "" : null);
                 Assert.Equal("1", p.Row(order[0])["TimesPlayed"]);
-                Thread.Sleep(300); // the plug-in's timer thread is still saving the list
+                // The plug-in's timer thread saves the list once it has moved on to the track.
+                for (int i = 0; i < 100 && !p.List().Tables["NowPlaying"].Rows[0]["IdPlay"].Equals(p.Row(order[1])["Id"]); i++)
+                    Thread.Sleep(50);
                 p.Click(p.Item("Next"));
                 Assert.Equal("1", p.Row(order[1])["TimesSkipped"]);
                 Assert.Equal(order[2], p.Audio.NowPlaying);

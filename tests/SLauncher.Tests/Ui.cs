@@ -80,7 +80,8 @@ namespace SLauncher.Tests
         }
 
         /// <summary>
-        /// Clicks the button with the given text on the message box that is open.
+        /// Clicks the button with the given text on the message box that is open (one already
+        /// answered may still be listed while it closes).
         /// </summary>
         public static string Answer(string button)
         {
@@ -88,7 +89,7 @@ namespace SLauncher.Tests
             {
                 foreach (Form form in Application.OpenForms)
                     foreach (Button b in form.Controls.OfType<Button>())
-                        if (b.Text.Replace("&", "") == button && form.GetType().Name == "MessageBoxForm")
+                        if (b.Text.Replace("&", "") == button && form.GetType().Name == "MessageBoxForm" && form.Visible)
                         {
                             string text = form.Text;
                             b.PerformClick();
