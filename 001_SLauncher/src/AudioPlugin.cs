@@ -115,7 +115,7 @@ namespace SLauncher
 						{
 							// Each new instance subscribes to the events. A discarded instance is
 							// not unsubscribed.
-							global::System.IO.Directory.SetCurrentDirectory(global::System.IO.Path.GetDirectoryName(mDllPath));
+							global::System.IO.Directory.SetCurrentDirectory(global::System.IO.Path.GetDirectoryName(global::System.IO.Path.GetFullPath(mDllPath)));
 							_Plugin = (IAudio)Activator.CreateInstance(ObjType);
 							_Plugin.Initialize(mHost);
 							_Plugin.EndReached += Plugin_EndReached;

@@ -1154,7 +1154,7 @@ namespace SLauncher
                     Languages.ResText.Culture = new System.Globalization.CultureInfo("zh-CHT");  
                 }
                 else
-                    Languages.ResText.Culture = new System.Globalization.CultureInfo(DBTools.configRow.Language.ToLower());
+                    Languages.ResText.Culture = new System.Globalization.CultureInfo(DBTools.configRow.Language.ToLowerInvariant());
                 
 
                 // Must come after the language is set, because the menu labels are read from
@@ -3431,7 +3431,7 @@ namespace SLauncher
         {
             Point p = Control.MousePosition;
             mouseMoveY = p.Y - (int)this.Top;
-            mouseMoveX = p.X - (int)animX;
+            mouseMoveX = p.X - (int)animX + Math.Abs(formX);
             mouseMoveTabId = GetTabID();
         }
 
@@ -4057,10 +4057,12 @@ namespace SLauncher
                 switch (dock)
                 {
                     case DockEnum.Up:
-                        graphForm.FillRectangle(new SolidBrush(Color.FromArgb(20, Color.LightGray)), new RectangleF(0, 0, totalWidth, 2));
+                        using (SolidBrush line = new SolidBrush(Color.FromArgb(20, Color.LightGray)))
+                            graphForm.FillRectangle(line, new RectangleF(0, 0, totalWidth, 2));
                         break;
                     case DockEnum.Down:
-                        graphForm.FillRectangle(new SolidBrush(Color.FromArgb(20, Color.LightGray)), new RectangleF(0, formHeight - 2, totalWidth, 2));
+                        using (SolidBrush line = new SolidBrush(Color.FromArgb(20, Color.LightGray)))
+                            graphForm.FillRectangle(line, new RectangleF(0, formHeight - 2, totalWidth, 2));
                         break;
                 }
             }

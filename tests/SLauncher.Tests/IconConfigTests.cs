@@ -162,7 +162,11 @@ namespace SLauncher.Tests
                 Find<TextBox>(image, "textDescription").Text = "Hi";
                 Find<ComboBox>(image, "comboOrientation").SelectedIndex = (int)FrmLauncher.OrientationEnum.Horizontal;
                 Find<TextBox>(image, "texFontSize").Text = "14";
+                // A blank size box keeps the size; a new size keeps the style.
+                Find<TextBox>(image, "texFontSize").Text = "";
                 Find<Button>(image, "butI").PerformClick();
+                Assert.Equal(14f, form.tabs[0].Icons[i].Separator.SeparatorFont.Size);
+                Find<TextBox>(image, "texFontSize").Text = "16";
                 Find<TrackBar>(image, "trackDescX").Value = 20;
                 Call(image, "trackDescX_Scroll", null, EventArgs.Empty);
                 Find<TrackBar>(image, "trackDescY").Value = 10;
@@ -173,14 +177,14 @@ namespace SLauncher.Tests
                 Assert.Equal(FrmLauncher.OrientationEnum.Horizontal, icon.Separator.DescOrientation);
                 Assert.Equal(new[] { 20, -10 }, new[] { icon.Separator.DescX, icon.Separator.DescY });
                 Assert.True(icon.Separator.SeparatorFont.Italic);
-                Assert.Equal(14f, icon.Separator.SeparatorFont.Size);
+                Assert.Equal(16f, icon.Separator.SeparatorFont.Size);
                 Assert.NotEqual(Pixels(icon.IconOriginal), Pixels(icon.Icon));
                 Assert.Equal(Pixels(icon.Icon), Pixels(window.picIcon.Image));
                 Find<Button>(window, "butOK").PerformClick();
             });
 
             ConfigDS.SeparatorRow row = SavedRow(i).SeparatorRow;
-            Assert.Equal(new object[] { "Hi", 0, 20, -10, 14f, "Italic" }, new object[] { row.Desc, (int)row.DescOrientation, row.DescX, row.DescY, row.FontSize, row.FontStyle });
+            Assert.Equal(new object[] { "Hi", 0, 20, -10, 16f, "Italic" }, new object[] { row.Desc, (int)row.DescOrientation, row.DescX, row.DescY, row.FontSize, row.FontStyle });
         }
 
         [Fact]

@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SLauncher.Classes;
 using SLauncher.DataSets;
@@ -121,6 +123,52 @@ namespace SLauncher.Tests
         }
 
         [Fact]
+        public void GeneralLanguageSwitchesTheTextsAlsoUnderATurkishCulture()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.General);
+                CultureInfo culture = Ui.Call(() => Thread.CurrentThread.CurrentCulture), texts = Languages.ResText.Culture;
+                try
+                {
+                    Ui.Call(() =>
+                    {
+                        // Its lower case of I is a dotless i.
+                        Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+                        ComboLanguage combo = F<ComboLanguage>(General.Me(), "comboLanguage");
+                        combo.SelectedIndex = combo.GetListIdex((int)ComboLanguage.LanguagesEnum.IT);
+                    });
+
+                    Assert.Equal("it", Languages.ResText.Culture.Name);
+                    Assert.Equal("IT", Saved(launcher).Config[0].Language);
+                }
+                finally
+                {
+                    Ui.Call(() => { Thread.CurrentThread.CurrentCulture = culture; Languages.ResText.Culture = texts; });
+                }
+            }
+        }
+
+        [Fact]
+        public void GeneralExportCopiesTheConfigurationAndReportsAFolderItCannotWriteTo()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                Options options = Open(launcher, Options.OptionMenus.General);
+                General page = Ui.Call(() => General.Me());
+                Ui.Post(() => Click(page, "butExport_Click"));
+                Choose("Save As", launcher.Folder + "backup", "Save");
+                Assert.Equal(Languages.ResText.SavingConfiguration, Ui.Answer("OK"));
+                Assert.Equal(File.ReadAllText(launcher.ConfigFile), File.ReadAllText(launcher.Folder + "backup.xml"));
+
+                Ui.Post(() => Click(page, "butExport_Click"));
+                Choose("Save As", "/proc/backup.xml", "Save");
+                Assert.Equal("", Ui.Answer("OK"));
+                Assert.False(options.IsDisposed);
+            }
+        }
+
+        [Fact]
         public void TabsAddsAPlayerTabWithItsPlayerItems()
         {
             using (Launcher launcher = new Launcher())
@@ -132,6 +180,14 @@ namespace SLauncher.Tests
                     Click(page, "butAddTab_Click");
                     F<TextBox>(page, "textTabDesc").Text = "Player";
                 });
+                // A No keeps the type the tab has, here an (empty) Quick Launch tab.
+                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.QuickLaunch);
+                Ui.Answer("Yes");
+                Ui.WaitFor(() => launcher.Form.tabs[2].TabType == FrmLauncher.TabTypeEnum.QuickLaunch ? "" : null);
+                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
+                Ui.Answer("No");
+                Assert.Equal((int)FrmLauncher.TabTypeEnum.QuickLaunch, Ui.Call(() => F<ComboBox>(page, "comboTabType").SelectedIndex));
+                Assert.Equal(FrmLauncher.TabTypeEnum.QuickLaunch, launcher.Form.tabs[2].TabType);
                 Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
                 Ui.Answer("Yes");
                 Ui.WaitFor(() => launcher.Form.tabs[2].IconCount == 5 ? "" : null);
@@ -145,16 +201,66 @@ namespace SLauncher.Tests
             }
         }
 
+        [Fact]
+        public void TabsAddedTabHasItsOwnPageAndSkinsAndRemovingAnotherEditsTheTabShown()
+        {
+            // The skin arrows list the Skins folder beside the program.
+            string skins = Path.Combine(Application.StartupPath, "Skins");
+            bool made = !Directory.Exists(skins);
+            Directory.CreateDirectory(skins);
+            try
+            {
+                using (Launcher launcher = new Launcher())
+                {
+                    Options options = Open(launcher, Options.OptionMenus.Tabs);
+                    Tabs page = Tabs.Me();
+                    FrmLauncher form = launcher.Form;
+                    string skin = form.tabs[0].SkinPaths[2];
+                    Ui.Call(() =>
+                    {
+                        Click(page, "butAddTab_Click");
+                        F<TextBox>(page, "textTabDesc").Text = "New";
+                        Click(page, "butSkin2Next_Click");
+                        // Moved first, the pages are built again from the tabs.
+                        Click(page, "butLeftTab_Click");
+                        Click(page, "butLeftTab_Click");
+                        F<TextBox>(page, "textTabDesc").Text = "Newer";
+                    });
+                    Assert.Equal(skin, form.tabs[0].SkinPaths[2]);
+                    Assert.NotEqual(skin, form.tabs[2].SkinPaths[2]);
+                    Assert.Equal(new[] { "Newer", "Internet", "Applications" }, Ui.Call(() => page.tabControl.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray()));
+
+                    // Internet goes; the first page then shows the new tab, now in slot 1.
+                    Ui.Post(() =>
+                    {
+                        page.tabControl.SelectedIndex = 1;
+                        Click(page, "butRemoveTab_Click");
+                    });
+                    Ui.Answer("Yes");
+                    Ui.WaitFor(() => form.tabCount == 2 ? "" : null);
+                    Ui.Call(() => F<TextBox>(page, "textTabDesc").Text = "Last");
+                    Assert.Equal(new[] { "Applications", "Last" }, form.tabs.Select(t => t.Desc));
+                    Assert.Equal("Last", DBTools.GetTabRow(1).Description);
+                }
+            }
+            finally
+            {
+                if (made)
+                    Directory.Delete(skins);
+            }
+        }
+
         /// <summary>
-        /// Answers the open file dialog that has the title, as a user types a path and clicks Open.
+        /// Answers the file dialog that has the title, as a user types a path and clicks Open (or
+        /// the button given).
         /// </summary>
-        static void Choose(string title, string file)
+        static void Choose(string title, string file, string button = "Open")
         {
             Form dialog = Ui.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title));
             Ui.Call(() =>
             {
                 dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
             });
             Ui.WaitFor(() => dialog.Visible ? null : "closed");
         }
@@ -289,13 +395,22 @@ namespace SLauncher.Tests
         {
             using (Launcher launcher = new Launcher())
             {
-                Options options = Open(launcher, Options.OptionMenus.Animation);
+                Options options = Open(launcher, Options.OptionMenus.General);
                 FrmLauncher form = launcher.Form;
+                // A stored hide size beyond the slider is pulled down to its end.
+                TrackBar slider = Ui.Call(() =>
+                {
+                    form.hideSize = DBTools.configRow.HideSize = 500;
+                    F<TabControl>(options, "tabControl").SelectedIndex = (int)Options.OptionMenus.Animation;
+                    return F<TrackBar>(F<TabControl>(options, "tabControl").SelectedTab.Controls.OfType<Animation>().Single(), "trackHideSize");
+                });
+                Assert.Equal(form.tabs[0].Skins[2].Height - 10, Ui.Call(() => slider.Value));
+                Assert.Equal(slider.Maximum, form.hideSize);
                 Ui.Call(() => form.ShowForm());
                 Ui.WaitFor(() => form.AnimForm == FrmLauncher.AnimFormEnum.StopedShow ? "" : null);
                 Ui.Call(() =>
                 {
-                    F<TrackBar>(Animation.Me(), "trackHideSize").Value = 40;
+                    slider.Value = 40;
                     Click(options, "butOK_Click");
                     Bitmap shown = (Bitmap)F<Bitmap>(form, "bitmapForm").Clone();
                     form.RefreshForm();

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using SLauncher.DataSets;
 using Xunit;
@@ -26,6 +27,30 @@ namespace SLauncher.Tests
                 Assert.Equal("Internet", form.tabs[0].Desc);
                 Assert.Equal("Applications", form.tabs[1].Desc);
                 Assert.Equal(saved.Icon.Select("TabID = 1").Length, form.tabs[1].IconCount);
+            }
+        }
+
+        [Fact]
+        public void AConfigurationBesideTheExeWithoutItsFlagIsCopiedToTheUserFolderAndLoaded()
+        {
+            using (Launcher launcher = new Launcher())
+            {
+                launcher.Start();
+                launcher.ChooseLanguage();
+                launcher.Loaded();
+                Ui.Call(() => { launcher.Form.Dispose(); launcher.Form = null; });
+                ConfigDS config = new ConfigDS();
+                config.ReadXml(launcher.ConfigFile);
+                config.Tab[0].Description = "Portable";
+                Directory.CreateDirectory(Path.GetDirectoryName(FrmLauncher.ConfigPathFullExe));
+                config.WriteXml(FrmLauncher.ConfigPathFullExe);
+                File.Delete(launcher.ConfigFile);
+                launcher.Start();
+                FrmLauncher form = launcher.Loaded();
+
+                Assert.Equal(new[] { "Portable", "Applications" }, form.tabs.Select(t => t.Desc));
+                Assert.Equal(launcher.ConfigFile, Classes.DBTools.mFilePath);
+                Assert.True(File.Exists(launcher.ConfigFile));
             }
         }
 

@@ -59,8 +59,10 @@ namespace SLauncher.Classes
                         File.Copy(FrmLauncher.ConfigPathFullExe, FrmLauncher.ConfigPathFull, true);
                         mFilePath = FrmLauncher.ConfigPathFull;
                     }
-                    // If neither file exists this throws, and _configDS may still hold rows read
-                    // from the exe-side file.
+                    // If neither file exists this throws. A fresh DataSet again, as one of the
+                    // files may already have been read into the old one.
+                    mFilePath = FrmLauncher.ConfigPathFull;
+                    _configDS = new ConfigDS();
                     _configDS.ReadXml(FrmLauncher.ConfigPathFull);
                 }
                 return _configDS;
@@ -72,8 +74,7 @@ namespace SLauncher.Classes
         {
             get
             {
-                // Cached separately from the DataSet; Reset does not clear it, so after Reset it
-                // still points at the row of the old DataSet.
+                // Cached separately from the DataSet; Reset clears both.
                 if (_configRow == null)
                     _configRow = (ConfigDS.ConfigRow)configDS.Config.Rows[0];
                 return _configRow;
@@ -84,7 +85,7 @@ namespace SLauncher.Classes
         /// <summary>
         /// Forces the next configDS access to reload from disk.
         /// </summary>
-        public static void Reset() { _configDS = null; }
+        public static void Reset() { _configDS = null; _configRow = null; }
 
         public static ConfigDS.TabRow GetTabRow(int tab_Id)
         {

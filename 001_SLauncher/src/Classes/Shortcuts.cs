@@ -149,10 +149,10 @@ namespace SLauncher.Classes
             string code = "";
             try
             {
-                FileStream file = File.OpenRead(ShortcutPath);
+                using (FileStream file = File.OpenRead(ShortcutPath))
                 // A file shorter than the requested range gives an empty string instead of a
                 // partial GUID.
-                if (offset + 15 <= file.Length)
+                if (offset + 16 <= file.Length)
                 {
                     byte[] clsId = new byte[16];
                     file.Seek(offset, SeekOrigin.Begin);

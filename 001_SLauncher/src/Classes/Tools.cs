@@ -56,7 +56,7 @@ namespace SLauncher.Classes
             {
                 // The target is passed as parameters to "cmd.exe /C", so the command shell
                 // interprets it; the window is shown without taking focus.
-                ShellExecute(IntPtr.Zero, operation.ToString(), "cmd.exe /C", run, "", ShowCommands.SW_SHOWNOACTIVATE);
+                ShellExecute(IntPtr.Zero, operation.ToString(), "cmd.exe", "/C " + run, "", ShowCommands.SW_SHOWNOACTIVATE);
             }
         }
 

@@ -298,7 +298,7 @@ namespace SLauncher.Forms
                     if (command.Length > 2) {
                         pathToAdd = "";
                         for (int i = 0; i < command.Length - 1; i++) {
-                            pathToAdd += command[i];
+                            pathToAdd += (i > 0 ? "," : "") + command[i];
                         }
                     } else {
                         pathToAdd = command[0];

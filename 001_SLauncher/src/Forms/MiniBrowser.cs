@@ -71,7 +71,11 @@ namespace SLauncher.Forms
         private void AddNodes(String path, TreeNodeCollection nodes, bool rootLevel)
         {
             TreeNode node;
-            foreach (String dir in Directory.GetDirectories(path))
+            // A folder the user may not list gets no children.
+            String[] dirs;
+            try { dirs = Directory.GetDirectories(path); }
+            catch (UnauthorizedAccessException) { return; }
+            foreach (String dir in dirs)
             {
                 node = new TreeNode();
                 node.Text = Path.GetFileName(dir);
@@ -89,7 +93,11 @@ namespace SLauncher.Forms
             Icon icon;
             String ext;
             ListViewItem item;
-            foreach (String file in Directory.GetFiles(path))
+            // A folder the user may not read lists no files.
+            String[] files;
+            try { files = Directory.GetFiles(path); }
+            catch (UnauthorizedAccessException) { files = new String[0]; }
+            foreach (String file in files)
             {
                 try
                 {

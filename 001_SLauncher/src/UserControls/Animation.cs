@@ -638,16 +638,13 @@ namespace SLauncher.UserControls
             // The hide slider's upper bound comes from the height of the first tab's skin 2 minus
             // 10. The stored hideSize is pulled down to that bound.
             this.trackHideSize.Maximum = FrmLauncher.Me.tabs[0].Skins[2].Height - 10;
-            if (FrmLauncher.Me.hideCompletely)
-            {
-                // When the tab hides completely, the hide-size slider is disabled.
-                this.trackHideSize.Enabled = false;
-            }
+            // When the tab hides completely, the hide-size slider is disabled.
+            this.trackHideSize.Enabled = !FrmLauncher.Me.hideCompletely;
             if (FrmLauncher.Me.hideSize > this.trackHideSize.Maximum)
             {
                 FrmLauncher.Me.hideSize = this.trackHideSize.Maximum;
             }
-            this.trackHideSize.Value = DBTools.configRow.HideSize;
+            this.trackHideSize.Value = FrmLauncher.Me.hideSize;
             this.trackShowSize.Maximum = FrmLauncher.Me.tabs[0].Skins[2].Height;
             this.trackShowSize.Minimum = FrmLauncher.Me.tabs[0].Skins[4].Height;
             // showSize carries a sign: the show handler stores it negative when docked Up. The
@@ -798,8 +795,9 @@ namespace SLauncher.UserControls
         {
             this.comboAnimStyle.SelectedIndex = 2;
             this.comboIconAnimStyle.SelectedIndex = 0;
-            this.trackMinAlpha.Value = 80;
+            // The maximum comes first, as the minimum is held at or below it.
             this.trackMaxAlpha.Value = 0xff;
+            this.trackMinAlpha.Value = 80;
             this.trackAlphaSpeed.Value = 200;
             this.trackHideSize.Value = 0x41;
             this.trackShowSize.Value = this.trackShowSize.Maximum;

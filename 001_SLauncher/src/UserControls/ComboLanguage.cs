@@ -96,7 +96,7 @@ namespace SLauncher.UserControls
 			{
 				// Other members are two-letter codes used directly as neutral culture names, for
 				// example "DE" becomes "de".
-				Languages.ResText.Culture = new System.Globalization.CultureInfo(DBTools.configRow.Language.ToLower());
+				Languages.ResText.Culture = new System.Globalization.CultureInfo(DBTools.configRow.Language.ToLowerInvariant());
 			}
 
 			DBTools.SaveDS();

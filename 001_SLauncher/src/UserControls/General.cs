@@ -178,7 +178,15 @@ namespace SLauncher.UserControls
             {
                 // Appends ".xml" when the extension differs, e.g. "backup" becomes "backup.xml".
                 if (Path.GetExtension(SaveDialog.FileName).ToUpper() != ".XML") SaveDialog.FileName += ".xml";
-                File.Copy(FrmLauncher.ConfigPathFull, SaveDialog.FileName, true);
+                try
+                {
+                    File.Copy(FrmLauncher.ConfigPathFull, SaveDialog.FileName, true);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
                 MessageBox.Show(this, ResText.ConfigurationExportedSuccessfully, ResText.SavingConfiguration, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }

@@ -449,6 +449,19 @@ namespace SLauncher.UserControls
 				return _Separator;
 			}
 		}
+
+		/// <summary>
+		/// The size in the size box; while the box is blank, the size the separator has now.
+		/// </summary>
+		private float FontSize
+		{
+			get
+			{
+				if (texFontSize.Text.Trim() == "")
+					return FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont.Size;
+				return Convert.ToSingle(texFontSize.Text);
+			}
+		}
 		#endregion
 		#region Events
 		// Events
@@ -480,7 +493,7 @@ namespace SLauncher.UserControls
 			
 			try
 			{
-				FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, Convert.ToSingle(texFontSize.Text), Tools.GetFontStyle(Separator.SeparatorFont));
+				FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, Convert.ToSingle(texFontSize.Text), Tools.GetFontStyle(FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont));
 			}
 			catch
 			{
@@ -498,7 +511,7 @@ namespace SLauncher.UserControls
 			if (naoGrava)
 				return;
 			
-			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, Convert.ToSingle(texFontSize.Text), Tools.GetFontStyle(Separator.SeparatorFont));
+			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, FontSize, Tools.GetFontStyle(FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont));
 			RefreshSeparator();
 		}
 
@@ -519,7 +532,7 @@ namespace SLauncher.UserControls
 			butB.ForeColor = System.Drawing.Color.Black;
 			butI.ForeColor = System.Drawing.Color.Black;
 
-			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, Convert.ToSingle(texFontSize.Text), "Normal");
+			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, FontSize, "Normal");
 			RefreshSeparator();
 		}
 		
@@ -529,7 +542,7 @@ namespace SLauncher.UserControls
 			butB.ForeColor = System.Drawing.Color.Red;
 			butI.ForeColor = System.Drawing.Color.Black;
 
-			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, Convert.ToSingle(texFontSize.Text), "Bold");
+			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, FontSize, "Bold");
 			RefreshSeparator();
 		}
 		
@@ -539,7 +552,7 @@ namespace SLauncher.UserControls
 			butB.ForeColor = System.Drawing.Color.Black;
 			butI.ForeColor = System.Drawing.Color.Red;
 
-			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, Convert.ToSingle(texFontSize.Text), "Italic");
+			FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Separator.SeparatorFont = Tools.GetFont(comboFont.Text, FontSize, "Italic");
 			RefreshSeparator();
 		}
 

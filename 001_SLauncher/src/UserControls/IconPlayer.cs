@@ -181,7 +181,8 @@ namespace SLauncher.UserControls
             FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].IconType = FrmLauncher.IconTypeEnum.Player;
             FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Desc = this.textDescription.Text;
 
-            FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Run = ((FrmLauncher.PlayerEnum)this.comboPlayer.SelectedIndex).ToString();
+            if (this.comboPlayer.SelectedIndex >= 0)
+                FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Run = ((FrmLauncher.PlayerEnum)this.comboPlayer.SelectedIndex).ToString();
             FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Arguments = "";
         }
 

@@ -1137,6 +1137,7 @@ namespace SLauncher.UserControls
       newTab.TabType = FrmLauncher.TabTypeEnum.Normal;
 
       newTab.Skins = (Image[])FrmLauncher.Me.tabs[tabIndex].Skins.Clone();
+      newTab.SkinPaths = (string[])FrmLauncher.Me.tabs[tabIndex].SkinPaths.Clone();
       currentTabs.Add(newTab);
 
       ConfigDS.TabRow newTabRow = DBTools.configDS.Tab.NewTabRow() as ConfigDS.TabRow;
@@ -1185,7 +1186,7 @@ namespace SLauncher.UserControls
       FrmLauncher.Me.RemoveTabAsk(tabIndex);
       AddTabs();
       tabControl.SelectedIndex = 0;
-      tabIndex = 0;
+      tabIndex = (short)FrmLauncher.Me.tabOrder.Values[0];
       RefreshButtons();
     }
 
@@ -1325,6 +1326,7 @@ namespace SLauncher.UserControls
           }
         }
         _skinFiles = new Dictionary<int, List<string>>();
+        ResetSkinIndexes();
       }
     }
     #endregion
@@ -1567,7 +1569,9 @@ namespace SLauncher.UserControls
       }
       if (!dontAsk && MessageBox.Show(this, string.Format(Languages.ResText.AssignThisTab, comboTabType.Text), Languages.ResText.TabType, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
       {
-        comboTabType.SelectedIndex = 0;
+        naoGrava = true;
+        comboTabType.SelectedIndex = (int)FrmLauncher.Me.tabs[tabIndex].TabType;
+        naoGrava = false;
         return;
       }
       RefreshPlugins();
@@ -1628,6 +1632,10 @@ namespace SLauncher.UserControls
       if (FrmLauncher.Me.tabs[tabIndex].LinkFolder != "")
       {
         DBTools.GetTabRow(tabIndex).LinkFolder = FrmLauncher.Me.tabs[tabIndex].LinkFolder;
+      }
+      else
+      {
+        DBTools.GetTabRow(tabIndex).LinkFolder = "";
       }
       FrmLauncher.Me.FormatTabs();
       FrmLauncher.Me.SelectTab(tabIndex);

@@ -270,9 +270,8 @@ namespace sTabPlay
         public static bool Free()
         {
             bool result = false;
-            // Reading BassInitialized calls BASS_Init when the flag is false, so freeing an
-            // uninitialised library first initialises it and then frees it.
-            if (BASS.BassInitialized)
+            // The flag is read, not BassInitialized, which would call BASS_Init first.
+            if (BASS._BassInitialized)
             {
                 result = BASS.BASS_Free();
             }
