@@ -77,11 +77,18 @@ namespace SLauncher.Tests
             Ui.Post(() => item.PerformClick());
         }
 
+        /// <summary>
+        /// Read on the UI thread, so never while the launcher saves: under Mono a save that meets a
+        /// reader empties the file and fails.
+        /// </summary>
         static ConfigDS Saved(Launcher launcher)
         {
-            ConfigDS saved = new ConfigDS();
-            saved.ReadXml(launcher.ConfigFile);
-            return saved;
+            return Ui.Call(() =>
+            {
+                ConfigDS saved = new ConfigDS();
+                saved.ReadXml(launcher.ConfigFile);
+                return saved;
+            });
         }
 
         static void Type(string text, string button)
@@ -109,7 +116,8 @@ namespace SLauncher.Tests
                 Assert.Equal("Applications", Saved(launcher).Tab.Select("Id = 1")[0]["Description"]);
                 Pick(RightClickTab(form, 1), ResText.RenameTab);
                 Type("Tools", "Ok");
-                Assert.Equal("Tools", Ui.Call(() => form.tabs[1].Desc));
+                // The input box is gone from the open forms before InputBox returns.
+                Ui.WaitFor(() => form.tabs[1].Desc == "Tools" ? "" : null);
                 Assert.Equal("Tools", Saved(launcher).Tab.Select("Id = 1")[0]["Description"]);
 
                 Pick(RightClickTab(form, 0), ResText.RemoveTab);

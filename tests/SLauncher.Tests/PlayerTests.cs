@@ -83,15 +83,11 @@ namespace SLauncher.Tests
                     p.Music(name + ".mp3", 3);
                 p.Click(p.Drop(p.Dir));
                 string[] order = p.Order();
-                // The second track lasts until Next skips it, however slowly the test goes on.
-                p.Music(order[1] + ".mp3", 600);
                 Assert.Equal(order[0], p.Audio.NowPlaying);
 
                 Ui.WaitFor(() => p.Audio.NowPlaying == order[1] ? "" : null);
                 Assert.Equal("1", p.Row(order[0])["TimesPlayed"]);
-                // The plug-in's timer thread saves the list once it has moved on to the track.
-                for (int i = 0; i < 100 && !p.List().Tables["NowPlaying"].Rows[0]["IdPlay"].Equals(p.Row(order[1])["Id"]); i++)
-                    Thread.Sleep(50);
+                Thread.Sleep(300); // the plug-in's timer thread is still saving the list
                 p.Click(p.Item("Next"));
                 Assert.Equal("1", p.Row(order[1])["TimesSkipped"]);
                 Assert.Equal(order[2], p.Audio.NowPlaying);
@@ -366,7 +362,11 @@ namespace SLauncher.Tests
                 Ui.Call(() => Call(Form, "ExecuteApp", Tab, item));
             }
 
-            /// <summary>The list's data file, read again while the plug-in's timer is writing it.</summary>
+            /// <summary>
+            /// The list's data file, read again while the plug-in's timer is writing it. It is read
+            /// letting others write: under Mono a write that meets a reader who does not empties the
+            /// file and fails.
+            /// </summary>
             public DataSet List()
             {
                 return Ui.WaitFor(() =>
@@ -374,7 +374,8 @@ namespace SLauncher.Tests
                     try
                     {
                         DataSet list = new DataSet();
-                        list.ReadXml(Xml);
+                        using (FileStream file = new FileStream(Xml, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                            list.ReadXml(file);
                         return list;
                     }
                     catch (System.Xml.XmlException) { return null; }
