@@ -57,7 +57,6 @@ namespace SLauncher.Classes
                     if (File.Exists(FrmLauncher.ConfigPathFullExe))
                     {
                         File.Copy(FrmLauncher.ConfigPathFullExe, FrmLauncher.ConfigPathFull, true);
-                        mFilePath = FrmLauncher.ConfigPathFull;
                     }
                     // If neither file exists this throws. A fresh DataSet again, as one of the
                     // files may already have been read into the old one.
