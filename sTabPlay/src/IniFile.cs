@@ -30,7 +30,7 @@ public class IniFile
     public string GetString (string Section, string Key)
     {
         StringBuilder sbTemp = new StringBuilder(255);
-        GetPrivateProfileString(Section, Key, "", sbTemp, 255, this.path);
+        GetPrivateProfileString(Section, Key, "", sbTemp, sbTemp.Capacity, this.path);
         return sbTemp.ToString();
     }
     /// <summary>
@@ -40,7 +40,7 @@ public class IniFile
     public int GetInt(string Section, string Key)
     {
         StringBuilder sbTemp = new StringBuilder(255);
-        GetPrivateProfileString(Section, Key, "", sbTemp, 255, this.path);
+        GetPrivateProfileString(Section, Key, "", sbTemp, sbTemp.Capacity, this.path);
         try
         {
             return Convert.ToInt32(sbTemp.ToString());
@@ -57,7 +57,7 @@ public class IniFile
     public bool GetBool(string Section, string Key)
     {
         StringBuilder sbTemp = new StringBuilder(255);
-        GetPrivateProfileString(Section, Key, "", sbTemp, 255, this.path);
+        GetPrivateProfileString(Section, Key, "", sbTemp, sbTemp.Capacity, this.path);
         try
         {
             return Convert.ToBoolean(sbTemp.ToString());
@@ -78,7 +78,7 @@ public class IniFile
     public string GetSection (string Section)
     {
         StringBuilder sbTemp = new StringBuilder(1000000);
-        GetPrivateProfileSection(Section, sbTemp, 1000000, this.path);
+        GetPrivateProfileSection(Section, sbTemp, sbTemp.Capacity, this.path);
         return sbTemp.ToString();
     }
 }

@@ -258,13 +258,13 @@ namespace IWshRuntimeLibrary
             if (arguments != "") flags |= HasArguments;
             if (iconPath != "") flags |= HasIconLocation;
 
-            uint attributes = 0x80; // FILE_ATTRIBUTE_NORMAL
+            uint attributes = (uint)FileAttributes.Normal;
             long created = 0, accessed = 0, written = 0, length = 0;
             try
             {
                 FileSystemInfo info = null;
-                if (target != "" && Directory.Exists(target)) { info = new DirectoryInfo(target); attributes = 0x10; }
-                else if (target != "" && File.Exists(target)) { info = new FileInfo(target); attributes = 0x20; length = ((FileInfo)info).Length; }
+                if (target != "" && Directory.Exists(target)) { info = new DirectoryInfo(target); attributes = (uint)FileAttributes.Directory; }
+                else if (target != "" && File.Exists(target)) { info = new FileInfo(target); attributes = (uint)FileAttributes.Archive; length = ((FileInfo)info).Length; }
                 if (info != null)
                 {
                     created = info.CreationTimeUtc.ToFileTimeUtc();

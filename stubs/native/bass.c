@@ -18,7 +18,7 @@
 #include <sys/stat.h>
 #include <time.h>
 
-enum { ACTIVE_STOPPED = 0, ACTIVE_PLAYING = 1, ACTIVE_PAUSED = 3 };
+enum { BASS_ACTIVE_STOPPED = 0, BASS_ACTIVE_PLAYING = 1, BASS_ACTIVE_PAUSED = 3 };
 #define BASS_UNICODE 0x80000000u
 #define OTHER_RATE 16000 /* bytes a second of a file that is not a WAV */
 
@@ -308,13 +308,13 @@ int BASS_StreamFree(uint32_t handle)
 
 int BASS_ChannelIsActive(uint32_t handle)
 {
-    int state = ACTIVE_STOPPED;
+    int state = BASS_ACTIVE_STOPPED;
     pthread_mutex_lock(&lock);
     chan *c = find(handle);
     if (c) {
         elapsed(c);
         if (c->playing)
-            state = output_paused ? ACTIVE_PAUSED : ACTIVE_PLAYING;
+            state = output_paused ? BASS_ACTIVE_PAUSED : BASS_ACTIVE_PLAYING;
     }
     pthread_mutex_unlock(&lock);
     return state;

@@ -188,7 +188,7 @@ int ReleaseDC(void *hwnd, void *hdc)
 }
 
 int UpdateLayeredWindow(void *hwnd, void *hdcDst, POINT *pptDst, SIZE *psize,
-                        void *hdcSrc, POINT *pprSrc, int crKey, void *pblend, int dwFlags)
+                        void *hdcSrc, POINT *pptSrc, int crKey, void *pblend, int dwFlags)
 {
     (void)hdcDst; (void)crKey; (void)pblend; (void)dwFlags;
     Window client = (Window)(uintptr_t)hwnd, top;
@@ -219,7 +219,7 @@ int UpdateLayeredWindow(void *hwnd, void *hdcDst, POINT *pptDst, SIZE *psize,
     sl_dc *src = sl_dc_get(hdcSrc);
     const char *path = getenv("SLAUNCHER_FRAME");
     if (ok && src && src->bitmap && src->bitmap != SL_STOCK_BITMAP && path && *path)
-        save_frame(src->bitmap, pprSrc, psize, path);
+        save_frame(src->bitmap, pptSrc, psize, path);
     return ok;
 }
 

@@ -139,7 +139,7 @@ namespace sTabPlay
                     BASS.PlayStream(path);
                     playingType = PlayingType.PlayingStream;
                     _NowPlaying = Path.GetFileNameWithoutExtension(path);
-                    _NowPlayingInformation = new List<string>() { "Path: " + path }.ToArray();
+                    _NowPlayingInformation = new string[] { "Path: " + path };
                     RaiseNowPlayingChanged();
                     TimePass.Enabled = true;
                     return true;
@@ -411,7 +411,7 @@ namespace sTabPlay
                         rR.Delete();
                     }
                 }
-                CheckEmplyList();
+                CheckEmptyList();
                 playListDS.WriteXml(XmlPath);
                 // Next runs after the save, so skip counting and advancing happen on the already
                 // shortened list.
@@ -571,7 +571,7 @@ namespace sTabPlay
                 plsDS.PlayList.AddPlayListRow(pRow);
             }
 
-            CheckEmplyList(plsDS);
+            CheckEmptyList(plsDS);
 
             string xmlPath = GetXmlName(path);
 
@@ -613,9 +613,7 @@ namespace sTabPlay
 
         private void RefreshXmlDirectory(PlayListDS playListDSR, string path, string pathXML)
         {
-            List<string> files = new List<string>(Directory.GetFiles(path, "*.mp3", SearchOption.AllDirectories));
-
-            RefreshXmlList(playListDSR, pathXML, files);
+            RefreshXmlList(playListDSR, pathXML, new List<string>(Directory.GetFiles(path, "*.mp3", SearchOption.AllDirectories)));
         }
 
         private void LoadXmlPlaylistFile(PlayListDS plsDS, string path)
@@ -634,8 +632,7 @@ namespace sTabPlay
 
         private void CreateXmlPlaylistFile(PlayListDS plsDS, string path)
         {
-            List<string> res = ReadPlaylistFile(path);
-            foreach (var mFile in res)
+            foreach (var mFile in ReadPlaylistFile(path))
             {
                 PlayListDS.PlayListRow pRow = plsDS.PlayList.NewPlayListRow();
                 pRow.Path = mFile;
@@ -646,7 +643,7 @@ namespace sTabPlay
                 plsDS.PlayList.AddPlayListRow(pRow);
             }
 
-            CheckEmplyList(plsDS);
+            CheckEmptyList(plsDS);
 
             string xmlPath = GetXmlName(path);
 
@@ -686,8 +683,7 @@ namespace sTabPlay
 
         private void RefreshXmlPlaylistFile(PlayListDS playListDSR, string path, string pathXML)
         {
-            var files = ReadPlaylistFile(path);
-            RefreshXmlList(playListDSR, pathXML, files);
+            RefreshXmlList(playListDSR, pathXML, ReadPlaylistFile(path));
         }
 
         private List<string> ReadPlaylistFile(string path)
@@ -754,23 +750,23 @@ namespace sTabPlay
                 }
             }
 
-            CheckEmplyList(playListDSR);
+            CheckEmptyList(playListDSR);
 
             RandomizePlayList(playListDSR, pathXML);
 
             playListDSR.WriteXml(pathXML);
         }
 
-        private void CheckEmplyList()
+        private void CheckEmptyList()
         {
-            CheckEmplyList(playListDS);
+            CheckEmptyList(playListDS);
         }
 
         /// <summary>
         /// Guarantees at least one PlayList row so that PlayList[0] in CheckNowPlaying and
         /// GoToFirst does not fail; the placeholder has an empty Path.
         /// </summary>
-        private void CheckEmplyList(PlayListDS playList)
+        private void CheckEmptyList(PlayListDS playList)
         {
             if (playList.PlayList.Rows.Count == 0)
             {
@@ -869,9 +865,9 @@ namespace sTabPlay
                 }
                 if (Url != "")
                 {
-                    List<string> r = new List<string>(_NowPlayingInformation);
-                    r.Add(Url);
-                    _NowPlayingInformation = r.ToArray();
+                    List<string> information = new List<string>(_NowPlayingInformation);
+                    information.Add(Url);
+                    _NowPlayingInformation = information.ToArray();
                 }
 
                 _NowPlaying = _NowPlaying.Replace("StreamTitle='", "");
@@ -950,12 +946,12 @@ namespace sTabPlay
             // The data file name is derived from the full path: C:\Music\Rock becomes
             // Music_Rock.xml after the drive colon is dropped and slashes become underscores. Two
             // paths that differ only in those characters map to the same file.
-            string str = System.IO.Path.GetDirectoryName(path) + "_" + Path.GetFileNameWithoutExtension(path);
-            str = str.Replace('/', '_');
-            str = str.Replace('\\', '_');
-            str = str.Replace(":", "");
-            str = pluginDataFolder + str.Trim() + ".xml";
-            return str;
+            string xmlName = System.IO.Path.GetDirectoryName(path) + "_" + Path.GetFileNameWithoutExtension(path);
+            xmlName = xmlName.Replace('/', '_');
+            xmlName = xmlName.Replace('\\', '_');
+            xmlName = xmlName.Replace(":", "");
+            xmlName = pluginDataFolder + xmlName.Trim() + ".xml";
+            return xmlName;
         }
     }
 }

@@ -318,14 +318,14 @@ namespace sTabPlay
         {
             if (UseChannel != 0u)
             {
-                uint num = BASS.BASS_ChannelGetLevel(UseChannel);
+                uint channelLevel = BASS.BASS_ChannelGetLevel(UseChannel);
                 // BASS_ChannelGetLevel returns uint.MaxValue (0xFFFFFFFF) on failure; treating
                 // that as silence keeps Level from reading as full scale.
-                if (num == 4294967295u)
+                if (channelLevel == uint.MaxValue)
                 {
-                    num = 0u;
+                    channelLevel = 0u;
                 }
-                BASS.Level = num;
+                BASS.Level = channelLevel;
             }
             else
             {
