@@ -144,7 +144,7 @@ namespace SLauncher.Tests
 
         static int HeaderX(int tab) { return 20 + tab * 110 + 55; }
 
-        // --- 1. Open and close ---
+        // --- Open and close ---
 
         [Fact]
         public void ThePointerOpensTheBarAfterTheOpenDelayAndLeavingClosesItAfterTheHideDelay()
@@ -271,7 +271,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // --- 2. Switch tabs ---
+        // --- Switch tabs ---
 
         [Fact]
         public void HoveringAnotherTabSwitchesAfterTheDelayUnlessThePointerMovesBack()
@@ -334,7 +334,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // --- 3. Launch an item ---
+        // --- Launch an item ---
 
         [Fact]
         public void AClickOnAnItemRunsItWithItsArgumentsInItsFolderAndBouncesIt()
@@ -385,7 +385,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // --- 4. Keyboard highlight ---
+        // --- Keyboard highlight ---
 
         [Fact]
         public void LeftRightHomeAndEndMoveTheHighlightSkippingSeparators()
@@ -431,7 +431,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // --- 5. Screens and top-most ---
+        // --- Screens and top-most ---
 
         [Theory]
         [InlineData(DockEnum.Up)]
@@ -454,7 +454,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // --- The rules the jobs rest on ---
+        // --- The rules these rest on ---
 
         /// <summary>Offsets from the first item's corner; both edges count, gaps and rows above or below do not.</summary>
         [Theory]

@@ -151,7 +151,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // ---- job 1: adding by dropping ----
+        // ---- adding by dropping ----
 
         [Fact]
         public void DroppedFilesFoldersUrlsShortcutsAndPlaylistsBecomeSavedItems()
@@ -224,7 +224,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // ---- job 2: open with ----
+        // ---- open with ----
 
         [Fact]
         public void FilesDroppedOnTheMiddleOfAnItemAreOpenedWithItsProgram()
@@ -247,7 +247,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // ---- job 3: moving and copying inside the bar, tabs and the bar ----
+        // ---- moving and copying inside the bar, tabs and the bar ----
 
         [Fact]
         public void DraggingAnItemMovesItToThePlaceItIsDroppedOn()
@@ -361,7 +361,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // ---- job 4: shortcuts ----
+        // ---- shortcuts ----
 
         [Fact]
         public void AShortcutMadeByCreateShortcutReadsBackThroughTheGetters()
@@ -391,7 +391,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // ---- job 5: link tabs ----
+        // ---- link tabs ----
 
         [Fact]
         public void ALinkTabMirrorsItsFolderAndKeepsItsShortcutsInStep()

@@ -357,7 +357,7 @@ namespace SLauncher.Tests
                 Assert.Equal(new[] { "a.txt" }, Ui.Call(() => list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
                 Assert.Equal("a.txt", Ui.Call(() => list.Items[0].ImageKey == ".TXT" && list.SmallImageList.Images.ContainsKey(".TXT") ? "a.txt" : null));
 
-                Ui.Call(() => typeof(Forms.MiniBrowser).GetMethod("FolderBrowse_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(browser, new object[] { browser, new KeyPressEventArgs((char)27) }));
+                Ui.Call(() => typeof(Forms.MiniBrowser).GetMethod("FolderBrowse_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(browser, new object[] { browser, new KeyPressEventArgs((char)Keys.Escape) }));
                 Assert.True(Ui.Call(() => browser.IsDisposed || !browser.Visible));
                 Assert.False(Ui.Call(() => form.stayOpen));
             }

@@ -20,7 +20,7 @@ namespace SLauncher.Tests
     /// </summary>
     public class PlayerTests
     {
-        // Job 1: Options → Tabs, Tab Type = Player.
+        // Options → Tabs, Tab Type = Player.
         [Fact]
         public void SettingTabTypeToPlayerRegistersSTabPlayAndAddsTheCommandItems()
         {
@@ -38,7 +38,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // Job 2: a dropped file, clicked, hovered, paused and stopped.
+        // A dropped file, clicked, hovered, paused and stopped.
         [Fact]
         public void DroppedFilePlaysShowsNowPlayingPausesAndStops()
         {
@@ -47,7 +47,7 @@ namespace SLauncher.Tests
                 string song = p.Music("song.mp3", 600);
                 int item = p.Drop(song);
                 p.Click(item);
-                Assert.Equal("Playing", Bass());
+                Assert.Equal("Playing", ChannelState());
                 Assert.Equal("song", p.Audio.NowPlaying);
 
                 // The pointer moves over the open bar onto the player tab's header.
@@ -64,16 +64,16 @@ namespace SLauncher.Tests
                 Assert.Equal(new[] { "Path: " + song }, p.Audio.NowPlayingInformation);
 
                 p.Click(p.Item("Pause"));
-                Assert.Equal("Paused", Bass());
+                Assert.Equal("Paused", ChannelState());
                 p.Click(p.Item("Pause"));
-                Assert.Equal("Playing", Bass());
+                Assert.Equal("Playing", ChannelState());
                 p.Click(p.Item("Stop"));
-                Assert.Equal("Stopped", Bass());
+                Assert.Equal("Stopped", ChannelState());
                 Assert.Equal("", p.Audio.NowPlaying);
             }
         }
 
-        // Job 3: a folder plays as a list; a finished track counts as played, Next as skipped.
+        // A folder plays as a list; a finished track counts as played, Next as skipped.
         [Fact]
         public void DroppedFolderPlaysItsTracksInTurnAndCountsThem()
         {
@@ -96,11 +96,11 @@ namespace SLauncher.Tests
                 Ui.WaitFor(() => p.Audio.NowPlaying == "" ? "" : null);
                 Assert.Equal("1", p.Row(order[2])["TimesPlayed"]);
                 Assert.Equal("0", p.List().Tables["NowPlaying"].Rows[0]["IdPlay"]);
-                Assert.Equal("Stopped", Bass());
+                Assert.Equal("Stopped", ChannelState());
             }
         }
 
-        // Job 4: a .pls plays its entries in order; one with a single entry becomes that entry.
+        // A .pls plays its entries in order; one with a single entry becomes that entry.
         [Fact]
         public void PlaylistFilePlaysItsEntriesAndASingleEntryOneBecomesThatEntry()
         {
@@ -123,7 +123,7 @@ namespace SLauncher.Tests
             }
         }
 
-        // Job 5: an http:// item plays as radio.
+        // An http:// item plays as radio.
         [Fact]
         public void RadioItemShowsTheStreamTitleAndTheStationInformation()
         {
@@ -132,11 +132,11 @@ namespace SLauncher.Tests
             {
                 p.Click(p.Drop(server.Url));
                 Ui.WaitFor(() => p.Audio.NowPlaying == "Artist - Song" ? "" : null);
-                Assert.Equal("Playing", Bass());
+                Assert.Equal("Playing", ChannelState());
                 Assert.Contains("Icy-MetaData: 1", server.Request);
                 Assert.Equal(new[] { "icy-name:Loopback FM", "icy-metaint:64", "http://127.0.0.1/song" }, p.Audio.NowPlayingInformation);
                 p.Click(p.Item("Stop"));
-                Assert.Equal("Stopped", Bass());
+                Assert.Equal("Stopped", ChannelState());
             }
         }
 
@@ -279,20 +279,20 @@ namespace SLauncher.Tests
         }
 
         /// <summary>The sTabPlay BASS class's view of the current channel.</summary>
-        static string Bass()
+        static string ChannelState()
         {
             Type bass = Plugin().GetType().Assembly.GetType("sTabPlay.BASS");
             return bass.GetProperty("ActivityState").GetValue(null).ToString();
         }
 
-        static T Get<T>(object o, string field)
+        static T Get<T>(object target, string field)
         {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
-        static object Call(object o, string method, params object[] args)
+        static object Call(object target, string method, params object[] args)
         {
-            return o.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
+            return target.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
         }
 
         /// <summary>
