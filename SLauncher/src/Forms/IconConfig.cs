@@ -81,25 +81,23 @@ namespace SLauncher.Forms
             this.butCancel.Text = ResText.Cancel;
 
             // exibe o icone selecionado.
-            mem_Icon = Programa.Me.tabs[tabIndex].Icons[(int)iconIndex];
-            picIcon.Image = Programa.Me.tabs[tabIndex].Icons[(int)iconIndex].Icon;
-            picIcon.Tag = Programa.Me.tabs[tabIndex].Icons[(int)iconIndex].IconPath;
+            mem_Icon = Programa.Me.tabs[tabIndex].Icons[iconIndex];
+            picIcon.Image = Programa.Me.tabs[tabIndex].Icons[iconIndex].Icon;
+            picIcon.Tag = Programa.Me.tabs[tabIndex].Icons[iconIndex].IconPath;
             picIcon.AllowDrop = true;
             AddIconToList(mem_Icon);
-            selectedIconType = Programa.Me.tabs[tabIndex].Icons[(int)iconIndex].IconType;
+            selectedIconType = Programa.Me.tabs[tabIndex].Icons[iconIndex].IconType;
 
             // Imagem
             groupBox.Text = ResText.Image;
-            iconImage = new UserControls.IconImage(this, tabIndex, (int)iconIndex);
+            iconImage = new UserControls.IconImage(this, tabIndex, iconIndex);
             this.panelContainer.Controls.Add(iconImage);
             
             // Aba Adicionar ou editar
             if (addNew) {
-                IconConfigAdd ica = new UserControls.IconConfigAdd(this, tabIndex, iconIndex);
-                this.panelConfig.Controls.Add(ica);
+                this.panelConfig.Controls.Add(new UserControls.IconConfigAdd(this, tabIndex, iconIndex));
             } else {
-                IconConfigEdit ice = new UserControls.IconConfigEdit(this, tabIndex, (int)iconIndex);
-                this.panelConfig.Controls.Add(ice);
+                this.panelConfig.Controls.Add(new UserControls.IconConfigEdit(this, tabIndex, iconIndex));
             }
 
             // Only these four types have an entry. SetIcon(iconType) with any other type throws
@@ -118,7 +116,7 @@ namespace SLauncher.Forms
         private void Form_Closed(object sender, FormClosedEventArgs e) {
             if (!Canceled) {
                 // Pega o icon que deve ser salvo.
-                Programa.sIcon sicon = Programa.Me.tabs[tabIndex].Icons[(int)iconIndex];
+                Programa.sIcon sicon = Programa.Me.tabs[tabIndex].Icons[iconIndex];
 
                 // Folder is recomputed from Run at save time.
                 Programa.Me.tabs[tabIndex].Icons[iconIndex].Folder = Directory.Exists(sicon.Run);
@@ -264,21 +262,18 @@ namespace SLauncher.Forms
         #region Gerenciamento de imagens
 
         public void AddIcons(string[] paths) {
-            ListViewItem[] items = IconTools.LoadIcons(paths, ref imageList);
-            listView.Items.AddRange(items);
+            listView.Items.AddRange(IconTools.LoadIcons(paths, ref imageList));
         }
 
         public void AddIcons(string path) {
-            ListViewItem[] items = IconTools.LoadIcons(path, ref imageList);
-            listView.Items.AddRange(items);
+            listView.Items.AddRange(IconTools.LoadIcons(path, ref imageList));
         }
 
         public void AddIcon(string path) {
             // The count is read before Add, so it equals the index the new image receives: with 3
             // images loaded, the new one lands at index 3.
             int lastIndex = imageList.Images.Count;
-            Image image = IconTools.LoadIcon(path);
-            imageList.Images.Add(image);
+            imageList.Images.Add(IconTools.LoadIcon(path));
             ListViewItem lvi = new ListViewItem();
             lvi.ImageIndex = lastIndex;
             lvi.Tag = path;
@@ -294,14 +289,14 @@ namespace SLauncher.Forms
                 // matters.
                 string pathToAdd = icon.IconPath;
                 if (pathToAdd.ToUpper().Contains(".EXE,") || pathToAdd.ToUpper().Contains(".DLL,") || pathToAdd.ToUpper().Contains(".ICO,") || pathToAdd.ToUpper().Contains(".ICL,")) {
-                    string[] command = pathToAdd.Split(',');
-                    if (command.Length > 2) {
+                    string[] parts = pathToAdd.Split(',');
+                    if (parts.Length > 2) {
                         pathToAdd = "";
-                        for (int i = 0; i < command.Length - 1; i++) {
-                            pathToAdd += (i > 0 ? "," : "") + command[i];
+                        for (int i = 0; i < parts.Length - 1; i++) {
+                            pathToAdd += (i > 0 ? "," : "") + parts[i];
                         }
                     } else {
-                        pathToAdd = command[0];
+                        pathToAdd = parts[0];
                     }
                 }
 
@@ -323,8 +318,7 @@ namespace SLauncher.Forms
                 return;
             }
 
-            string path = listView.SelectedItems[0].Tag.ToString(); // path
-            SetIcon(path);
+            SetIcon(listView.SelectedItems[0].Tag.ToString());
         }
 
         public void SetIcon(Programa.IconTypeEnum iconType) {

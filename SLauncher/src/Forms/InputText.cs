@@ -100,7 +100,7 @@ namespace SLauncher.Forms
 			this.Name = "FrmInput";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Rename";
-			this.FormClosed += new FormClosedEventHandler(this.FrmInput_FormClosed);
+			this.FormClosed += new FormClosedEventHandler(this.InputText_FormClosed);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -111,8 +111,7 @@ namespace SLauncher.Forms
 
 		public static string InputBox(string description, string defaultValue)
 		{
-			InputText frmInput = new InputText(description, defaultValue);
-			frmInput.ShowDialog();
+			new InputText(description, defaultValue).ShowDialog();
 
 			// A cancelled prompt returns defaultValue unchanged, so the caller cannot tell it from
 			// Ok on unedited text without reading Canceled.
@@ -149,7 +148,7 @@ namespace SLauncher.Forms
 			this.Close();
 		}
 
-		private void FrmInput_FormClosed(object sender, FormClosedEventArgs e)
+		private void InputText_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			// A close by Escape or the title bar also counts as cancel. Only the Ok button sets
 			// OkClick.

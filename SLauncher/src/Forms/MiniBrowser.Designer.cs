@@ -20,7 +20,7 @@ namespace SLauncher.Forms
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.treeView = new System.Windows.Forms.TreeView();
             this.listView = new System.Windows.Forms.ListView();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+            this.columnName = new System.Windows.Forms.ColumnHeader();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.panel = new System.Windows.Forms.Panel();
             this.splitContainer.Panel1.SuspendLayout();
@@ -55,7 +55,7 @@ namespace SLauncher.Forms
             // listView
             // 
             this.listView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader1});
+            this.columnName});
             this.listView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listView.FullRowSelect = true;
             this.listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
@@ -72,9 +72,9 @@ namespace SLauncher.Forms
             this.listView.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.listView_KeyPress);
             this.listView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listView_MouseDown);
             // 
-            // columnHeader1
+            // columnName
             // 
-            this.columnHeader1.Width = 1000;
+            this.columnName.Width = 1000;
             // 
             // imageList
             // 
@@ -119,7 +119,7 @@ namespace SLauncher.Forms
         private System.Windows.Forms.TreeView treeView;
         private System.Windows.Forms.Panel panel;
         private System.Windows.Forms.ListView listView;
-        private System.Windows.Forms.ColumnHeader columnHeader1;
+        private System.Windows.Forms.ColumnHeader columnName;
         private System.Windows.Forms.ImageList imageList;
     }
 }

@@ -175,13 +175,13 @@ namespace SLauncher.Forms
 
         private void listView_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (Char)13) Run();
+            if (e.KeyChar == (char)Keys.Enter) Run();
         }
 
         private void FolderBrowse_KeyPress(object sender, KeyPressEventArgs e)
         {
             // KeyPreview is on, so Escape closes the pop-up whichever child control has focus.
-            if (e.KeyChar == (Char)27) Close();
+            if (e.KeyChar == (char)Keys.Escape) Close();
         }
 
         private void FolderBrowse_FormClosed(object sender, FormClosedEventArgs e)
@@ -195,15 +195,14 @@ namespace SLauncher.Forms
             ContextMenu menu = new ContextMenu();
             menu.MenuItems.Clear();
 
-            String str = listView.SelectedItems[0].Tag.ToString();
+            String file = listView.SelectedItems[0].Tag.ToString();
 
             //Run With:
-            RegEdit.sRunMenu[] runWith = RegEdit.GetRunMenus(str);
-            foreach (RegEdit.sRunMenu run in runWith) AddMenuItem(ref menu, run.Description, run.Run);
+            foreach (RegEdit.sRunMenu run in RegEdit.GetRunMenus(file)) AddMenuItem(ref menu, run.Description, run.Run);
             // The separator is added only when at least one "run with" entry was found.
             if (menu.MenuItems.Count > 0) menu.MenuItems.Add("-");
 
-            AddMenuItem(ref menu, ResText.FindTarget, "EXPLORER.EXE /N," + Path.GetDirectoryName(str) + ",/select," + str);
+            AddMenuItem(ref menu, ResText.FindTarget, "EXPLORER.EXE /N," + Path.GetDirectoryName(file) + ",/select," + file);
 
             menu.Show(listView, mousePos);
         }
@@ -223,7 +222,7 @@ namespace SLauncher.Forms
         private void Run()
         {
             if (listView.SelectedItems.Count == 0) return;
-            Run(((ListViewItem)listView.SelectedItems[0]).Tag.ToString());
+            Run(listView.SelectedItems[0].Tag.ToString());
         }
         private void Run(String run)
         {

@@ -29,11 +29,11 @@ namespace SLauncher.UserControls
         /// The indexes must be stored before RefreshContents, which reads the shortcut through
         /// them.
         /// </summary>
-        public IconApp(IconConfig icon_Config, short TabIndex, int IconIndex)
+        public IconApp(IconConfig icon_Config, short tab_Index, int icon_Index)
         {
             InitializeComponent();
-            tabIndex = TabIndex;
-            iconIndex = IconIndex;
+            tabIndex = tab_Index;
+            iconIndex = icon_Index;
             iconConfig = icon_Config;
             RefreshContents();
         }

@@ -54,12 +54,12 @@ namespace SLauncher.UserControls
 			this.ResumeLayout(false);
 		}
 
-		public IconConfigAdd(IconConfig icon_Config, short TabIndex, int IconIndex)
+		public IconConfigAdd(IconConfig icon_Config, short tab_Index, int icon_Index)
 		{
 			InitializeComponent();
 			iconConfig = icon_Config;
-			tabIndex = TabIndex;
-			iconIndex = IconIndex;
+			tabIndex = tab_Index;
+			iconIndex = icon_Index;
 			// In the order of FrmLauncher.IconTypeEnum.
 			comboType.Items.AddRange(new object[] { ResText.Application, ResText.Separator, ResText.Player, ResText.Plugin });
 			comboType.SelectedIndex = (int)FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].IconType;

@@ -58,17 +58,17 @@ namespace SLauncher.UserControls
 		/// Shows the editor that matches the icon's type and captions the group box with the type's
 		/// name. An icon type with no case here leaves the panel empty and selectedIconSub null.
 		/// </summary>
-		public IconConfigEdit(SLauncher.Forms.IconConfig iconConfig, short TabIndex, int IconIndex)
+		public IconConfigEdit(SLauncher.Forms.IconConfig iconConfig, short tab_Index, int icon_Index)
 		{
 			InitializeComponent();
 			
-			// TabIndex and IconIndex must point at an existing icon in FrmLauncher.Me.tabs. The
+			// tab_Index and icon_Index must point at an existing icon in FrmLauncher.Me.tabs. The
 			// type is read only once, so a different type needs a new IconConfigEdit.
-			switch (FrmLauncher.Me.tabs[TabIndex].Icons[IconIndex].IconType)
+			switch (FrmLauncher.Me.tabs[tab_Index].Icons[icon_Index].IconType)
 			{
 				case FrmLauncher.IconTypeEnum.Application:
 					groupBox.Text = Languages.ResText.Application;
-					IconApp iconApp = new IconApp(iconConfig, TabIndex, IconIndex);
+					IconApp iconApp = new IconApp(iconConfig, tab_Index, icon_Index);
 					panelContainer.Controls.Add(iconApp);
 					selectedIconSub = iconApp;
 					break;
@@ -76,21 +76,21 @@ namespace SLauncher.UserControls
 				case FrmLauncher.IconTypeEnum.Separator:
 					groupBox.Text = Languages.ResText.Separator;
 
-					IconSeparator iconSeparator = new IconSeparator(iconConfig, TabIndex, IconIndex);
+					IconSeparator iconSeparator = new IconSeparator(iconConfig, tab_Index, icon_Index);
 					panelContainer.Controls.Add(iconSeparator);
 					selectedIconSub = iconSeparator;
 					break;
 
 				case FrmLauncher.IconTypeEnum.Player:
 					groupBox.Text = Languages.ResText.Player;
-					IconPlayer iconPlayer = new IconPlayer(iconConfig, TabIndex, IconIndex);
+					IconPlayer iconPlayer = new IconPlayer(iconConfig, tab_Index, icon_Index);
 					panelContainer.Controls.Add(iconPlayer);
 					selectedIconSub = iconPlayer;
 					break;
 					
 				case FrmLauncher.IconTypeEnum.Plugin:
 					groupBox.Text = Languages.ResText.Plugin;
-					IconPlugin iconPlugin = new IconPlugin(iconConfig, TabIndex, IconIndex);
+					IconPlugin iconPlugin = new IconPlugin(iconConfig, tab_Index, icon_Index);
 					panelContainer.Controls.Add(iconPlugin);
 					selectedIconSub = iconPlugin;
 					break;

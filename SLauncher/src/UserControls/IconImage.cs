@@ -49,12 +49,12 @@ namespace SLauncher.UserControls
 	
 		private SLauncher.Forms.IconConfig iconConfig;
 
-		public IconImage(SLauncher.Forms.IconConfig icon_Config, short TabIndex, int IconIndex)
+		public IconImage(SLauncher.Forms.IconConfig icon_Config, short tab_Index, int icon_Index)
 		{
 			InitializeComponent();
 			
-			tabIndex = TabIndex;
-			iconIndex = IconIndex;
+			tabIndex = tab_Index;
+			iconIndex = icon_Index;
 			iconConfig = icon_Config;
 			RefreshContents();
 		}
@@ -481,7 +481,7 @@ namespace SLauncher.UserControls
 		private void texFontSize_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			// Descobrindo a tecla apertada
-			e.Handled = ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char) 8);   
+			e.Handled = ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)Keys.Back);   
 		}
 		
 		private void texFontSize_TextChanged(object sender, System.EventArgs e)
@@ -674,8 +674,7 @@ namespace SLauncher.UserControls
 			trackDescX.Value           	= Separator.DescX;
 			trackDescY.Value        	= -Separator.DescY;
 			{
-				FrmLauncher.sIcon icon = FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex];
-				textImage.Text				= icon.IconPath;
+				textImage.Text				= FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].IconPath;
 
 				naoGrava = false;
 			}

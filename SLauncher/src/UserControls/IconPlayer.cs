@@ -32,12 +32,12 @@ namespace SLauncher.UserControls
         /// </summary>
         bool naoGrava = true;
 
-        public IconPlayer(IconConfig icon_Config, short TabIndex, int IconIndex)
+        public IconPlayer(IconConfig icon_Config, short tab_Index, int icon_Index)
         {
             InitializeComponent();
 
-            tabIndex = TabIndex;
-            iconIndex = IconIndex;
+            tabIndex = tab_Index;
+            iconIndex = icon_Index;
 
             iconConfig = icon_Config;
 
@@ -66,8 +66,8 @@ namespace SLauncher.UserControls
                 return;
             }
 
-            string str = ((FrmLauncher.PlayerEnum)this.comboPlayer.SelectedIndex).ToString();
-            FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Run = str;
+            string commandName = ((FrmLauncher.PlayerEnum)this.comboPlayer.SelectedIndex).ToString();
+            FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Run = commandName;
 
             switch ((FrmLauncher.PlayerEnum)this.comboPlayer.SelectedIndex)
             {
@@ -107,7 +107,7 @@ namespace SLauncher.UserControls
 
             // Old images are removed before the ones for the new command name are added.
             iconConfig.RemoveImages();
-            iconConfig.AddIcons(str);
+            iconConfig.AddIcons(commandName);
         }
 
         private void textKey_KeyDown(object sender, KeyEventArgs e)
@@ -160,8 +160,7 @@ namespace SLauncher.UserControls
             {
                 if (FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Run != "")
                 {
-                    FrmLauncher.PlayerEnum pp = (FrmLauncher.PlayerEnum)Enum.Parse(typeof(FrmLauncher.PlayerEnum), FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Run);
-                    comboPlayer.SelectedIndex = (int)pp;
+                    comboPlayer.SelectedIndex = (int)(FrmLauncher.PlayerEnum)Enum.Parse(typeof(FrmLauncher.PlayerEnum), FrmLauncher.Me.tabs[tabIndex].Icons[iconIndex].Run);
                 }
             }
             catch

@@ -19,7 +19,7 @@ namespace SLauncher.UserControls
         private System.Windows.Forms.TextBox textDescription;
         private System.Windows.Forms.Label labelPlugin;
         private System.Windows.Forms.Button butPluginProperties;
-        private System.Windows.Forms.ComboBox comboBox1;
+        private System.Windows.Forms.ComboBox comboPlugin;
         private System.Windows.Forms.TextBox textKey;
         private System.Windows.Forms.Label labelKey;
         short tabIndex;
@@ -49,7 +49,7 @@ namespace SLauncher.UserControls
             this.textDescription = new System.Windows.Forms.TextBox();
             this.labelPlugin = new System.Windows.Forms.Label();
             this.butPluginProperties = new System.Windows.Forms.Button();
-            this.comboBox1 = new System.Windows.Forms.ComboBox();
+            this.comboPlugin = new System.Windows.Forms.ComboBox();
             this.textKey = new System.Windows.Forms.TextBox();
             this.labelKey = new System.Windows.Forms.Label();
             this.SuspendLayout();
@@ -90,14 +90,14 @@ namespace SLauncher.UserControls
             this.butPluginProperties.Text = "&Plugin Properties";
             this.butPluginProperties.UseVisualStyleBackColor = true;
             // 
-            // comboBox1
+            // comboPlugin
             // 
-            this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Location = new System.Drawing.Point(76, 32);
-            this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new System.Drawing.Size(266, 21);
-            this.comboBox1.TabIndex = 25;
+            this.comboPlugin.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboPlugin.FormattingEnabled = true;
+            this.comboPlugin.Location = new System.Drawing.Point(76, 32);
+            this.comboPlugin.Name = "comboPlugin";
+            this.comboPlugin.Size = new System.Drawing.Size(266, 21);
+            this.comboPlugin.TabIndex = 25;
             // 
             // textKey
             // 
@@ -124,7 +124,7 @@ namespace SLauncher.UserControls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.textKey);
             this.Controls.Add(this.labelKey);
-            this.Controls.Add(this.comboBox1);
+            this.Controls.Add(this.comboPlugin);
             this.Controls.Add(this.butPluginProperties);
             this.Controls.Add(this.labelDescription);
             this.Controls.Add(this.textDescription);
@@ -145,12 +145,12 @@ namespace SLauncher.UserControls
         /// </summary>
         bool naoGrava = true;
 
-        public IconPlugin(IconConfig icon_Config, short TabIndex, int IconIndex)
+        public IconPlugin(IconConfig icon_Config, short tab_Index, int icon_Index)
         {
             InitializeComponent();
 
-            tabIndex = TabIndex;
-            iconIndex = IconIndex;
+            tabIndex = tab_Index;
+            iconIndex = icon_Index;
 
             RefreshContents();
         }

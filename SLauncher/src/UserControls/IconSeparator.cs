@@ -36,11 +36,11 @@ namespace SLauncher.UserControls
 			this.ResumeLayout(false);
 		}
 
-		public IconSeparator(IconConfig iconConfig, short TabIndex, int IconIndex)
+		public IconSeparator(IconConfig iconConfig, short tab_Index, int icon_Index)
 		{
 			InitializeComponent();
-			tabIndex = TabIndex;
-			iconIndex = IconIndex;
+			tabIndex = tab_Index;
+			iconIndex = icon_Index;
 			labelSeparator.Text = ResText.Separator;
 		}
 

@@ -22,7 +22,7 @@ namespace SLauncher.UserControls
         private GroupBox groupIconsSize;
         private Label labIconSize;
         private Label labelTxtMax;
-        private Label labelTxtSize2;
+        private Label labelTxtIconSize;
         private Label labelTxtMin;
         private TrackBar trackIconSize;
         private GroupBox groupIconsAlignment;
@@ -36,7 +36,7 @@ namespace SLauncher.UserControls
         private Label labelTxtOuterColor;
         private TextBox texIconFontSize;
         private Label labelTxtInnerColor;
-        private Label labelTxtSize1;
+        private Label labelTxtFontSize;
         private PictureBox picIconFontOuterColor;
         private Button butIconN;
         private ComboBox comboIconFont;
@@ -70,9 +70,9 @@ namespace SLauncher.UserControls
             naoGrava = true;
 
             // popular os combos de tipo de fonte (usado para as icones)
-            foreach (FontFamily fff in FontFamily.Families)
+            foreach (FontFamily family in FontFamily.Families)
             {
-                this.comboIconFont.Items.Add(fff.Name);
+                this.comboIconFont.Items.Add(family.Name);
             }
         }
 
@@ -107,7 +107,7 @@ namespace SLauncher.UserControls
 
             try
             {
-                FrmLauncher.Me.tabs[tabIndex].IconFont = Tools.GetFont(DBTools.GetTabRow(tabIndex).IconFontName, (float)Convert.ToSingle(texIconFontSize.Text), DBTools.GetTabRow(tabIndex).IconFontStyle);
+                FrmLauncher.Me.tabs[tabIndex].IconFont = Tools.GetFont(DBTools.GetTabRow(tabIndex).IconFontName, Convert.ToSingle(texIconFontSize.Text), DBTools.GetTabRow(tabIndex).IconFontStyle);
             }
             catch
             {
@@ -244,7 +244,7 @@ namespace SLauncher.UserControls
             radioBelow.Checked = true;
 
             // ICON POSITIONING
-            comboIconAlign.SelectedIndex = 3;
+            comboIconAlign.SelectedIndex = (int)FrmLauncher.IconAlign.NearTab;
             // Reset uses size 32 when the slider allows it, otherwise the slider's maximum. For
             // example, with tabBaseY 28 the size becomes 28.
             if (trackIconSize.Maximum < 32)
@@ -279,32 +279,32 @@ namespace SLauncher.UserControls
 
         private void picIconFontColor_Click(object sender, EventArgs e)
         {
-            ColorDialog oFrm = new ColorDialog();
+            ColorDialog colorDlg = new ColorDialog();
             // The dialog opens on the current colour. Nothing changes unless OK is pressed.
-            oFrm.Color = picIconFontColor.BackColor;
-            oFrm.AnyColor = true;
-            oFrm.FullOpen = true;
-            if (oFrm.ShowDialog() == DialogResult.OK)
+            colorDlg.Color = picIconFontColor.BackColor;
+            colorDlg.AnyColor = true;
+            colorDlg.FullOpen = true;
+            if (colorDlg.ShowDialog() == DialogResult.OK)
             {
-                picIconFontColor.BackColor = oFrm.Color;
-                FrmLauncher.Me.tabs[tabIndex].IconFontColor = oFrm.Color;
+                picIconFontColor.BackColor = colorDlg.Color;
+                FrmLauncher.Me.tabs[tabIndex].IconFontColor = colorDlg.Color;
                 FrmLauncher.Me.RefreshTabFontColor(ref FrmLauncher.Me.tabs[tabIndex]);
-                DBTools.GetTabRow(tabIndex).IconFontColor = oFrm.Color.ToArgb();
+                DBTools.GetTabRow(tabIndex).IconFontColor = colorDlg.Color.ToArgb();
             }
         }
 
         private void picIconFontOuterColor_Click(object sender, EventArgs e)
         {
-            ColorDialog oFrm = new ColorDialog();
-            oFrm.Color = picIconFontOuterColor.BackColor;
-            oFrm.AnyColor = true;
-            oFrm.FullOpen = true;
-            if (oFrm.ShowDialog() == DialogResult.OK)
+            ColorDialog colorDlg = new ColorDialog();
+            colorDlg.Color = picIconFontOuterColor.BackColor;
+            colorDlg.AnyColor = true;
+            colorDlg.FullOpen = true;
+            if (colorDlg.ShowDialog() == DialogResult.OK)
             {
-                picIconFontOuterColor.BackColor = oFrm.Color;
-                FrmLauncher.Me.tabs[tabIndex].IconFontOuterColor = oFrm.Color;
+                picIconFontOuterColor.BackColor = colorDlg.Color;
+                FrmLauncher.Me.tabs[tabIndex].IconFontOuterColor = colorDlg.Color;
                 FrmLauncher.Me.RefreshTabFontColor(ref FrmLauncher.Me.tabs[tabIndex]);
-                DBTools.GetTabRow(tabIndex).IconFontOuterColor = oFrm.Color.ToArgb();
+                DBTools.GetTabRow(tabIndex).IconFontOuterColor = colorDlg.Color.ToArgb();
             }
         }
 
@@ -315,7 +315,7 @@ namespace SLauncher.UserControls
             // The combo index is cast straight to FrmLauncher.IconAlign, so the item order must
             // match that enum.
             FrmLauncher.Me.tabs[tabIndex].IconAlign = (FrmLauncher.IconAlign)this.comboIconAlign.SelectedIndex;
-            FrmLauncher.Me.ResetIconX((int)tabIndex);
+            FrmLauncher.Me.ResetIconX(tabIndex);
             FrmLauncher.Me.RenderTabs(tabIndex);
             FrmLauncher.Me.SelectTab(this.tabIndex);
 
@@ -343,7 +343,7 @@ namespace SLauncher.UserControls
         private void texNum_KeyPress(object sender, KeyPressEventArgs e)
         {
             // números, del e backspace
-            e.Handled = (((e.KeyChar < (char)48 || e.KeyChar > (char)57) && e.KeyChar != (char)8) ? true : false);
+            e.Handled = ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)Keys.Back);
         }
 
         #region MÉTODOS
@@ -364,8 +364,8 @@ namespace SLauncher.UserControls
             labelTxtMax.Text = Languages.ResText.Max;
             labelTxtMin.Text = Languages.ResText.Min;
             labelTxtOuterColor.Text = Languages.ResText.OuterColor;
-            labelTxtSize1.Text = Languages.ResText.Size;
-            labelTxtSize2.Text = Languages.ResText.Size;
+            labelTxtFontSize.Text = Languages.ResText.Size;
+            labelTxtIconSize.Text = Languages.ResText.Size;
             radioAbove.Text = Languages.ResText.ShowAboveIcons;
             radioBelow.Text = Languages.ResText.ShowBelowIcons;
             butCopyDesc.Text = Languages.ResText.CopyToAllTabs;
@@ -420,14 +420,14 @@ namespace SLauncher.UserControls
             // serves every tab. It has to stay in front of the tab control.
             panelContainer.BringToFront();
 
-            Font f = tab.IconFont;
-            comboIconFont.Text = f.Name;
-            texIconFontSize.Text = f.Size.ToString();
+            Font font = tab.IconFont;
+            comboIconFont.Text = font.Name;
+            texIconFontSize.Text = font.Size.ToString();
             // Red marks the active style button. Normal is shown when the font is neither bold nor
             // italic.
-            butIconN.ForeColor = ((!f.Bold && !f.Italic) ? Color.Red : Color.Black);
-            butIconB.ForeColor = ((f.Bold) ? Color.Red : Color.Black);
-            butIconI.ForeColor = ((f.Italic) ? Color.Red : Color.Black);
+            butIconN.ForeColor = ((!font.Bold && !font.Italic) ? Color.Red : Color.Black);
+            butIconB.ForeColor = ((font.Bold) ? Color.Red : Color.Black);
+            butIconI.ForeColor = ((font.Italic) ? Color.Red : Color.Black);
             radioAbove.Checked = tab.IconFontPosition == FrmLauncher.IconFontPosition.Up;
             radioBelow.Checked = !radioAbove.Checked;
 
@@ -469,7 +469,7 @@ namespace SLauncher.UserControls
             this.labIconSize = new Label();
             this.labelTxtMax = new Label();
             this.trackIconSize = new TrackBar();
-            this.labelTxtSize2 = new Label();
+            this.labelTxtIconSize = new Label();
             this.groupIconsAlignment = new GroupBox();
             this.comboIconAlign = new ComboBox();
             this.groupIconsDescription = new GroupBox();
@@ -487,7 +487,7 @@ namespace SLauncher.UserControls
             this.labelTxtFont = new Label();
             this.labelTxtOuterColor = new Label();
             this.labelTxtInnerColor = new Label();
-            this.labelTxtSize1 = new Label();
+            this.labelTxtFontSize = new Label();
             this.tabControl = new TabControl();
             this.tabPage1 = new TabPage();
             this.panelContainer.SuspendLayout();
@@ -551,7 +551,7 @@ namespace SLauncher.UserControls
             this.groupIconsSize.Controls.Add(this.labIconSize);
             this.groupIconsSize.Controls.Add(this.labelTxtMax);
             this.groupIconsSize.Controls.Add(this.trackIconSize);
-            this.groupIconsSize.Controls.Add(this.labelTxtSize2);
+            this.groupIconsSize.Controls.Add(this.labelTxtIconSize);
             this.groupIconsSize.Location = new Point(156, 19);
             this.groupIconsSize.Name = "groupIconsSize";
             this.groupIconsSize.Size = new Size(249, 74);
@@ -602,14 +602,14 @@ namespace SLauncher.UserControls
             this.trackIconSize.ValueChanged += new EventHandler(this.trackIconSize_ValueChanged);
             this.trackIconSize.Scroll += new EventHandler(this.trackIconSize_Scroll);
             // 
-            // labelTxtSize2
+            // labelTxtIconSize
             // 
-            this.labelTxtSize2.AutoSize = true;
-            this.labelTxtSize2.Location = new Point(16, 33);
-            this.labelTxtSize2.Name = "labelTxtSize2";
-            this.labelTxtSize2.Size = new Size(26, 13);
-            this.labelTxtSize2.TabIndex = 4;
-            this.labelTxtSize2.Text = "Size";
+            this.labelTxtIconSize.AutoSize = true;
+            this.labelTxtIconSize.Location = new Point(16, 33);
+            this.labelTxtIconSize.Name = "labelTxtIconSize";
+            this.labelTxtIconSize.Size = new Size(26, 13);
+            this.labelTxtIconSize.TabIndex = 4;
+            this.labelTxtIconSize.Text = "Size";
             // 
             // groupIconsAlignment
             // 
@@ -651,7 +651,7 @@ namespace SLauncher.UserControls
             this.groupIconsDescription.Controls.Add(this.labelTxtFont);
             this.groupIconsDescription.Controls.Add(this.labelTxtOuterColor);
             this.groupIconsDescription.Controls.Add(this.labelTxtInnerColor);
-            this.groupIconsDescription.Controls.Add(this.labelTxtSize1);
+            this.groupIconsDescription.Controls.Add(this.labelTxtFontSize);
             this.groupIconsDescription.Location = new Point(3, 3);
             this.groupIconsDescription.Name = "groupIconsDescription";
             this.groupIconsDescription.Size = new Size(556, 133);
@@ -811,14 +811,14 @@ namespace SLauncher.UserControls
             this.labelTxtInnerColor.Text = "Inner Color";
             this.labelTxtInnerColor.TextAlign = ContentAlignment.MiddleLeft;
             // 
-            // labelTxtSize1
+            // labelTxtFontSize
             // 
-            this.labelTxtSize1.AutoSize = true;
-            this.labelTxtSize1.Location = new Point(6, 67);
-            this.labelTxtSize1.Name = "labelTxtSize1";
-            this.labelTxtSize1.Size = new Size(26, 13);
-            this.labelTxtSize1.TabIndex = 0;
-            this.labelTxtSize1.Text = "Size";
+            this.labelTxtFontSize.AutoSize = true;
+            this.labelTxtFontSize.Location = new Point(6, 67);
+            this.labelTxtFontSize.Name = "labelTxtFontSize";
+            this.labelTxtFontSize.Size = new Size(26, 13);
+            this.labelTxtFontSize.TabIndex = 0;
+            this.labelTxtFontSize.Text = "Size";
             // 
             // tabControl
             // 
