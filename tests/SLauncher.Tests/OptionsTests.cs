@@ -19,7 +19,7 @@ namespace SLauncher.Tests
     /// </summary>
     public class OptionsTests
     {
-        static T F<T>(object owner, string name)
+        static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
@@ -42,7 +42,7 @@ namespace SLauncher.Tests
             FrmLauncher form = launcher.Loaded();
             Ui.Call(() => Click(form, page == Options.OptionMenus.Tabs ? "MenuOptionsTab" : "MenuOptions"));
             Options options = Ui.OpenForm<Options>();
-            Ui.Call(() => F<TabControl>(options, "tabControl").SelectedIndex = (int)page);
+            Ui.Call(() => Get<TabControl>(options, "tabControl").SelectedIndex = (int)page);
             return options;
         }
 
@@ -63,7 +63,7 @@ namespace SLauncher.Tests
             using (Launcher launcher = new Launcher())
             {
                 Options options = Open(launcher, Options.OptionMenus.General);
-                TabControl host = F<TabControl>(options, "tabControl");
+                TabControl host = Get<TabControl>(options, "tabControl");
                 foreach (Options.OptionMenus page in Enum.GetValues(typeof(Options.OptionMenus)))
                     Ui.Call(() =>
                     {
@@ -88,10 +88,10 @@ namespace SLauncher.Tests
                 Options options = Open(launcher, Options.OptionMenus.Behavior);
                 Ui.Call(() =>
                 {
-                    F<RadioButton>(options, "radioOpenClick").PerformClick();
-                    F<TrackBar>(options, "trackHide").Value = 40;
-                    F<RadioButton>(options, "radioChangeClick").PerformClick();
-                    F<CheckBox>(options, "checkChangeLast").Checked = true;
+                    Get<RadioButton>(options, "radioOpenClick").PerformClick();
+                    Get<TrackBar>(options, "trackHide").Value = 40;
+                    Get<RadioButton>(options, "radioChangeClick").PerformClick();
+                    Get<CheckBox>(options, "checkChangeLast").Checked = true;
                     Click(options, "butOK_Click");
                 });
 
@@ -113,7 +113,7 @@ namespace SLauncher.Tests
             {
                 Options options = Open(launcher, Options.OptionMenus.General);
                 int iconY = launcher.Form.tabs[0].TabIconY;
-                Ui.Call(() => F<RadioButton>(General.Me(), "radioDockDown").Checked = true);
+                Ui.Call(() => Get<RadioButton>(General.Me(), "radioDockDown").Checked = true);
 
                 Assert.Equal(FrmLauncher.DockEnum.Down, launcher.Form.dock);
                 Assert.Equal(100 - iconY, launcher.Form.tabs[0].TabIconY);
@@ -135,8 +135,8 @@ namespace SLauncher.Tests
                     {
                         // Its lower case of I is a dotless i.
                         Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
-                        ComboLanguage combo = F<ComboLanguage>(General.Me(), "comboLanguage");
-                        combo.SelectedIndex = combo.GetListIdex((int)ComboLanguage.LanguagesEnum.IT);
+                        ComboLanguage combo = Get<ComboLanguage>(General.Me(), "comboLanguage");
+                        combo.SelectedIndex = combo.GetListIndex((int)ComboLanguage.LanguagesEnum.IT);
                     });
 
                     Assert.Equal("it", Languages.ResText.Culture.Name);
@@ -178,17 +178,17 @@ namespace SLauncher.Tests
                 Ui.Call(() =>
                 {
                     Click(page, "butAddTab_Click");
-                    F<TextBox>(page, "textTabDesc").Text = "Player";
+                    Get<TextBox>(page, "textTabDesc").Text = "Player";
                 });
                 // A No keeps the type the tab has, here an (empty) Quick Launch tab.
-                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.QuickLaunch);
+                Ui.Post(() => Get<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.QuickLaunch);
                 Ui.Answer("Yes");
                 Ui.WaitFor(() => launcher.Form.tabs[2].TabType == FrmLauncher.TabTypeEnum.QuickLaunch ? "" : null);
-                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
+                Ui.Post(() => Get<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
                 Ui.Answer("No");
-                Assert.Equal((int)FrmLauncher.TabTypeEnum.QuickLaunch, Ui.Call(() => F<ComboBox>(page, "comboTabType").SelectedIndex));
+                Assert.Equal((int)FrmLauncher.TabTypeEnum.QuickLaunch, Ui.Call(() => Get<ComboBox>(page, "comboTabType").SelectedIndex));
                 Assert.Equal(FrmLauncher.TabTypeEnum.QuickLaunch, launcher.Form.tabs[2].TabType);
-                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
+                Ui.Post(() => Get<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
                 Ui.Answer("Yes");
                 Ui.WaitFor(() => launcher.Form.tabs[2].IconCount == 5 ? "" : null);
 
@@ -219,12 +219,12 @@ namespace SLauncher.Tests
                     Ui.Call(() =>
                     {
                         Click(page, "butAddTab_Click");
-                        F<TextBox>(page, "textTabDesc").Text = "New";
+                        Get<TextBox>(page, "textTabDesc").Text = "New";
                         Click(page, "butSkin2Next_Click");
                         // Moved first, the pages are built again from the tabs.
                         Click(page, "butLeftTab_Click");
                         Click(page, "butLeftTab_Click");
-                        F<TextBox>(page, "textTabDesc").Text = "Newer";
+                        Get<TextBox>(page, "textTabDesc").Text = "Newer";
                     });
                     Assert.Equal(skin, form.tabs[0].SkinPaths[2]);
                     Assert.NotEqual(skin, form.tabs[2].SkinPaths[2]);
@@ -238,7 +238,7 @@ namespace SLauncher.Tests
                     });
                     Ui.Answer("Yes");
                     Ui.WaitFor(() => form.tabCount == 2 ? "" : null);
-                    Ui.Call(() => F<TextBox>(page, "textTabDesc").Text = "Last");
+                    Ui.Call(() => Get<TextBox>(page, "textTabDesc").Text = "Last");
                     Assert.Equal(new[] { "Applications", "Last" }, form.tabs.Select(t => t.Desc));
                     Assert.Equal("Last", DBTools.GetTabRow(1).Description);
                 }
@@ -312,7 +312,7 @@ namespace SLauncher.Tests
 
                     Ui.Post(() => Click(page, "butIconBrowse_Click"));
                     Choose(Languages.ResText.SelectTabIconAdd, launcher.Folder + "green.png");
-                    Assert.True(Ui.Call(() => Green(F<PictureBox>(page, "picTabIcon").Image) && Green(launcher.Form.tabs[0].TabIcon)));
+                    Assert.True(Ui.Call(() => Green(Get<PictureBox>(page, "picTabIcon").Image) && Green(launcher.Form.tabs[0].TabIcon)));
                     Ui.Call(() =>
                     {
                         Click(options, "butOK_Click");
@@ -343,7 +343,7 @@ namespace SLauncher.Tests
                 Icons page = Icons.Me();
                 Ui.Call(() =>
                 {
-                    F<ComboBox>(page, "comboIconAlign").SelectedIndex = (int)FrmLauncher.IconAlign.Right;
+                    Get<ComboBox>(page, "comboIconAlign").SelectedIndex = (int)FrmLauncher.IconAlign.Right;
                     Click(page, "butCopyPos_Click");
                 });
 
@@ -362,9 +362,9 @@ namespace SLauncher.Tests
                 Icons page = Ui.Call(() =>
                 {
                     launcher.Form.SelectTab(1);
-                    F<TabControl>(options, "tabControl").SelectedIndex = (int)Options.OptionMenus.Icons;
-                    Icons me = F<TabControl>(options, "tabControl").SelectedTab.Controls.OfType<Icons>().Single();
-                    F<TrackBar>(me, "trackIconSize").Value = 20;
+                    Get<TabControl>(options, "tabControl").SelectedIndex = (int)Options.OptionMenus.Icons;
+                    Icons me = Get<TabControl>(options, "tabControl").SelectedTab.Controls.OfType<Icons>().Single();
+                    Get<TrackBar>(me, "trackIconSize").Value = 20;
                     Click(me, "trackIconSize_Scroll");
                     return me;
                 });
@@ -382,7 +382,7 @@ namespace SLauncher.Tests
             using (Launcher launcher = new Launcher())
             {
                 Options options = Open(launcher, Options.OptionMenus.Animation);
-                Ui.Call(() => F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30);
+                Ui.Call(() => Get<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30);
 
                 Assert.Equal(30, launcher.Form.MinAlpha);
                 Assert.Equal(30, DBTools.configRow.MinAlpha);
@@ -401,8 +401,8 @@ namespace SLauncher.Tests
                 TrackBar slider = Ui.Call(() =>
                 {
                     form.hideSize = DBTools.configRow.HideSize = 500;
-                    F<TabControl>(options, "tabControl").SelectedIndex = (int)Options.OptionMenus.Animation;
-                    return F<TrackBar>(F<TabControl>(options, "tabControl").SelectedTab.Controls.OfType<Animation>().Single(), "trackHideSize");
+                    Get<TabControl>(options, "tabControl").SelectedIndex = (int)Options.OptionMenus.Animation;
+                    return Get<TrackBar>(Get<TabControl>(options, "tabControl").SelectedTab.Controls.OfType<Animation>().Single(), "trackHideSize");
                 });
                 Assert.Equal(form.tabs[0].Skins[2].Height - 10, Ui.Call(() => slider.Value));
                 Assert.Equal(slider.Maximum, form.hideSize);
@@ -412,9 +412,9 @@ namespace SLauncher.Tests
                 {
                     slider.Value = 40;
                     Click(options, "butOK_Click");
-                    Bitmap shown = (Bitmap)F<Bitmap>(form, "bitmapForm").Clone();
+                    Bitmap shown = (Bitmap)Get<Bitmap>(form, "bitmapForm").Clone();
                     form.RefreshForm();
-                    Bitmap closed = F<Bitmap>(form, "bitmapForm");
+                    Bitmap closed = Get<Bitmap>(form, "bitmapForm");
                     Assert.Equal(40, form.hideSize);
                     for (int x = 0; x < shown.Width; x += 2)
                         for (int y = 0; y < shown.Height; y += 2)
@@ -432,7 +432,7 @@ namespace SLauncher.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(FrmLauncher.ConfigPathFullExe));
                 Ui.Call(() =>
                 {
-                    F<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = true;
+                    Get<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = true;
                     Click(options, "butOK_Click");
                 });
 
@@ -451,7 +451,7 @@ namespace SLauncher.Tests
                 Options options = Open(launcher, Options.OptionMenus.Advanced);
                 Ui.Call(() =>
                 {
-                    F<CheckBox>(Advanced.Me(), "checkShowIconDesc").Checked = false;
+                    Get<CheckBox>(Advanced.Me(), "checkShowIconDesc").Checked = false;
                     Click(options, "butOK_Click");
                 });
 
@@ -469,7 +469,7 @@ namespace SLauncher.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(FrmLauncher.ConfigPathFullExe));
                 Ui.Call(() =>
                 {
-                    F<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = true;
+                    Get<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = true;
                     Click(options, "butOK_Click");
                 });
                 foreach (string button in new[] { "butCancel_Click", "butOK_Click" })
@@ -478,7 +478,7 @@ namespace SLauncher.Tests
                     options = Ui.OpenForm<Options>();
                     Ui.Call(() =>
                     {
-                        F<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = false;
+                        Get<CheckBox>(Advanced.Me(), "checkConfigOnExe").Checked = false;
                         Click(options, button);
                     });
                     Assert.Equal(button == "butCancel_Click", DBTools.configRow.ConfigOnExe);
@@ -499,7 +499,7 @@ namespace SLauncher.Tests
                 {
                     DBTools.GetTabRow(1).PluginAudioId = DBTools.AddPlugin(FrmLauncher.PluginType.Audio, "sTabPlay.dll");
                     Plugins me = Plugins.Me();
-                    F<ListBox>(me, "listAudio").SelectedIndex = 0;
+                    Get<ListBox>(me, "listAudio").SelectedIndex = 0;
                     return me;
                 });
                 Ui.Post(() => Click(page, "butAudioRemove_Click"));
@@ -507,7 +507,7 @@ namespace SLauncher.Tests
                 Ui.WaitFor(() => DBTools.configDS.Plugin.Count == 0 ? "" : null);
 
                 Assert.True(DBTools.GetTabRow(1).IsPluginAudioIdNull());
-                Assert.Equal(0, Ui.Call(() => F<ListBox>(page, "listAudio").Items.Count));
+                Assert.Equal(0, Ui.Call(() => Get<ListBox>(page, "listAudio").Items.Count));
             }
         }
 
@@ -521,16 +521,16 @@ namespace SLauncher.Tests
                 string before = File.ReadAllText(launcher.ConfigFile);
                 Tabs page = Tabs.Me();
                 Ui.Call(() => Click(page, "butAddTab_Click"));
-                Ui.Post(() => F<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
+                Ui.Post(() => Get<ComboBox>(page, "comboTabType").SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player);
                 Ui.Answer("Yes");
                 Ui.WaitFor(() => launcher.Form.tabs[2].IconCount == 5 ? "" : null);
                 Ui.Call(() =>
                 {
-                    F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
-                    F<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = !launcher.Form.AllowCopy;
-                    F<CheckBox>(Advanced.Me(), "checkHide").Checked = true;
-                    F<CheckBox>(Advanced.Me(), "checkPlayAnimations").Checked = false;
-                    F<RadioButton>(General.Me(), "radioDockDown").Checked = true;
+                    Get<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
+                    Get<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = !launcher.Form.AllowCopy;
+                    Get<CheckBox>(Advanced.Me(), "checkHide").Checked = true;
+                    Get<CheckBox>(Advanced.Me(), "checkPlayAnimations").Checked = false;
+                    Get<RadioButton>(General.Me(), "radioDockDown").Checked = true;
                 });
                 bool allowCopy = !launcher.Form.AllowCopy;
 
@@ -559,9 +559,9 @@ namespace SLauncher.Tests
                 Options options = Open(launcher, Options.OptionMenus.Behavior);
                 Ui.Call(() =>
                 {
-                    F<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
-                    F<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = true;
-                    F<RadioButton>(options, "radioOpenClick").PerformClick();
+                    Get<TrackBar>(Animation.Me(), "trackMinAlpha").Value = 30;
+                    Get<CheckBox>(Advanced.Me(), "checkAllowCopy").Checked = true;
+                    Get<RadioButton>(options, "radioOpenClick").PerformClick();
                     Click(options, "butOK_Click");
                     launcher.Form.Dispose();
                     launcher.Form = null;

@@ -210,11 +210,11 @@ namespace SLauncher.Classes
         /// <summary>
         /// Returns -1 when no item has the id.
         /// </summary>
-        public static int GetListIdex(ref ComboBox ComboBox, int id)
+        public static int GetListIndex(ref ComboBox ComboBox, int id)
         {
             for (int i = 0; i < ComboBox.Items.Count; i++)
             {
-                if (((ListItem)ComboBox.Items[(int)i]).Id == id)
+                if (((ListItem)ComboBox.Items[i]).Id == id)
                 {
                     return i;
                 }
@@ -227,7 +227,7 @@ namespace SLauncher.Classes
             // selection is unchanged.
             for (int i = 0; i < ComboBox.Items.Count; i++)
             {
-                if (((ListItem)ComboBox.Items[(int)i]).Id == id)
+                if (((ListItem)ComboBox.Items[i]).Id == id)
                 {
                     ComboBox.SelectedIndex = i;
                 }

@@ -29,32 +29,32 @@ namespace SLauncher.Forms
 		private Button butCancel;
 		private Button butReset;
 		private CheckBox checkShowIconDesc;
-		private GroupBox groupBox4;
+		private GroupBox groupOpen;
 		private RadioButton radioOpenAutomatic;
 		private RadioButton radioOpenClick;
 		private Label labOpen;
-		private Label label15;
-		private Label label14;
-		private Label label13;
+		private Label labelOpenMax;
+		private Label labelOpenDelay;
+		private Label labelOpenMin;
 		private TrackBar trackOpen;
-		private GroupBox groupBox1;
+		private GroupBox groupHide;
 		private RadioButton radioHideClick;
 		private RadioButton radioHideAutomatic;
-		private GroupBox groupBox2;
+		private GroupBox groupChange;
 		private RadioButton radioChangeClick;
 		private RadioButton radioChangeAutomatic;
 		private Panel panelOpen;
 		private Panel panelHide;
-		private Label label1;
-		private Label label2;
+		private Label labelHideMax;
+		private Label labelHideMin;
 		private Label labHide;
-		private Label label4;
+		private Label labelHideDelay;
 		private TrackBar trackHide;
 		private Panel panelChange;
-		private Label label5;
-		private Label label6;
+		private Label labelChangeMax;
+		private Label labelChangeMin;
 		private Label labChange;
-		private Label label8;
+		private Label labelChangeDelay;
 		private TrackBar trackChange;
 		private CheckBox checkChangeLast;
 
@@ -74,41 +74,41 @@ namespace SLauncher.Forms
 			this.butCancel = new Button();
 			this.butReset = new Button();
 			this.checkShowIconDesc = new CheckBox();
-			this.groupBox4 = new GroupBox();
+			this.groupOpen = new GroupBox();
 			this.panelOpen = new Panel();
-			this.label15 = new Label();
-			this.label13 = new Label();
+			this.labelOpenMax = new Label();
+			this.labelOpenMin = new Label();
 			this.labOpen = new Label();
-			this.label14 = new Label();
+			this.labelOpenDelay = new Label();
 			this.trackOpen = new TrackBar();
 			this.radioOpenClick = new RadioButton();
 			this.radioOpenAutomatic = new RadioButton();
-			this.groupBox1 = new GroupBox();
+			this.groupHide = new GroupBox();
 			this.panelHide = new Panel();
-			this.label1 = new Label();
-			this.label2 = new Label();
+			this.labelHideMax = new Label();
+			this.labelHideMin = new Label();
 			this.labHide = new Label();
-			this.label4 = new Label();
+			this.labelHideDelay = new Label();
 			this.trackHide = new TrackBar();
 			this.radioHideClick = new RadioButton();
 			this.radioHideAutomatic = new RadioButton();
-			this.groupBox2 = new GroupBox();
+			this.groupChange = new GroupBox();
 			this.panelChange = new Panel();
-			this.label5 = new Label();
-			this.label6 = new Label();
+			this.labelChangeMax = new Label();
+			this.labelChangeMin = new Label();
 			this.labChange = new Label();
-			this.label8 = new Label();
+			this.labelChangeDelay = new Label();
 			this.trackChange = new TrackBar();
 			this.radioChangeClick = new RadioButton();
 			this.radioChangeAutomatic = new RadioButton();
 			this.checkChangeLast = new CheckBox();
-			this.groupBox4.SuspendLayout();
+			this.groupOpen.SuspendLayout();
 			this.panelOpen.SuspendLayout();
 			((ISupportInitialize)(this.trackOpen)).BeginInit();
-			this.groupBox1.SuspendLayout();
+			this.groupHide.SuspendLayout();
 			this.panelHide.SuspendLayout();
 			((ISupportInitialize)(this.trackHide)).BeginInit();
-			this.groupBox2.SuspendLayout();
+			this.groupChange.SuspendLayout();
 			this.panelChange.SuspendLayout();
 			((ISupportInitialize)(this.trackChange)).BeginInit();
 			this.SuspendLayout();
@@ -155,24 +155,24 @@ namespace SLauncher.Forms
 			this.checkShowIconDesc.UseVisualStyleBackColor = true;
 			this.checkShowIconDesc.CheckedChanged += new EventHandler(this.checkShowIconDesc_CheckedChanged);
 			// 
-			// groupBox4
+			// groupOpen
 			// 
-			this.groupBox4.Controls.Add(this.panelOpen);
-			this.groupBox4.Controls.Add(this.radioOpenClick);
-			this.groupBox4.Controls.Add(this.radioOpenAutomatic);
-			this.groupBox4.Location = new Point(12, 12);
-			this.groupBox4.Name = "groupBox4";
-			this.groupBox4.Size = new Size(438, 67);
-			this.groupBox4.TabIndex = 10;
-			this.groupBox4.TabStop = false;
-			this.groupBox4.Text = "Open sTabLauncher";
+			this.groupOpen.Controls.Add(this.panelOpen);
+			this.groupOpen.Controls.Add(this.radioOpenClick);
+			this.groupOpen.Controls.Add(this.radioOpenAutomatic);
+			this.groupOpen.Location = new Point(12, 12);
+			this.groupOpen.Name = "groupOpen";
+			this.groupOpen.Size = new Size(438, 67);
+			this.groupOpen.TabIndex = 10;
+			this.groupOpen.TabStop = false;
+			this.groupOpen.Text = "Open sTabLauncher";
 			// 
 			// panelOpen
 			// 
-			this.panelOpen.Controls.Add(this.label15);
-			this.panelOpen.Controls.Add(this.label13);
+			this.panelOpen.Controls.Add(this.labelOpenMax);
+			this.panelOpen.Controls.Add(this.labelOpenMin);
 			this.panelOpen.Controls.Add(this.labOpen);
-			this.panelOpen.Controls.Add(this.label14);
+			this.panelOpen.Controls.Add(this.labelOpenDelay);
 			this.panelOpen.Controls.Add(this.trackOpen);
 			this.panelOpen.Enabled = false;
 			this.panelOpen.Location = new Point(173, 13);
@@ -180,25 +180,25 @@ namespace SLauncher.Forms
 			this.panelOpen.Size = new Size(251, 48);
 			this.panelOpen.TabIndex = 11;
 			// 
-			// label15
+			// labelOpenMax
 			// 
-			this.label15.AutoSize = true;
-			this.label15.ForeColor = Color.FromArgb(64, 64, 64);
-			this.label15.Location = new Point(217, 23);
-			this.label15.Name = "label15";
-			this.label15.Size = new Size(27, 13);
-			this.label15.TabIndex = 7;
-			this.label15.Text = "max";
+			this.labelOpenMax.AutoSize = true;
+			this.labelOpenMax.ForeColor = Color.FromArgb(64, 64, 64);
+			this.labelOpenMax.Location = new Point(217, 23);
+			this.labelOpenMax.Name = "labelOpenMax";
+			this.labelOpenMax.Size = new Size(27, 13);
+			this.labelOpenMax.TabIndex = 7;
+			this.labelOpenMax.Text = "max";
 			// 
-			// label13
+			// labelOpenMin
 			// 
-			this.label13.AutoSize = true;
-			this.label13.ForeColor = Color.FromArgb(64, 64, 64);
-			this.label13.Location = new Point(77, 23);
-			this.label13.Name = "label13";
-			this.label13.Size = new Size(23, 13);
-			this.label13.TabIndex = 5;
-			this.label13.Text = "min";
+			this.labelOpenMin.AutoSize = true;
+			this.labelOpenMin.ForeColor = Color.FromArgb(64, 64, 64);
+			this.labelOpenMin.Location = new Point(77, 23);
+			this.labelOpenMin.Name = "labelOpenMin";
+			this.labelOpenMin.Size = new Size(23, 13);
+			this.labelOpenMin.TabIndex = 5;
+			this.labelOpenMin.Text = "min";
 			// 
 			// labOpen
 			// 
@@ -210,14 +210,14 @@ namespace SLauncher.Forms
 			this.labOpen.TabIndex = 6;
 			this.labOpen.Text = "0";
 			// 
-			// label14
+			// labelOpenDelay
 			// 
-			this.label14.AutoSize = true;
-			this.label14.Location = new Point(8, 9);
-			this.label14.Name = "label14";
-			this.label14.Size = new Size(63, 13);
-			this.label14.TabIndex = 4;
-			this.label14.Text = "Open Delay";
+			this.labelOpenDelay.AutoSize = true;
+			this.labelOpenDelay.Location = new Point(8, 9);
+			this.labelOpenDelay.Name = "labelOpenDelay";
+			this.labelOpenDelay.Size = new Size(63, 13);
+			this.labelOpenDelay.TabIndex = 4;
+			this.labelOpenDelay.Text = "Open Delay";
 			// 
 			// trackOpen
 			// 
@@ -252,24 +252,24 @@ namespace SLauncher.Forms
 			this.radioOpenAutomatic.UseVisualStyleBackColor = true;
 			this.radioOpenAutomatic.CheckedChanged += new EventHandler(this.radioOpenAutomatic_CheckedChanged);
 			// 
-			// groupBox1
+			// groupHide
 			// 
-			this.groupBox1.Controls.Add(this.panelHide);
-			this.groupBox1.Controls.Add(this.radioHideClick);
-			this.groupBox1.Controls.Add(this.radioHideAutomatic);
-			this.groupBox1.Location = new Point(12, 85);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new Size(438, 67);
-			this.groupBox1.TabIndex = 10;
-			this.groupBox1.TabStop = false;
-			this.groupBox1.Text = "Hide sTabLauncher";
+			this.groupHide.Controls.Add(this.panelHide);
+			this.groupHide.Controls.Add(this.radioHideClick);
+			this.groupHide.Controls.Add(this.radioHideAutomatic);
+			this.groupHide.Location = new Point(12, 85);
+			this.groupHide.Name = "groupHide";
+			this.groupHide.Size = new Size(438, 67);
+			this.groupHide.TabIndex = 10;
+			this.groupHide.TabStop = false;
+			this.groupHide.Text = "Hide sTabLauncher";
 			// 
 			// panelHide
 			// 
-			this.panelHide.Controls.Add(this.label1);
-			this.panelHide.Controls.Add(this.label2);
+			this.panelHide.Controls.Add(this.labelHideMax);
+			this.panelHide.Controls.Add(this.labelHideMin);
 			this.panelHide.Controls.Add(this.labHide);
-			this.panelHide.Controls.Add(this.label4);
+			this.panelHide.Controls.Add(this.labelHideDelay);
 			this.panelHide.Controls.Add(this.trackHide);
 			this.panelHide.Enabled = false;
 			this.panelHide.Location = new Point(173, 13);
@@ -277,25 +277,25 @@ namespace SLauncher.Forms
 			this.panelHide.Size = new Size(251, 48);
 			this.panelHide.TabIndex = 11;
 			// 
-			// label1
+			// labelHideMax
 			// 
-			this.label1.AutoSize = true;
-			this.label1.ForeColor = Color.FromArgb(64, 64, 64);
-			this.label1.Location = new Point(217, 23);
-			this.label1.Name = "label1";
-			this.label1.Size = new Size(27, 13);
-			this.label1.TabIndex = 7;
-			this.label1.Text = "max";
+			this.labelHideMax.AutoSize = true;
+			this.labelHideMax.ForeColor = Color.FromArgb(64, 64, 64);
+			this.labelHideMax.Location = new Point(217, 23);
+			this.labelHideMax.Name = "labelHideMax";
+			this.labelHideMax.Size = new Size(27, 13);
+			this.labelHideMax.TabIndex = 7;
+			this.labelHideMax.Text = "max";
 			// 
-			// label2
+			// labelHideMin
 			// 
-			this.label2.AutoSize = true;
-			this.label2.ForeColor = Color.FromArgb(64, 64, 64);
-			this.label2.Location = new Point(77, 23);
-			this.label2.Name = "label2";
-			this.label2.Size = new Size(23, 13);
-			this.label2.TabIndex = 5;
-			this.label2.Text = "min";
+			this.labelHideMin.AutoSize = true;
+			this.labelHideMin.ForeColor = Color.FromArgb(64, 64, 64);
+			this.labelHideMin.Location = new Point(77, 23);
+			this.labelHideMin.Name = "labelHideMin";
+			this.labelHideMin.Size = new Size(23, 13);
+			this.labelHideMin.TabIndex = 5;
+			this.labelHideMin.Text = "min";
 			// 
 			// labHide
 			// 
@@ -307,14 +307,14 @@ namespace SLauncher.Forms
 			this.labHide.TabIndex = 6;
 			this.labHide.Text = "0";
 			// 
-			// label4
+			// labelHideDelay
 			// 
-			this.label4.AutoSize = true;
-			this.label4.Location = new Point(8, 9);
-			this.label4.Name = "label4";
-			this.label4.Size = new Size(58, 13);
-			this.label4.TabIndex = 4;
-			this.label4.Text = "Hide Delay";
+			this.labelHideDelay.AutoSize = true;
+			this.labelHideDelay.Location = new Point(8, 9);
+			this.labelHideDelay.Name = "labelHideDelay";
+			this.labelHideDelay.Size = new Size(58, 13);
+			this.labelHideDelay.TabIndex = 4;
+			this.labelHideDelay.Text = "Hide Delay";
 			// 
 			// trackHide
 			// 
@@ -349,25 +349,25 @@ namespace SLauncher.Forms
 			this.radioHideAutomatic.UseVisualStyleBackColor = true;
 			this.radioHideAutomatic.CheckedChanged += new EventHandler(this.radioHideAutomatic_CheckedChanged);
 			// 
-			// groupBox2
+			// groupChange
 			// 
-			this.groupBox2.Controls.Add(this.panelChange);
-			this.groupBox2.Controls.Add(this.radioChangeClick);
-			this.groupBox2.Controls.Add(this.radioChangeAutomatic);
-			this.groupBox2.Controls.Add(this.checkChangeLast);
-			this.groupBox2.Location = new Point(13, 158);
-			this.groupBox2.Name = "groupBox2";
-			this.groupBox2.Size = new Size(438, 89);
-			this.groupBox2.TabIndex = 10;
-			this.groupBox2.TabStop = false;
-			this.groupBox2.Text = "Change Tabs";
+			this.groupChange.Controls.Add(this.panelChange);
+			this.groupChange.Controls.Add(this.radioChangeClick);
+			this.groupChange.Controls.Add(this.radioChangeAutomatic);
+			this.groupChange.Controls.Add(this.checkChangeLast);
+			this.groupChange.Location = new Point(13, 158);
+			this.groupChange.Name = "groupChange";
+			this.groupChange.Size = new Size(438, 89);
+			this.groupChange.TabIndex = 10;
+			this.groupChange.TabStop = false;
+			this.groupChange.Text = "Change Tabs";
 			// 
 			// panelChange
 			// 
-			this.panelChange.Controls.Add(this.label5);
-			this.panelChange.Controls.Add(this.label6);
+			this.panelChange.Controls.Add(this.labelChangeMax);
+			this.panelChange.Controls.Add(this.labelChangeMin);
 			this.panelChange.Controls.Add(this.labChange);
-			this.panelChange.Controls.Add(this.label8);
+			this.panelChange.Controls.Add(this.labelChangeDelay);
 			this.panelChange.Controls.Add(this.trackChange);
 			this.panelChange.Enabled = false;
 			this.panelChange.Location = new Point(172, 13);
@@ -375,25 +375,25 @@ namespace SLauncher.Forms
 			this.panelChange.Size = new Size(251, 48);
 			this.panelChange.TabIndex = 11;
 			// 
-			// label5
+			// labelChangeMax
 			// 
-			this.label5.AutoSize = true;
-			this.label5.ForeColor = Color.FromArgb(64, 64, 64);
-			this.label5.Location = new Point(217, 23);
-			this.label5.Name = "label5";
-			this.label5.Size = new Size(27, 13);
-			this.label5.TabIndex = 7;
-			this.label5.Text = "max";
+			this.labelChangeMax.AutoSize = true;
+			this.labelChangeMax.ForeColor = Color.FromArgb(64, 64, 64);
+			this.labelChangeMax.Location = new Point(217, 23);
+			this.labelChangeMax.Name = "labelChangeMax";
+			this.labelChangeMax.Size = new Size(27, 13);
+			this.labelChangeMax.TabIndex = 7;
+			this.labelChangeMax.Text = "max";
 			// 
-			// label6
+			// labelChangeMin
 			// 
-			this.label6.AutoSize = true;
-			this.label6.ForeColor = Color.FromArgb(64, 64, 64);
-			this.label6.Location = new Point(77, 23);
-			this.label6.Name = "label6";
-			this.label6.Size = new Size(23, 13);
-			this.label6.TabIndex = 5;
-			this.label6.Text = "min";
+			this.labelChangeMin.AutoSize = true;
+			this.labelChangeMin.ForeColor = Color.FromArgb(64, 64, 64);
+			this.labelChangeMin.Location = new Point(77, 23);
+			this.labelChangeMin.Name = "labelChangeMin";
+			this.labelChangeMin.Size = new Size(23, 13);
+			this.labelChangeMin.TabIndex = 5;
+			this.labelChangeMin.Text = "min";
 			// 
 			// labChange
 			// 
@@ -405,14 +405,14 @@ namespace SLauncher.Forms
 			this.labChange.TabIndex = 6;
 			this.labChange.Text = "0";
 			// 
-			// label8
+			// labelChangeDelay
 			// 
-			this.label8.AutoSize = true;
-			this.label8.Location = new Point(8, 9);
-			this.label8.Name = "label8";
-			this.label8.Size = new Size(74, 13);
-			this.label8.TabIndex = 4;
-			this.label8.Text = "Change Delay";
+			this.labelChangeDelay.AutoSize = true;
+			this.labelChangeDelay.Location = new Point(8, 9);
+			this.labelChangeDelay.Name = "labelChangeDelay";
+			this.labelChangeDelay.Size = new Size(74, 13);
+			this.labelChangeDelay.TabIndex = 4;
+			this.labelChangeDelay.Text = "Change Delay";
 			// 
 			// trackChange
 			// 
@@ -464,9 +464,9 @@ namespace SLauncher.Forms
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.CancelButton = this.butCancel;
 			this.ClientSize = new Size(463, 341);
-			this.Controls.Add(this.groupBox2);
-			this.Controls.Add(this.groupBox1);
-			this.Controls.Add(this.groupBox4);
+			this.Controls.Add(this.groupChange);
+			this.Controls.Add(this.groupHide);
+			this.Controls.Add(this.groupOpen);
 			this.Controls.Add(this.checkShowIconDesc);
 			this.Controls.Add(this.butOK);
 			this.Controls.Add(this.butReset);
@@ -477,19 +477,19 @@ namespace SLauncher.Forms
 			this.Name = "FrmOptions";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "FrmOptions";
-			this.Load += new EventHandler(this.FrmOptions_Load);
-			this.groupBox4.ResumeLayout(false);
-			this.groupBox4.PerformLayout();
+			this.Load += new EventHandler(this.Options_Load);
+			this.groupOpen.ResumeLayout(false);
+			this.groupOpen.PerformLayout();
 			this.panelOpen.ResumeLayout(false);
 			this.panelOpen.PerformLayout();
 			((ISupportInitialize)(this.trackOpen)).EndInit();
-			this.groupBox1.ResumeLayout(false);
-			this.groupBox1.PerformLayout();
+			this.groupHide.ResumeLayout(false);
+			this.groupHide.PerformLayout();
 			this.panelHide.ResumeLayout(false);
 			this.panelHide.PerformLayout();
 			((ISupportInitialize)(this.trackHide)).EndInit();
-			this.groupBox2.ResumeLayout(false);
-			this.groupBox2.PerformLayout();
+			this.groupChange.ResumeLayout(false);
+			this.groupChange.PerformLayout();
 			this.panelChange.ResumeLayout(false);
 			this.panelChange.PerformLayout();
 			((ISupportInitialize)(this.trackChange)).EndInit();
@@ -508,7 +508,7 @@ namespace SLauncher.Forms
 			tabControl.Size = new Size(598, 512);
 			foreach (OptionMenus page in Enum.GetValues(typeof(OptionMenus)))
 				tabControl.TabPages.Add(new TabPage());
-			tabControl.TabPages[(int)OptionMenus.Behavior].Controls.AddRange(new Control[] { groupBox2, groupBox1, groupBox4, checkShowIconDesc });
+			tabControl.TabPages[(int)OptionMenus.Behavior].Controls.AddRange(new Control[] { groupChange, groupHide, groupOpen, checkShowIconDesc });
 			tabControl.SelectedIndexChanged += new EventHandler(tabControl_SelectedIndexChanged);
 			Controls.Add(tabControl);
 			ClientSize = new Size(610, 556);
@@ -540,18 +540,18 @@ namespace SLauncher.Forms
 			string[] names = { ResText.General, ResText.Behavior, ResText.Tabs, ResText.Icons, ResText.Animation, ResText.Advanced, ResText.Plugins };
 			for (int i = 0; i < names.Length; i++)
 				tabControl.TabPages[i].Text = names[i];
-			groupBox4.Text = ResText.OpenLauncher;
+			groupOpen.Text = ResText.OpenLauncher;
 			radioOpenAutomatic.Text = ResText.OpenAutomatic;
 			radioOpenClick.Text = ResText.OpenClick;
-			label14.Text = ResText.OpenDelay;
-			groupBox1.Text = ResText.HideLauncher;
+			labelOpenDelay.Text = ResText.OpenDelay;
+			groupHide.Text = ResText.HideLauncher;
 			radioHideAutomatic.Text = ResText.HideAutomatic;
 			radioHideClick.Text = ResText.HideClick;
-			label4.Text = ResText.HideDelay;
-			groupBox2.Text = ResText.ChangeTabs;
+			labelHideDelay.Text = ResText.HideDelay;
+			groupChange.Text = ResText.ChangeTabs;
 			radioChangeAutomatic.Text = ResText.ChangeAutomatic;
 			radioChangeClick.Text = ResText.ChangeClick;
-			label8.Text = ResText.ChangeDelay;
+			labelChangeDelay.Text = ResText.ChangeDelay;
 			checkChangeLast.Text = ResText.ChangeLast;
 			checkShowIconDesc.Text = ResText.ShowIconDescription;
 			butOK.Text = ResText.Ok;
@@ -591,18 +591,18 @@ namespace SLauncher.Forms
 	
 		#region FORM FUNCTIONS
 
-		private void FrmOptions_Load(object sender, EventArgs e)
+		private void Options_Load(object sender, EventArgs e)
 		{
 			// Setting Checked raises CheckedChanged, which enables the delay panel. All the panels
 			// start out disabled in the designer.
 			this.radioOpenAutomatic.Checked = this.frmLauncher.autoOpen;
 			// TrackBar throws if Value is outside 0 to Maximum (60 here, 100 for hide, 30 for
 			// change). This is not caught, so a stored delay out of range stops Load.
-			this.trackOpen.Value = (int)this.frmLauncher.autoOpenDelay;
+			this.trackOpen.Value = this.frmLauncher.autoOpenDelay;
 			this.radioHideAutomatic.Checked = this.frmLauncher.autoHide;
-			this.trackHide.Value = (int)this.frmLauncher.autoHideDelay;
+			this.trackHide.Value = this.frmLauncher.autoHideDelay;
 			this.radioChangeAutomatic.Checked = this.frmLauncher.autoTabChange;
-			this.trackChange.Value = (int)this.frmLauncher.autoTabChangeDelay;
+			this.trackChange.Value = this.frmLauncher.autoTabChangeDelay;
 			// The checkbox is the inverse of autoTabChangeOpen. Checked means keep the last tab,
 			// so the launcher should not switch tabs on open.
 			this.checkChangeLast.Checked = !this.frmLauncher.autoTabChangeOpen;

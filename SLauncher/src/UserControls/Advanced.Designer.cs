@@ -224,7 +224,7 @@ namespace SLauncher.UserControls
 			this.checkOnTopFullscreen.TabIndex = 21;
 			this.checkOnTopFullscreen.Text = "Stay on top of Fullscreen windows";
 			this.checkOnTopFullscreen.UseVisualStyleBackColor = true;
-			this.checkOnTopFullscreen.CheckedChanged += new System.EventHandler(this.checkForcePosition_CheckedChanged);
+			this.checkOnTopFullscreen.CheckedChanged += new System.EventHandler(this.checkOnTopFullscreen_CheckedChanged);
 			// 
 			// checkConfigOnExe
 			// 

@@ -113,7 +113,7 @@ namespace SLauncher.UserControls
 			FrmLauncher.Me.AlwaysOnTop();
 		}
 
-		private void checkForcePosition_CheckedChanged(object sender, EventArgs e)
+		private void checkOnTopFullscreen_CheckedChanged(object sender, EventArgs e)
 		{
 			if (naoGrava) {
 				return;

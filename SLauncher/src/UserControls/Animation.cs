@@ -347,14 +347,14 @@ namespace SLauncher.UserControls
             this.trackShowSize.Size = new Size(0x87, 0x2d);
             this.trackShowSize.TabIndex = 3;
             this.trackShowSize.TickFrequency = 15;
-            this.trackShowSize.ValueChanged += new EventHandler(this.trackShowValue_ValueChanged);
+            this.trackShowSize.ValueChanged += new EventHandler(this.trackShowSize_ValueChanged);
             this.trackHideSize.Location = new Point(0x53, 0x13);
             this.trackHideSize.Maximum = 0xff;
             this.trackHideSize.Name = "trackHideSize";
             this.trackHideSize.Size = new Size(0x87, 0x2d);
             this.trackHideSize.TabIndex = 3;
             this.trackHideSize.TickFrequency = 15;
-            this.trackHideSize.ValueChanged += new EventHandler(this.trackHideValue_ValueChanged);
+            this.trackHideSize.ValueChanged += new EventHandler(this.trackHideSize_ValueChanged);
             this.groupOpacity.Controls.Add(this.labAlphaSpeed);
             this.groupOpacity.Controls.Add(this.labMaxAlpha);
             this.groupOpacity.Controls.Add(this.labMinAlpha);
@@ -474,7 +474,7 @@ namespace SLauncher.UserControls
             this.trackMaxAlpha.TabIndex = 3;
             this.trackMaxAlpha.TickFrequency = 13;
             this.trackMaxAlpha.Value = 0xff;
-            this.trackMaxAlpha.ValueChanged += new EventHandler(this.trackMaxAlpha_ValueChaned);
+            this.trackMaxAlpha.ValueChanged += new EventHandler(this.trackMaxAlpha_ValueChanged);
             this.trackMinAlpha.Location = new Point(0x53, 0x19);
             this.trackMinAlpha.Maximum = 0xff;
             this.trackMinAlpha.Minimum = 10;
@@ -650,34 +650,34 @@ namespace SLauncher.UserControls
             // showSize carries a sign: the show handler stores it negative when docked Up. The
             // slider shows Maximum minus its magnitude, clamped to Minimum because a TrackBar
             // throws on an out-of-range Value. Example: Maximum 100, showSize -30 gives 70.
-            int num = FrmLauncher.Me.showSize;
-            if (num < 0)
+            int showValue = FrmLauncher.Me.showSize;
+            if (showValue < 0)
             {
-                num *= -1;
+                showValue *= -1;
             }
-            num = this.trackShowSize.Maximum - num;
-            if (num < this.trackShowSize.Minimum)
+            showValue = this.trackShowSize.Maximum - showValue;
+            if (showValue < this.trackShowSize.Minimum)
             {
-                num = this.trackShowSize.Minimum;
+                showValue = this.trackShowSize.Minimum;
             }
-            this.trackShowSize.Value = num;
+            this.trackShowSize.Value = showValue;
             this.comboIconAnimStyle.SelectedIndex = (int) FrmLauncher.Me.animIconStyle;
             this.trackIconSpeed.Value = (int) (FrmLauncher.Me.animIconSpeed * 1000.0);
             // The refresh rate is 1000 divided by the timer interval in ms, using integer
             // division. Example: 33 ms gives 30. It is clamped to the 10..60 slider range because
             // setting an out-of-range Value throws.
-            int num2 = 0x3e8 / FrmLauncher.Me.TimerAnime.Interval;
-            if (num2 > this.trackRefresh.Maximum)
+            int refreshRate = 1000 / FrmLauncher.Me.TimerAnime.Interval;
+            if (refreshRate > this.trackRefresh.Maximum)
             {
                 this.trackRefresh.Value = this.trackRefresh.Maximum;
             }
-            else if (num2 < this.trackRefresh.Minimum)
+            else if (refreshRate < this.trackRefresh.Minimum)
             {
                 this.trackRefresh.Value = this.trackRefresh.Minimum;
             }
             else
             {
-                this.trackRefresh.Value = 0x3e8 / FrmLauncher.Me.TimerAnime.Interval;
+                this.trackRefresh.Value = 1000 / FrmLauncher.Me.TimerAnime.Interval;
             }
             this.naoGrava = false;
         }
@@ -701,7 +701,7 @@ namespace SLauncher.UserControls
             }
         }
 
-        private void trackMaxAlpha_ValueChaned(object sender, EventArgs e)
+        private void trackMaxAlpha_ValueChanged(object sender, EventArgs e)
         {
             // This mirrors the minimum handler: the maximum alpha may not drop below the minimum.
             if (this.trackMaxAlpha.Value < this.trackMinAlpha.Value)
@@ -722,12 +722,12 @@ namespace SLauncher.UserControls
             this.labAlphaSpeed.Text = this.trackAlphaSpeed.Value.ToString();
             if (!this.naoGrava)
             {
-                FrmLauncher.Me.animAlphaSpeed = ((double) this.trackAlphaSpeed.Value) / 1000.0;
+                FrmLauncher.Me.animAlphaSpeed = this.trackAlphaSpeed.Value / 1000.0;
                 DBTools.configRow.AnimAlphaSpeed = FrmLauncher.Me.animAlphaSpeed;
             }
         }
 
-        private void trackHideValue_ValueChanged(object sender, EventArgs e)
+        private void trackHideSize_ValueChanged(object sender, EventArgs e)
         {
             this.labHideValue.Text = this.trackHideSize.Value.ToString();
             if (!this.naoGrava)
@@ -738,7 +738,7 @@ namespace SLauncher.UserControls
             }
         }
 
-        private void trackShowValue_ValueChanged(object sender, EventArgs e)
+        private void trackShowSize_ValueChanged(object sender, EventArgs e)
         {
             this.labShowValue.Text = this.trackShowSize.Value.ToString();
             if (!this.naoGrava)
@@ -760,7 +760,7 @@ namespace SLauncher.UserControls
             this.labFormSpeed.Text = this.trackFormSpeed.Value.ToString();
             if (!this.naoGrava)
             {
-                FrmLauncher.Me.animFormSpeed = ((double) this.trackFormSpeed.Value) / 1000.0;
+                FrmLauncher.Me.animFormSpeed = this.trackFormSpeed.Value / 1000.0;
                 DBTools.configRow.AnimFormSpeed = FrmLauncher.Me.animFormSpeed;
             }
         }
@@ -770,7 +770,7 @@ namespace SLauncher.UserControls
             this.labIconSpeed.Text = this.trackIconSpeed.Value.ToString();
             if (!this.naoGrava)
             {
-                FrmLauncher.Me.animIconSpeed = ((double) this.trackIconSpeed.Value) / 1000.0;
+                FrmLauncher.Me.animIconSpeed = this.trackIconSpeed.Value / 1000.0;
                 DBTools.configRow.AnimIconSpeed = FrmLauncher.Me.animIconSpeed;
             }
         }
@@ -782,7 +782,7 @@ namespace SLauncher.UserControls
             {
                 // This is the inverse of the rate in RefreshForm. Example: 30 gives an interval of
                 // 33 ms. The slider Minimum of 10 keeps the divisor non-zero.
-                FrmLauncher.Me.TimerAnime.Interval = 0x3e8 / this.trackRefresh.Value;
+                FrmLauncher.Me.TimerAnime.Interval = 1000 / this.trackRefresh.Value;
                 DBTools.configRow.RefreshRate = (short) this.trackRefresh.Value;
             }
         }
@@ -793,8 +793,8 @@ namespace SLauncher.UserControls
         /// </summary>
         private void butReset_Click(object sender, EventArgs e)
         {
-            this.comboAnimStyle.SelectedIndex = 2;
-            this.comboIconAnimStyle.SelectedIndex = 0;
+            this.comboAnimStyle.SelectedIndex = (int) FrmLauncher.AnimFormStyleEnum.Drawer;
+            this.comboIconAnimStyle.SelectedIndex = (int) FrmLauncher.AnimIconStyleEnum.Bounce;
             // The maximum comes first, as the minimum is held at or below it.
             this.trackMaxAlpha.Value = 0xff;
             this.trackMinAlpha.Value = 80;

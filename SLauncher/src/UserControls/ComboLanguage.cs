@@ -21,7 +21,7 @@ namespace SLauncher.UserControls
 				return;
 
             // Sorted reorders items by display text, so list position never follows enum order;
-            // look items up by Id through SelectId or GetListIdex, not by index.
+            // look items up by Id through SelectId or GetListIndex, not by index.
             Sorted = true;
 			Items.Clear();
 			Items.Add(new ListItem((int)LanguagesEnum.EN,"English"));
@@ -49,9 +49,7 @@ namespace SLauncher.UserControls
 				{
 					// Parse throws on a saved code that is not a member name, such as a lower-case
 					// or retired code; the empty catch then keeps English selected.
-					LanguagesEnum id = (LanguagesEnum)Enum.Parse(typeof(LanguagesEnum), (DBTools.configRow.Language.ToUpper()));
-					
-					SelectId((int)id);
+					SelectId((int)(LanguagesEnum)Enum.Parse(typeof(LanguagesEnum), DBTools.configRow.Language.ToUpper()));
 				}
 			}
 			catch
@@ -78,9 +76,7 @@ namespace SLauncher.UserControls
 		public void ChangeLanguage()
 		{
 			// Throws if nothing is selected.
-			int Id = ((ListItem)SelectedItem).Id;
-
-			DBTools.configRow.Language = ((LanguagesEnum)Id).ToString();
+			DBTools.configRow.Language = ((LanguagesEnum)((ListItem)SelectedItem).Id).ToString();
 
 			// "ZH" and "ZHT" are not culture names on their own, so they map to the simplified and
 			// traditional Chinese cultures.
@@ -102,7 +98,7 @@ namespace SLauncher.UserControls
 			DBTools.SaveDS();
 		}
 
-		public int GetListIdex(int id)
+		public int GetListIndex(int id)
 		{
 			for (int i = 0; i < Items.Count; i++)
 			{

@@ -244,21 +244,19 @@ namespace SLauncher.UserControls
             {
                 // A file already listed is only selected, not added twice. The match compares each
                 // item's display text with the stored name.
-                int listIndex = GetListIndex(listAudio, (string)pluginFilename);
+                int listIndex = GetListIndex(listAudio, pluginFilename);
                 if (listIndex >= 0)
                 {
                     listAudio.SelectedIndex = listIndex;
                     return;
                 }
 
-                AudioPlugin plugin = new AudioPlugin(FrmLauncher.FormHandle, (string)pluginFilename);
+                AudioPlugin plugin = new AudioPlugin(FrmLauncher.FormHandle, pluginFilename);
                 // Only a library that passes the interface check is written to the database and
                 // listed.
                 if (plugin != null && plugin.ImplementsInterface)
                 {
-                    int id = DBTools.AddPlugin(FrmLauncher.PluginType.Audio, (string)pluginFilename);
-                    ListItem item = new ListItem(id, (string)pluginFilename);
-                    listAudio.Items.Add(item);
+                    listAudio.Items.Add(new ListItem(DBTools.AddPlugin(FrmLauncher.PluginType.Audio, pluginFilename), pluginFilename));
                 }
                 else
                 {
@@ -332,11 +330,11 @@ namespace SLauncher.UserControls
             butReset.Text = ResText.RestoreDefaults;
 
             listAudio.Items.Clear();
-            listAudio.Items.AddRange((object[])DBTools.GetPluginsList(FrmLauncher.PluginType.Audio));
+            listAudio.Items.AddRange(DBTools.GetPluginsList(FrmLauncher.PluginType.Audio));
             listTab.Items.Clear();
-            listTab.Items.AddRange((object[])DBTools.GetPluginsList(FrmLauncher.PluginType.Tab));
+            listTab.Items.AddRange(DBTools.GetPluginsList(FrmLauncher.PluginType.Tab));
             listIcon.Items.Clear();
-            listIcon.Items.AddRange((object[])DBTools.GetPluginsList(FrmLauncher.PluginType.Icon));
+            listIcon.Items.AddRange(DBTools.GetPluginsList(FrmLauncher.PluginType.Icon));
         }
 
         /// <summary>
@@ -365,12 +363,10 @@ namespace SLauncher.UserControls
 
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
-                string pluginFilename = fileDialog.FileName;
                 // Removes the plugins folder path from the chosen path, so files inside it are
                 // stored relative to it. Files elsewhere keep their full path. Replace strips
                 // every occurrence of that text, not only a leading one.
-                pluginFilename = Path.GetFullPath(fileDialog.FileName).Replace(FrmLauncher.PluginsPath, "");
-                return pluginFilename;
+                return Path.GetFullPath(fileDialog.FileName).Replace(FrmLauncher.PluginsPath, "");
             }
             else
             {

@@ -45,15 +45,15 @@ namespace SLauncher.UserControls
       {
         if (_skin0Index == -1)
         {
-          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[0], 0));
-          b = b.ToUpper();
+          string skinFilePath = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[0], 0));
+          skinFilePath = skinFilePath.ToUpper();
           if (skinFiles(0).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[0]))
           {
             _skin0Index = skinFiles(0).IndexOf(FrmLauncher.Me.tabs[tabIndex].SkinPaths[0]);
           }
-          else if (skinFiles(0).Contains(b))
+          else if (skinFiles(0).Contains(skinFilePath))
           {
-            _skin0Index = skinFiles(0).IndexOf(b);
+            _skin0Index = skinFiles(0).IndexOf(skinFilePath);
           }
           else
           {
@@ -75,15 +75,15 @@ namespace SLauncher.UserControls
       {
         if (_skin1Index == -1)
         {
-          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[1], 1));
-          b = b.ToUpper();
+          string skinFilePath = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[1], 1));
+          skinFilePath = skinFilePath.ToUpper();
           if (skinFiles(1).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[1]))
           {
             _skin1Index = skinFiles(1).IndexOf(FrmLauncher.Me.tabs[tabIndex].SkinPaths[1]);
           }
-          else if (skinFiles(1).Contains(b))
+          else if (skinFiles(1).Contains(skinFilePath))
           {
-            _skin1Index = skinFiles(1).IndexOf(b);
+            _skin1Index = skinFiles(1).IndexOf(skinFilePath);
           }
           else
           {
@@ -105,15 +105,15 @@ namespace SLauncher.UserControls
       {
         if (_skin2Index == -1)
         {
-          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[2], 2));
-          b = b.ToUpper();
+          string skinFilePath = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[2], 2));
+          skinFilePath = skinFilePath.ToUpper();
           if (skinFiles(2).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[2]))
           {
             _skin2Index = skinFiles(2).IndexOf(FrmLauncher.Me.tabs[tabIndex].SkinPaths[2]);
           }
-          else if (skinFiles(2).Contains(b))
+          else if (skinFiles(2).Contains(skinFilePath))
           {
-            _skin2Index = skinFiles(2).IndexOf(b);
+            _skin2Index = skinFiles(2).IndexOf(skinFilePath);
           }
           else
           {
@@ -135,15 +135,15 @@ namespace SLauncher.UserControls
       {
         if (_skin3Index == -1)
         {
-          string b = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[3], 3));
-          b = b.ToUpper();
+          string skinFilePath = Path.Combine(Application.StartupPath, "SKINS", string.Format("{0}{1}.PNG", FrmLauncher.Me.tabs[tabIndex].SkinPaths[3], 3));
+          skinFilePath = skinFilePath.ToUpper();
           if (skinFiles(3).Contains(FrmLauncher.Me.tabs[tabIndex].SkinPaths[3]))
           {
             _skin3Index = skinFiles(3).IndexOf(FrmLauncher.Me.tabs[tabIndex].SkinPaths[3]);
           }
-          else if (skinFiles(3).Contains(b))
+          else if (skinFiles(3).Contains(skinFilePath))
           {
-            _skin3Index = skinFiles(3).IndexOf(b);
+            _skin3Index = skinFiles(3).IndexOf(skinFilePath);
           }
           else
           {
@@ -164,35 +164,29 @@ namespace SLauncher.UserControls
     {
       if (!_skinFiles.ContainsKey(key))
       {
-        var l = new List<string>();
+        var skinList = new List<string>();
         switch (key)
         {
           case 0:
-            l.Add("0");
+            skinList.Add("0");
             break;
           case 1:
-            l.Add("0");
+            skinList.Add("0");
             break;
           case 2:
-            string[] BR = new string[]
-                  {
-                    "0", "1", "2",
-                    "3", "4"
-                  };
-
-            l.AddRange( BR);
+            skinList.AddRange(new string[] { "0", "1", "2", "3", "4" });
             break;
           case 3:
-            l.Add("0");
+            skinList.Add("0");
             break;
         }
-        l.AddRange(Directory.GetFiles(Path.Combine(Application.StartupPath, "Skins"), "*" + key.ToString() + ".png", SearchOption.AllDirectories));
-        List<string> f = new List<string>();
-        foreach (string i in l)
+        skinList.AddRange(Directory.GetFiles(Path.Combine(Application.StartupPath, "Skins"), "*" + key.ToString() + ".png", SearchOption.AllDirectories));
+        List<string> upperSkinList = new List<string>();
+        foreach (string i in skinList)
         {
-          f.Add(i.ToUpper());
+          upperSkinList.Add(i.ToUpper());
         }
-        _skinFiles.Add(key, f);
+        _skinFiles.Add(key, upperSkinList);
       }
       return _skinFiles[key];
     }
@@ -230,12 +224,12 @@ namespace SLauncher.UserControls
       newTab.SkinPaths = (string[])FrmLauncher.Me.tabs[tabIndex].SkinPaths.Clone();
       currentTabs.Add(newTab);
 
-      ConfigDS.TabRow newTabRow = DBTools.configDS.Tab.NewTabRow() as ConfigDS.TabRow;
+      ConfigDS.TabRow newTabRow = DBTools.configDS.Tab.NewTabRow();
       newTabRow.ItemArray = DBTools.GetTabRow(tabIndex).ItemArray;
       newTabRow.Id = rowsCountWithDeleted;
       newTabRow.TabX = newTab.X;
       newTabRow.Description = "";
-      newTabRow.TabType = 0;
+      newTabRow.TabType = (byte)FrmLauncher.TabTypeEnum.Normal;
 
       DBTools.configDS.Tab.AddTabRow(newTabRow);
 
@@ -272,7 +266,6 @@ namespace SLauncher.UserControls
 
     private void butRemoveTab_Click(object sender, EventArgs e)
     {
-      int qtdeTabs = FrmLauncher.Me.tabCount;
       FrmLauncher.Me.RemoveTabAsk(tabIndex);
       AddTabs();
       tabControl.SelectedIndex = 0;
@@ -296,7 +289,7 @@ namespace SLauncher.UserControls
       dontAsk = true;
       butAddTab_Click(sender, new EventArgs());
       textTabDesc.Text = "Music";
-      comboTabType.SelectedIndex = 1;
+      comboTabType.SelectedIndex = (int)FrmLauncher.TabTypeEnum.Player;
       dontAsk = false;
       string path = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
       if (Directory.Exists(path))
@@ -402,8 +395,7 @@ namespace SLauncher.UserControls
           string fileUpper = f.ToUpper();
           if (fileUpper.EndsWith("PNG"))
           {
-            string fileSkin = Application.StartupPath.ToUpper() + @"\SKINS\" + Path.GetFileName(fileUpper).ToUpper();
-            if (fileUpper == fileSkin)
+            if (fileUpper == Application.StartupPath.ToUpper() + @"\SKINS\" + Path.GetFileName(fileUpper).ToUpper())
             {
               continue;
             }
@@ -639,8 +631,8 @@ namespace SLauncher.UserControls
       dlg.Multiselect = false;
       if (dlg.ShowDialog() == DialogResult.OK)
       {
-        string f = dlg.FileName.ToUpper();
-        if (!f.EndsWith("PNG") && !f.EndsWith("BMP") && !f.EndsWith("JPG") && !f.EndsWith("GIF") && !f.EndsWith("ICO") && !f.EndsWith("EXE") && !f.EndsWith("DLL"))
+        string fileUpper = dlg.FileName.ToUpper();
+        if (!fileUpper.EndsWith("PNG") && !fileUpper.EndsWith("BMP") && !fileUpper.EndsWith("JPG") && !fileUpper.EndsWith("GIF") && !fileUpper.EndsWith("ICO") && !fileUpper.EndsWith("EXE") && !fileUpper.EndsWith("DLL"))
         {
           MessageBox.Show(Languages.ResText.InvalidImageFormat, Languages.ResText.AddTabIcon, MessageBoxButtons.OK, MessageBoxIcon.Warning);
           return;
@@ -772,11 +764,11 @@ namespace SLauncher.UserControls
         {
           if (FrmLauncher.Me.dragInterno)
           {
-            FrmLauncher.sIcon i = FrmLauncher.Me.dragIcon;
-            file = i.IconPath;
+            FrmLauncher.sIcon draggedIcon = FrmLauncher.Me.dragIcon;
+            file = draggedIcon.IconPath;
             if (file == "")
             {
-              file = i.Run;
+              file = draggedIcon.Run;
             }
           }
           else
@@ -890,25 +882,25 @@ namespace SLauncher.UserControls
       RefreshButtons();
       naoGrava = true;
       textTabDesc.Text = tabControl.SelectedTab.Text;
-      FrmLauncher.sTab t = FrmLauncher.Me.tabs[tabIndex];
+      FrmLauncher.sTab tab = FrmLauncher.Me.tabs[tabIndex];
       panelContainer.BringToFront();
-      Font f = t.TabFont;
-      comboTabFont.Text = f.Name;
-      texTabFontSize.Text = f.Size.ToString();
-      butTabN.ForeColor = (!f.Bold && !f.Italic ? Color.Red : Color.Black);
-      butTabB.ForeColor = (f.Bold ? Color.Red : Color.Black);
-      butTabI.ForeColor = (f.Italic ? Color.Red : Color.Black);
-      picTabColor.BackColor = t.TabColor;
-      picFontColor.BackColor = t.TabFontColor;
-      picFontOuterColor.BackColor = t.TabFontOuterColor;
-      trackDescX.Value = t.DescX;
-      trackDescY.Value = -t.DescY;
-      trackIconX.Value = t.TabIconX;
-      trackIconY.Value = t.TabIconY;
-      picTabIcon.Image = t.TabIcon;
+      Font tabFont = tab.TabFont;
+      comboTabFont.Text = tabFont.Name;
+      texTabFontSize.Text = tabFont.Size.ToString();
+      butTabN.ForeColor = (!tabFont.Bold && !tabFont.Italic ? Color.Red : Color.Black);
+      butTabB.ForeColor = (tabFont.Bold ? Color.Red : Color.Black);
+      butTabI.ForeColor = (tabFont.Italic ? Color.Red : Color.Black);
+      picTabColor.BackColor = tab.TabColor;
+      picFontColor.BackColor = tab.TabFontColor;
+      picFontOuterColor.BackColor = tab.TabFontOuterColor;
+      trackDescX.Value = tab.DescX;
+      trackDescY.Value = -tab.DescY;
+      trackIconX.Value = tab.TabIconX;
+      trackIconY.Value = tab.TabIconY;
+      picTabIcon.Image = tab.TabIcon;
       groupIconPosition.Enabled = !(picTabIcon.Image == null);
-      comboTabType.SelectedIndex = (int)t.TabType;
-      comboTabType.Enabled = t.IconCount == 0;
+      comboTabType.SelectedIndex = (int)tab.TabType;
+      comboTabType.Enabled = tab.IconCount == 0;
       RefreshPlugins();
       if (FrmLauncher.Me.dock == FrmLauncher.DockEnum.Up)
       {
@@ -925,7 +917,7 @@ namespace SLauncher.UserControls
 
     private void RefreshPlugins()
     {
-      labelAudioPlugin.Visible = (comboTabType.SelectedIndex == 1);
+      labelAudioPlugin.Visible = (comboTabType.SelectedIndex == (int)FrmLauncher.TabTypeEnum.Player);
       comboPluginAudio.Visible = labelAudioPlugin.Visible;
       if (comboPluginAudio.Visible)
       {
@@ -950,8 +942,7 @@ namespace SLauncher.UserControls
         string skinFile = skinFiles(type)[index].ToUpper();
         if (skinFile.Length > 1)
         {
-          string startPath = Application.StartupPath.ToUpper();
-          skinFile = skinFile.Replace(Path.Combine(startPath, "SKINS") + Path.DirectorySeparatorChar, "");
+          skinFile = skinFile.Replace(Path.Combine(Application.StartupPath.ToUpper(), "SKINS") + Path.DirectorySeparatorChar, "");
           skinFile = skinFile.Remove(skinFile.Length - 5);
         }
 
