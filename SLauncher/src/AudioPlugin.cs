@@ -79,10 +79,9 @@ namespace SLauncher
 						{
 						}
 						string fileNameWithoutExtension = global::System.IO.Path.GetFileNameWithoutExtension(mDllPath);
-						Assembly assembly = null;
 						// The full path also turns the Windows separators into the native ones, so Mono
 						// looks for the plugin's native libraries beside it.
-						assembly = Assembly.LoadFile(global::System.IO.Path.GetFullPath(mDllPath));
+						Assembly assembly = Assembly.LoadFile(global::System.IO.Path.GetFullPath(mDllPath));
 						if (assembly != null)
 						{
 							// The type is found by convention: the file name without extension is
@@ -218,13 +217,12 @@ namespace SLauncher
 					// the title line comes first, then one line per entry.
 					if (NowPlayingInformation != null && NowPlayingInformation.Length > 0)
 					{
-						string text = NowPlaying + Environment.NewLine;
-						string[] nowPlayingInformation = NowPlayingInformation;
-						foreach (string str in nowPlayingInformation)
+						string message = NowPlaying + Environment.NewLine;
+						foreach (string line in NowPlayingInformation)
 						{
-							text = text + str + Environment.NewLine;
+							message = message + line + Environment.NewLine;
 						}
-						MessageBox.Show(FrmLauncher.Me, text, Languages.ResText.NowPlaying, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(FrmLauncher.Me, message, Languages.ResText.NowPlaying, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
 					break;
 				default:

@@ -153,8 +153,8 @@ namespace SLauncher
         /// Amplitudes set by AnimFormPrepare from hideSize and the alpha range.
         /// </summary>
         private double
-            animAlphaAux,
-            animFormAux;
+            animAlphaAmplitude,
+            animFormAmplitude;
         public double
             animFormSpeed = 0.1,
             animAlphaSpeed = 0.2,
@@ -605,8 +605,8 @@ namespace SLauncher
         /// into the array. Image, Font and delegate fields are references and stay shared between
         /// copies. Icon is what is drawn: dimmed during a drag, and carrying the text for
         /// separators. IconSelected is the hover image, and IconOriginal is the untouched image
-        /// that separator text is redrawn on. X is in bar coordinates. AnimHeight is passed to
-        /// DrawImage as the drawn width.
+        /// that separator text is redrawn on. X is in bar coordinates. AnimWidth is the width
+        /// passed to DrawImage.
         /// </summary>
         public struct sIcon
         {
@@ -641,7 +641,7 @@ namespace SLauncher
                 X,
                 DescX,
                 AnimYAdd,
-                AnimHeight;
+                AnimWidth;
             public AnimIconYDelegate
                 AnimYExec;
             public float
@@ -1092,7 +1092,7 @@ namespace SLauncher
                 List<sIcon> icons = new List<sIcon>();
                 int i;
                 ConfigDS.TabRow tabRow;
-                String folderStartup, folderStartupAll;
+                String linkFolder, linkFolderAllUsers;
                 int j;
                 String path;
                 ConfigDS.IconRow iconRow;
@@ -1208,10 +1208,9 @@ namespace SLauncher
                 showSize = DBTools.configRow.IsShowSizeNull() ? 0 : DBTools.configRow.ShowSize;
 
                 animFormSpeed = DBTools.configRow.IsAnimFormSpeedNull() ? 0.2 : DBTools.configRow.AnimFormSpeed;
-                // The defaults are 2, which is Drawer, and 0, which is Bounce.
-                animFormStyle = (AnimFormStyleEnum)(DBTools.configRow.IsAnimFormStyleNull() ? 2 : DBTools.configRow.AnimFormStyle);
+                animFormStyle = DBTools.configRow.IsAnimFormStyleNull() ? AnimFormStyleEnum.Drawer : (AnimFormStyleEnum)DBTools.configRow.AnimFormStyle;
                 animIconSpeed = DBTools.configRow.IsAnimIconSpeedNull() ? 0.2 : DBTools.configRow.AnimIconSpeed;
-                animIconStyle = (AnimIconStyleEnum)(DBTools.configRow.IsAnimIconStyleNull() ? 0 : DBTools.configRow.AnimIconStyle);
+                animIconStyle = DBTools.configRow.IsAnimIconStyleNull() ? AnimIconStyleEnum.Bounce : (AnimIconStyleEnum)DBTools.configRow.AnimIconStyle;
 
                 // tabOrder is cleared because the loop below refills it from each tab's X.
                 tabCount = DBTools.configDS.Tab.Rows.Count;
@@ -1233,7 +1232,7 @@ namespace SLauncher
                     tab.TabSize = 110;
                     tab.IconTop = 30;
 
-                    tab.TabType = (TabTypeEnum)(tabRow.IsTabTypeNull() ? 0 : tabRow.TabType);
+                    tab.TabType = tabRow.IsTabTypeNull() ? TabTypeEnum.Normal : (TabTypeEnum)tabRow.TabType;
                     tab.PluginTabId = tabRow.IsPluginTabIdNull() ? -1 : tabRow.PluginTabId;
                     tab.PluginAudioId = tabRow.IsPluginAudioIdNull() ? -1 : tabRow.PluginAudioId;
                     tab.LinkFolder = tabRow.IsLinkFolderNull() ? "" : tabRow.LinkFolder;
@@ -1247,16 +1246,16 @@ namespace SLauncher
                     switch (tab.TabType)
                     {
                         case TabTypeEnum.StartMenu:
-                            folderStartup = tab.LinkFolder;
-                            folderStartupAll = AllUsersPath + Directory.GetParent(folderStartup).Name + "\\";
-                            if (Directory.Exists(folderStartupAll))
-                                tab.LinkFolderAllUsers = folderStartupAll;
+                            linkFolder = tab.LinkFolder;
+                            linkFolderAllUsers = AllUsersPath + Directory.GetParent(linkFolder).Name + "\\";
+                            if (Directory.Exists(linkFolderAllUsers))
+                                tab.LinkFolderAllUsers = linkFolderAllUsers;
                             break;
                         case TabTypeEnum.Startup:
-                            folderStartup = tab.LinkFolder;
-                            folderStartupAll = AllUsersPath + Directory.GetParent(folderStartup).Parent.Parent.Name + "\\" + Directory.GetParent(folderStartup).Parent.Name + "\\" + Directory.GetParent(folderStartup).Name + "\\";
-                            if (Directory.Exists(folderStartupAll))
-                                tab.LinkFolderAllUsers = folderStartupAll;
+                            linkFolder = tab.LinkFolder;
+                            linkFolderAllUsers = AllUsersPath + Directory.GetParent(linkFolder).Parent.Parent.Name + "\\" + Directory.GetParent(linkFolder).Parent.Name + "\\" + Directory.GetParent(linkFolder).Name + "\\";
+                            if (Directory.Exists(linkFolderAllUsers))
+                                tab.LinkFolderAllUsers = linkFolderAllUsers;
                             break;
                     }
                     
@@ -1304,7 +1303,7 @@ namespace SLauncher
                     tab.TabFont = Tools.GetFont(tabRow.TabFontName, tabRow.TabFontSize, tabRow.TabFontStyle);
                     tab.IconFont = Tools.GetFont(tabRow.IconFontName, tabRow.IconFontSize, tabRow.IconFontStyle);
                     tab.IconFontPosition = (IconFontPosition)tabRow.IconFontPosition;
-                    tab.IconAlign = (IconAlign)(tabRow.IsIconAlignNull() ? 0 : tabRow.IconAlign);
+                    tab.IconAlign = tabRow.IsIconAlignNull() ? IconAlign.Left : (IconAlign)tabRow.IconAlign;
 
                     // The brushes and pens are built from the colours set above. Skins must be
                     // loaded before the item loop, which uses Skins[0].Width.
@@ -1313,11 +1312,11 @@ namespace SLauncher
 
                     icons = new List<sIcon>();
                     j = 0;
-                    foreach (DataRow row2 in DBTools.configDS.Icon.Select("TabID = " + tabRow.Id , "Id"))
+                    foreach (DataRow iconDataRow in DBTools.configDS.Icon.Select("TabID = " + tabRow.Id , "Id"))
                     {
-                        iconRow = (ConfigDS.IconRow)row2;
+                        iconRow = (ConfigDS.IconRow)iconDataRow;
                         icon = new sIcon();
-                        icon.IconType = (IconTypeEnum)(iconRow.IsIconTypeNull() ? 0 : iconRow.IconType);
+                        icon.IconType = iconRow.IsIconTypeNull() ? IconTypeEnum.Application : (IconTypeEnum)iconRow.IconType;
                         icon.Desc = iconRow.Description;
                         // Only %SystemRoot% is expanded; other variables stay in the text.
                         icon.Run = iconRow.Run.Replace("%SystemRoot%", Environment.GetEnvironmentVariable("SystemRoot"));
@@ -1369,7 +1368,7 @@ namespace SLauncher
                         SetSelectedImage(ref icon);
 
                         icon.AnimYAdd = 0;
-                        icon.AnimHeight = tab.IconSize;
+                        icon.AnimWidth = tab.IconSize;
 
                         icons.Add(icon);
 
@@ -1593,14 +1592,12 @@ namespace SLauncher
                 folderStartupAll
             };
             int i;
-            String[] files;
 
             for (i = 0; i < 2; i++)
             {
                 if (Directory.Exists(folders[i]))
                 {
-                    files = Directory.GetFiles(folders[i]);
-                    foreach (String file in files)
+                    foreach (String file in Directory.GetFiles(folders[i]))
                     {
                         if (file.ToUpper().Contains("STABLAUNCHER"))
                         {
@@ -1628,7 +1625,7 @@ namespace SLauncher
         {
             try
             {
-                mem_FormY = (int)this.Top;
+                mem_FormY = this.Top;
                 mem_TimerAnime = TimerAnime.Interval;
                 mem_MinAlpha = MinAlpha;
                 mem_MaxAlpha = MaxAlpha;
@@ -1844,7 +1841,7 @@ namespace SLauncher
                 skin = LoadSkinFile(path, type);
             if (dock == DockEnum.Up)
                 skin.RotateFlip(RotateFlipType.Rotate180FlipX);
-            BitmapFilter.Color(ref skin, (int)tab.TabColor.R / 2, (int)tab.TabColor.G / 2, (int)tab.TabColor.B / 2);
+            BitmapFilter.Color(ref skin, tab.TabColor.R / 2, tab.TabColor.G / 2, tab.TabColor.B / 2);
             tab.Skins[type] = skin;
             // Piece 4 uses the path of piece 2 but its own file or resource index.
             if (type == 2)
@@ -1970,19 +1967,19 @@ namespace SLauncher
         /// </summary>
         public void RefreshLinkTab(short tabId)
         {
-            sTab sTab = tabs[tabId];
+            sTab tab = tabs[tabId];
             List<sIcon> icons = new List<sIcon>();
             List<string> links = new List<string>();
             Boolean needSerialize = false;
 
             // Formed as AddIcon forms item paths, folder + file name; under Mono the listing
             // itself gives "...\/name" for a folder ending in a backslash.
-            if (Directory.Exists(sTab.LinkFolder))
-                links = new List<string>(Array.ConvertAll(Directory.GetFiles(sTab.LinkFolder), f => sTab.LinkFolder + Path.GetFileName(f)));
-            if (sTab.LinkFolderAllUsers != "")
-                links.AddRange(Directory.GetFiles(sTab.LinkFolderAllUsers));
+            if (Directory.Exists(tab.LinkFolder))
+                links = new List<string>(Array.ConvertAll(Directory.GetFiles(tab.LinkFolder), f => tab.LinkFolder + Path.GetFileName(f)));
+            if (tab.LinkFolderAllUsers != "")
+                links.AddRange(Directory.GetFiles(tab.LinkFolderAllUsers));
 
-            foreach (sIcon icon in sTab.Icons)
+            foreach (sIcon icon in tab.Icons)
             {
                 if (icon.IconType == IconTypeEnum.Separator)
                     icons.Add(icon);
@@ -2037,19 +2034,19 @@ namespace SLauncher
             tabCorpoTotal = 0;
             tabBaseY = tabs[tabIndex].Skins[2].Height - tabs[tabIndex].Skins[4].Height;
             int maxRight = 0;
-            int total;
+            int pitch;
 
             for (int i = 0; i < tabs.Length; i++)
             {
                 sTab lTab = tabs[i];
                 // Pitch of one item. A row of n items is n * pitch - gap wide: 5 icons of 32 px
                 // with 5 px gaps give 5 * 37 - 5 = 180.
-                total = (lTab.IconSize + lTab.IconSpace);
+                pitch = (lTab.IconSize + lTab.IconSpace);
 
-                lTab.Id = (int)i;
+                lTab.Id = i;
 
-                if (lTab.IconCount * total - lTab.IconSpace > tabCorpoTotal)
-                    tabCorpoTotal = lTab.IconCount * total - lTab.IconSpace;
+                if (lTab.IconCount * pitch - lTab.IconSpace > tabCorpoTotal)
+                    tabCorpoTotal = lTab.IconCount * pitch - lTab.IconSpace;
                 // Centres the items in the body part of the selected skin. A 100 px skin 2, a 30
                 // px header and 32 px icons give (100 - 30 - 32) / 2 = 19.
                 lTab.IconTop = (lTab.Skins[2].Height - lTab.Skins[4].Height - lTab.IconSize) / 2;
@@ -2105,7 +2102,7 @@ namespace SLauncher
         /// <summary>
         /// The last tab cannot be removed, and the confirmation defaults to No.
         /// </summary>
-        public void RemoveTabAsk(int tamID)
+        public void RemoveTabAsk(int tabID)
         {
             if (tabCount == 1)
             {
@@ -2113,10 +2110,10 @@ namespace SLauncher
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (MessageBox.Show(String.Format(ResText.DoRemoveTab, tabs[tamID].Desc), ResText.RemoveTab,
+            if (MessageBox.Show(String.Format(ResText.DoRemoveTab, tabs[tabID].Desc), ResText.RemoveTab,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                RemoveTab(tamID);
+                RemoveTab(tabID);
             }
         }
 
@@ -2133,14 +2130,14 @@ namespace SLauncher
             try
             {
                 int largura = 0;
-                int X = tabs[tabID].X;
+                int removedX = tabs[tabID].X;
                 if (tabOrder.IndexOfValue(tabID) < tabCount - 1)
                     largura = tabs[tabOrder.Values[tabOrder.IndexOfValue(tabID)+1]].X - tabs[tabID].X;
                 DBTools.GetTabRow(tabID).Delete();
                 tabOrder.Clear();
                 for (int i = 0; i < tabCount; i++)
                 {
-                    if (tabs[i].X > X)
+                    if (tabs[i].X > removedX)
                     {
                         tabs[i].X -= largura;
                         DBTools.GetTabRow(i).TabX = tabs[i].X;
@@ -2187,7 +2184,7 @@ namespace SLauncher
         public void ResetIconX(int tabId)
         {
             sTab tab = tabs[tabId];
-            int total = tab.IconSize + tab.IconSpace;
+            int pitch = tab.IconSize + tab.IconSpace;
             int x;
             for (int i = 0; i < tab.Icons.Length; i++)
             {
@@ -2195,28 +2192,28 @@ namespace SLauncher
                 switch (tab.IconAlign)
                 {
                     case IconAlign.Left:
-                        icon.X = tab.Skins[0].Width + i * total;
+                        icon.X = tab.Skins[0].Width + i * pitch;
                         break;
                     case IconAlign.Center:
-                        x = tabCorpoTotal / 2 - tab.IconCount * total / 2;
-                        icon.X = tab.Skins[0].Width + x + i * total;
+                        x = tabCorpoTotal / 2 - tab.IconCount * pitch / 2;
+                        icon.X = tab.Skins[0].Width + x + i * pitch;
                         break;
                     case IconAlign.Right:
-                        icon.X = tab.Skins[0].Width + tabCorpoTotal + tab.IconSpace - (tab.IconCount - i) * total;
+                        icon.X = tab.Skins[0].Width + tabCorpoTotal + tab.IconSpace - (tab.IconCount - i) * pitch;
                         break;
                     case IconAlign.NearTab:
                         // NearTab centres the row under the tab header. It falls back to left
                         // alignment when the row fills the body or would start left of the cap. It
                         // falls back to right alignment when the row would run past the end of the
                         // body.
-                        int left = tab.IconCount * total / 2;
+                        int halfRowWidth = tab.IconCount * pitch / 2;
                         int center = tab.X + tab.TabSize / 2;
-                        if (tab.IconCount * total == tabCorpoTotal || center - left < tab.Skins[0].Width)
-                            icon.X = tab.Skins[0].Width + i * total;
-                        else if (center + left > (tabCorpoTotal + tab.Skins[0].Width))
-                            icon.X = tab.Skins[0].Width + tabCorpoTotal + tab.IconSpace - (tab.IconCount - i) * total;
+                        if (tab.IconCount * pitch == tabCorpoTotal || center - halfRowWidth < tab.Skins[0].Width)
+                            icon.X = tab.Skins[0].Width + i * pitch;
+                        else if (center + halfRowWidth > (tabCorpoTotal + tab.Skins[0].Width))
+                            icon.X = tab.Skins[0].Width + tabCorpoTotal + tab.IconSpace - (tab.IconCount - i) * pitch;
                         else
-                            icon.X = center - left + i * total;
+                            icon.X = center - halfRowWidth + i * pitch;
                         break;
                     case IconAlign.Spread:
                         // A single item is centred, which also keeps the division by IconCount - 1
@@ -2248,7 +2245,7 @@ namespace SLauncher
                 }
                 icon.DescX = icon.X + tab.IconSize / 2;
                 icon.AnimYAdd = 0;
-                icon.AnimHeight = tab.IconSize;
+                icon.AnimWidth = tab.IconSize;
 
                 // Written through the array because icon is a copy.
                 tabs[tabId].Icons[i] = icon;
@@ -2345,7 +2342,7 @@ namespace SLauncher
         }
 
         private void AddIcon(String run) { AddIcon(run, false, false); }
-        private void AddIcon(String run, bool useShortcut) { AddIcon(run, useShortcut, false); }
+        private void AddIcon(String run, bool refreshLinkFolder) { AddIcon(run, refreshLinkFolder, false); }
         /// <summary>
         /// Adds an item at the pointer position (mouseMoveX), so callers must update that first.
         /// Three sources are accepted: the item of an internal drag (dragInterno is set and run is
@@ -2359,7 +2356,7 @@ namespace SLauncher
             try
             {
                 sIcon icon = new sIcon();
-                String desc = "";
+                String iconPath = "";
                 Boolean useShortcut = (!refreshLinkFolder) && tabs[tabIndex].LinkFolder != "";
                 int iconId = GetIconNewID(mouseMoveX);
 
@@ -2413,12 +2410,12 @@ namespace SLauncher
                                     String file = ini.GetString("playlist", "File1");
                                     if (file != "")
                                     {
-                                        String desc1 = ini.GetString("playlist", "Title1");
-                                        if (desc1 != "")
-                                            icon.Desc = desc1;
+                                        String title = ini.GetString("playlist", "Title1");
+                                        if (title != "")
+                                            icon.Desc = title;
                                         else
                                             icon.Desc = Path.GetFileNameWithoutExtension(run);
-                                        desc = SysIcons + ",168";
+                                        iconPath = SysIcons + ",168";
                                         run = file;
                                     }
                                 }
@@ -2444,7 +2441,7 @@ namespace SLauncher
                     icon.StartIn = "";
                     icon.Key = -1;
                     icon.AnimYAdd = 0;
-                    icon.AnimHeight = tabs[tabIndex].IconSize;
+                    icon.AnimWidth = tabs[tabIndex].IconSize;
                     if (refreshLinkFolder)
                         icon.LinkPath = run;
 
@@ -2457,10 +2454,10 @@ namespace SLauncher
                     {
                         icon.Arguments = Shortcuts.GetArguments(run);
                         icon.StartIn = Shortcuts.GetStartIn(run);
-                        desc = Shortcuts.GetIconPath(run);
+                        iconPath = Shortcuts.GetIconPath(run);
                         String app = Shortcuts.GetApp(run);
                         if (Directory.Exists(app))
-                            desc = app;
+                            iconPath = app;
 
                         if (!refreshLinkFolder)
                         {
@@ -2505,10 +2502,10 @@ namespace SLauncher
 
                     // An explicit icon source from a shortcut or playlist wins. Otherwise the icon
                     // is taken from Run, and IconPath from IconTools.newIconPath.
-                    if (desc != "")
+                    if (iconPath != "")
                     {
-                        icon.Icon = IconTools.LoadIcon(desc);
-                        icon.IconPath = desc;
+                        icon.Icon = IconTools.LoadIcon(iconPath);
+                        icon.IconPath = iconPath;
                     }
                     else
                     {
@@ -2559,7 +2556,7 @@ namespace SLauncher
                 icon.StartIn = "";
                 icon.Key = -1;
                 icon.AnimYAdd = 0;
-                icon.AnimHeight = tabs[tabIndex].IconSize;
+                icon.AnimWidth = tabs[tabIndex].IconSize;
                 icon.LinkPath = "";
                 
                 if (isSeparator)
@@ -3126,28 +3123,28 @@ namespace SLauncher
 
             try
             {
-                int i = GetIconID(mouseDownX, mouseDownY);
-                if (i >= 0)
+                int iconId = GetIconID(mouseDownX, mouseDownY);
+                if (iconId >= 0)
                 {
-                    clickIconId = i;
+                    clickIconId = iconId;
                     clickTabId = tabIndex;
                     clickComponent = ComponentEnum.Icon;
                     return;
                 }
                 else
                 {
-                    short j = GetTabID();
+                    short tabId = GetTabID();
                     // With hideCompletely and the bar closed, only the thin line is visible and no
                     // header is under it. Any press there therefore counts as a press on the first
                     // tab.
-                    if (j == -1 && hideCompletely && AnimForm == AnimFormEnum.StopedHide)
+                    if (tabId == -1 && hideCompletely && AnimForm == AnimFormEnum.StopedHide)
                     {
-                        j = 0;
+                        tabId = 0;
                     }
-                    if (j >= 0)
+                    if (tabId >= 0)
                     {
-                        clickTabId = j;
-                        mouseMoveTabId = j;
+                        clickTabId = tabId;
+                        mouseMoveTabId = tabId;
                         clickComponent = ComponentEnum.Tab;
                         if (AnimForm == AnimFormEnum.StopedHide)
                         {
@@ -3179,8 +3176,8 @@ namespace SLauncher
             {
                 emDragTab = false;
                 // Re-keys the dragged tab under its new X so tabOrder stays in display order.
-                tabOrder.RemoveAt(tabOrder.IndexOfValue((int)dragTabId));
-                tabOrder.Add(tabs[dragTabId].X, (int)dragTabId);
+                tabOrder.RemoveAt(tabOrder.IndexOfValue(dragTabId));
+                tabOrder.Add(tabs[dragTabId].X, dragTabId);
                 FormatTabs();
 
                 RefreshRender(true);
@@ -3332,32 +3329,32 @@ namespace SLauncher
         /// </summary>
         private void MouseMoveManage(Boolean CheckChangeTab)
         {
-            int hi;
+            int iconId;
             if (showIconDesc && !haltSelectionAnimation)
             {
-                hi = GetIconID(mouseMoveX, mouseMoveY);
+                iconId = GetIconID(mouseMoveX, mouseMoveY);
                 Boolean oldOpenWith = openWith;
                 int offset = tabs[tabIndex].IconSize / 4;
                 // During a drag, the middle half of an item is the open-with zone: with 32 px
                 // icons the offset is 8, giving x from X + 8 to X + 24. Internal drags exclude the
                 // dragged item itself, and dragged items whose Run ends in EXE.
-                openWith = emDrag && hi >= 0
-                        && mouseMoveX >= tabs[tabIndex].Icons[hi].X + offset
-                        && mouseMoveX <= tabs[tabIndex].Icons[hi].X + tabs[tabIndex].IconSize - offset
-                        && (!dragInterno || (hi != clickIconId && !dragIcon.Run.ToUpper().EndsWith("EXE")));
+                openWith = emDrag && iconId >= 0
+                        && mouseMoveX >= tabs[tabIndex].Icons[iconId].X + offset
+                        && mouseMoveX <= tabs[tabIndex].Icons[iconId].X + tabs[tabIndex].IconSize - offset
+                        && (!dragInterno || (iconId != clickIconId && !dragIcon.Run.ToUpper().EndsWith("EXE")));
 
                 // Redraws only when the highlighted item or the open-with state changed. The
                 // window is updated directly only when no slide is running.
-                if (hi != IdIconMouseOver || openWith != oldOpenWith)
+                if (iconId != IdIconMouseOver || openWith != oldOpenWith)
                 {
                     if (openWith)
                         openWith = true;
-                    IdIconMouseOver = hi;
+                    IdIconMouseOver = iconId;
 
                     RefreshRender(AnimFormExec == new AnimFormulaDelegate(AnimDummy));
                     return;
                 }
-                else if (hi >= 0)
+                else if (iconId >= 0)
                 {
                     // Over an item, any pending tab change is cancelled.
                     autoTabChangeDelayIndex = 0;
@@ -3365,31 +3362,31 @@ namespace SLauncher
                     return; 
                 }
             }
-            short ii = GetTabID();
-            if (ii >= 0)
+            short tabId = GetTabID();
+            if (tabId >= 0)
             {
-                mouseMoveTabId = ii;
+                mouseMoveTabId = tabId;
                 if (AnimForm == AnimFormEnum.StopedHide) return; 
                 // A delay of zero switches tabs at once; otherwise a countdown starts. Returning
                 // to the selected tab while the countdown runs retargets it to that tab, which
                 // cancels the switch.
-                if (CheckChangeTab && (autoTabChangeDelayIndex <= 0 || ii != autoTabChangeTo))
+                if (CheckChangeTab && (autoTabChangeDelayIndex <= 0 || tabId != autoTabChangeTo))
                 {
                     
-                    if (autoTabChangeDelayIndex > 0 && ii == tabIndex)
+                    if (autoTabChangeDelayIndex > 0 && tabId == tabIndex)
                         autoTabChangeTo = tabIndex;
-                    else if (ii != tabIndex)
+                    else if (tabId != tabIndex)
                     {
                         if (autoTabChangeDelay == 0)
                         {
-                            SelectTab(ii, false, true);
+                            SelectTab(tabId, false, true);
                             TestShowingNowPlaying();
                             return; 
                         }
                         else
                         {
                             autoTabChangeDelayIndex = autoTabChangeDelay;
-                            autoTabChangeTo = ii;
+                            autoTabChangeTo = tabId;
                             TimerAnime.Enabled = true;
                             TestShowingNowPlaying();
                             return;
@@ -3400,7 +3397,7 @@ namespace SLauncher
                 // Shows the now-playing text while the pointer is on the header of the player tab
                 // that last played something.
                 if (!isShowingNowPlaying
-                    && ii == tabIndex
+                    && tabId == tabIndex
                     && tabs[tabIndex].TabType == TabTypeEnum.Player
                     && clickTabIdPlayer == tabIndex)
                 {
@@ -3429,9 +3426,9 @@ namespace SLauncher
         /// </summary>
         private void SetMouseMoveTabId()
         {
-            Point p = Control.MousePosition;
-            mouseMoveY = p.Y - (int)this.Top;
-            mouseMoveX = p.X - (int)animX + Math.Abs(formX);
+            Point mousePosition = Control.MousePosition;
+            mouseMoveY = mousePosition.Y - this.Top;
+            mouseMoveX = mousePosition.X - (int)animX + Math.Abs(formX);
             mouseMoveTabId = GetTabID();
         }
 
@@ -3483,8 +3480,7 @@ namespace SLauncher
                                     Shortcuts.CreateShortcut(linkPath, dragIcon.Run);
                                     toDrag[0] = linkPath;
                                 }
-                                DataObject dragObject = new DataObject(DataFormats.FileDrop, toDrag);
-                                eff = DoDragDrop(dragObject, DragDropEffects.Copy | DragDropEffects.Move);
+                                eff = DoDragDrop(new DataObject(DataFormats.FileDrop, toDrag), DragDropEffects.Copy | DragDropEffects.Move);
                             }
                             catch (Exception)
                             {
@@ -3691,26 +3687,26 @@ namespace SLauncher
                         // paths, each quoted and separated by spaces.
                         if (openWith)
                         {
-                            String args = "";
+                            String quotedPaths = "";
                             for (int i = 0; i < arquivos.Length; i++)
-                                args += "\"" + arquivos[i] + "\" ";
+                                quotedPaths += "\"" + arquivos[i] + "\" ";
                             int id = GetIconID(mouseMoveX);
                             sIcon icon = tabs[tabIndex].Icons[id];
                             if (icon.Run != "")
                             {
-                                WorkerArgument args2 = new WorkerArgument();
-                                args2.Run = icon.Run;
-                                args2.Arguments = args.Trim();
-                                args2.StartIn = icon.StartIn;
-                                args2.Desc = icon.Desc;
-                                args2.UseCmd = false;
-                                args2.TabType = tabs[tabIndex].TabType;
+                                WorkerArgument args = new WorkerArgument();
+                                args.Run = icon.Run;
+                                args.Arguments = quotedPaths.Trim();
+                                args.StartIn = icon.StartIn;
+                                args.Desc = icon.Desc;
+                                args.UseCmd = false;
+                                args.TabType = tabs[tabIndex].TabType;
                                 while (worker.IsBusy)
                                 {
                                     Thread.Sleep(100);
                                     Application.DoEvents();
                                 }
-                                worker.RunWorkerAsync(args2);
+                                worker.RunWorkerAsync(args);
 
                                 StartIconAnim(id);
                             }
@@ -3726,8 +3722,7 @@ namespace SLauncher
                 }
                 else if (e.Data.GetDataPresent(DataFormats.StringFormat))
                 {
-                    String item = e.Data.GetData(DataFormats.StringFormat) as String;
-                    AddIcon(item);
+                    AddIcon(e.Data.GetData(DataFormats.StringFormat) as String);
                 }
             }
             catch (Exception)
@@ -3744,7 +3739,7 @@ namespace SLauncher
         /// </summary>
         private void FrmLauncher_KeyDown(object sender, KeyEventArgs e)
         {
-            short tabId = -1;
+            short iconId = -1;
             Boolean executed = false;
 
             for (short i = 0; i < tabs.Length; i++)
@@ -3817,67 +3812,67 @@ namespace SLauncher
                     HideForm();
                     return;
 
-                // From here on, tabId holds an item index of the selected tab, not a tab: F1 runs
+                // From here on, iconId holds an item index of the selected tab: F1 runs
                 // item 0, F2 item 1, and so on up to F20.
                 case Keys.F1:
-                    tabId = 0;
+                    iconId = 0;
                     break;
                 case Keys.F2:
-                    tabId = 1;
+                    iconId = 1;
                     break;
                 case Keys.F3:
-                    tabId = 2;
+                    iconId = 2;
                     break;
                 case Keys.F4:
-                    tabId = 3;
+                    iconId = 3;
                     break;
                 case Keys.F5:
-                    tabId = 4;
+                    iconId = 4;
                     break;
                 case Keys.F6:
-                    tabId = 5;
+                    iconId = 5;
                     break;
                 case Keys.F7:
-                    tabId = 6;
+                    iconId = 6;
                     break;
                 case Keys.F8:
-                    tabId = 7;
+                    iconId = 7;
                     break;
                 case Keys.F9:
-                    tabId = 8;
+                    iconId = 8;
                     break;
                 case Keys.F10:
-                    tabId = 9;
+                    iconId = 9;
                     break;
                 case Keys.F11:
-                    tabId = 10;
+                    iconId = 10;
                     break;
                 case Keys.F12:
-                    tabId = 11;
+                    iconId = 11;
                     break;
                 case Keys.F13:
-                    tabId = 12;
+                    iconId = 12;
                     break;
                 case Keys.F14:
-                    tabId = 13;
+                    iconId = 13;
                     break;
                 case Keys.F15:
-                    tabId = 14;
+                    iconId = 14;
                     break;
                 case Keys.F16:
-                    tabId = 15;
+                    iconId = 15;
                     break;
                 case Keys.F17:
-                    tabId = 16;
+                    iconId = 16;
                     break;
                 case Keys.F18:
-                    tabId = 17;
+                    iconId = 17;
                     break;
                 case Keys.F19:
-                    tabId = 18;
+                    iconId = 18;
                     break;
                 case Keys.F20:
-                    tabId = 19;
+                    iconId = 19;
                     break;
 
                 // The keys listed here are ignored without opening the bar.
@@ -3885,9 +3880,9 @@ namespace SLauncher
                 case Keys.IMENonconvert:
                 case Keys.IMEAccept:
                 case Keys.IMEModeChange:
-                case Keys.Prior:
-                case Keys.Next:
-                case Keys.IMEAccept | Keys.B:
+                case Keys.PageUp:
+                case Keys.PageDown:
+                case (Keys)0x5E:
                 case Keys.Sleep:
                 case Keys.NumPad0:
                 case Keys.NumPad1:
@@ -3906,9 +3901,9 @@ namespace SLauncher
                 case Keys.Decimal:
                 case Keys.Divide:
                     return;
-                case Keys.Return:
+                case Keys.Enter:
                     if (IdIconMouseOver >= 0)
-                        tabId = (short)IdIconMouseOver;
+                        iconId = (short)IdIconMouseOver;
                     break;
                 // Space only opens the bar.
                 case Keys.Space:
@@ -3919,9 +3914,9 @@ namespace SLauncher
             
             // Items run only while the bar is not closed. When it is closed, the key opens it
             // instead.
-            if (AnimForm != AnimFormEnum.StopedHide && tabId >= 0 && tabId < tabs[tabIndex].IconCount)
+            if (AnimForm != AnimFormEnum.StopedHide && iconId >= 0 && iconId < tabs[tabIndex].IconCount)
             {
-                clickIconId = tabId;
+                clickIconId = iconId;
                 ExecuteApp();
             }
 
@@ -3939,13 +3934,13 @@ namespace SLauncher
             IdIconMouseOver++;
             if (IdIconMouseOver >= tabs[tabIndex].IconCount)
                 IdIconMouseOver = 0;
-            int last = IdIconMouseOver;
+            int start = IdIconMouseOver;
             do
             {
                 if (tabs[tabIndex].Icons[IdIconMouseOver].IconType != IconTypeEnum.Separator) break;
                 IdIconMouseOver++;
                 if (IdIconMouseOver >= tabs[tabIndex].IconCount) IdIconMouseOver = 0;
-            } while (last != IdIconMouseOver);
+            } while (start != IdIconMouseOver);
             RefreshRender(true);
         }
 
@@ -3955,13 +3950,13 @@ namespace SLauncher
             IdIconMouseOver--;
             if (IdIconMouseOver < 0)
                 IdIconMouseOver = tabs[tabIndex].IconCount - 1;
-            int last = IdIconMouseOver;
+            int start = IdIconMouseOver;
             do
             {
                 if (tabs[tabIndex].Icons[IdIconMouseOver].IconType != IconTypeEnum.Separator) break;
                 IdIconMouseOver--;
                 if (IdIconMouseOver < 0) IdIconMouseOver = tabs[tabIndex].IconCount - 1;
-            } while (last != IdIconMouseOver);
+            } while (start != IdIconMouseOver);
             RefreshRender(true);
         }
 
@@ -4011,9 +4006,9 @@ namespace SLauncher
                         this.Left = formX;
                         break;
                 }
-                // When FullScreen reports a top-most application and onTopFullscreen is off, the
+                // When FullScreen reports a full-screen application and onTopFullscreen is off, the
                 // bar goes behind it. Top-most is reasserted only while the bar is closed.
-                if (!onTopFullscreen && FullScreen.HasAlwaysOnTopApp())
+                if (!onTopFullscreen && FullScreen.HasFullScreenApp())
                 {
                     TopMost = false;
                     SendToBack();
@@ -4128,7 +4123,7 @@ namespace SLauncher
                 {
                     if (showIconDesc && i == IdIconMouseOver && icon.IconType != IconTypeEnum.Separator)
                     {
-                        graphRender.DrawImage(icon.IconSelected, icon.X + animX, iconsY + icon.AnimYAdd, icon.AnimHeight, lTab.IconSize);
+                        graphRender.DrawImage(icon.IconSelected, icon.X + animX, iconsY + icon.AnimYAdd, icon.AnimWidth, lTab.IconSize);
                         if (openWith)
                         {
                             bordaIcone = lTab.IconSize - lTab.IconSpace;
@@ -4154,7 +4149,7 @@ namespace SLauncher
                         graphRender.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
                     }
                     else
-                        graphRender.DrawImage(icon.Icon, icon.X + animX, iconsY + icon.AnimYAdd, icon.AnimHeight, lTab.IconSize);
+                        graphRender.DrawImage(icon.Icon, icon.X + animX, iconsY + icon.AnimYAdd, icon.AnimWidth, lTab.IconSize);
                     i++;
                 }
 
@@ -4207,7 +4202,7 @@ namespace SLauncher
                 // header give 20 + 400 - 130 - 110 = 180.
                 tabCorpoRight = tab.Skins[0].Width + tabCorpoTotal - tab.X - tab.TabSize;
 
-                TextureBrush strongBrush = new TextureBrush(tab.Skins[1]);
+                TextureBrush bodyBrush = new TextureBrush(tab.Skins[1]);
 
                 switch (dock)
                 {
@@ -4235,9 +4230,9 @@ namespace SLauncher
                         }
                         tab.graphRender.DrawImage(tab.Skins[0], 0, 0, tab.Skins[0].Width, tab.Skins[0].Height);
                         if (tab.X > tab.Skins[0].Width)
-                            tab.graphRender.FillRectangle(strongBrush, new RectangleF(tab.Skins[0].Width, 0, tab.X - tab.Skins[0].Width, tab.Skins[1].Height - 1));
+                            tab.graphRender.FillRectangle(bodyBrush, new RectangleF(tab.Skins[0].Width, 0, tab.X - tab.Skins[0].Width, tab.Skins[1].Height - 1));
                         tab.graphRender.DrawImage(tab.Skins[2], tab.X, 0, tab.Skins[2].Width, tab.Skins[2].Height);
-                        tab.graphRender.FillRectangle(strongBrush, new RectangleF(tab.X + tab.TabSize, 0, tabCorpoRight, tab.Skins[1].Height - 1));
+                        tab.graphRender.FillRectangle(bodyBrush, new RectangleF(tab.X + tab.TabSize, 0, tabCorpoRight, tab.Skins[1].Height - 1));
                         tab.graphRender.DrawImage(tab.Skins[3], tab.X + tab.TabSize + tabCorpoRight, 0, tab.Skins[3].Width, tab.Skins[3].Height);
                         if (tab.TabIcon != null)
                             tab.graphRender.DrawImage(tab.TabIcon, tab.TabIconXGlobal, tab.TabIconYGlobal + 2, tab.TabIcon.Width, tab.TabIcon.Height);
@@ -4273,13 +4268,13 @@ namespace SLauncher
 
                         // Docked Down, the body sits at the bottom. The texture brush is shifted
                         // so its pattern starts at the body's top edge rather than at 0.
-                        strongBrush.TranslateTransform(0, formYDown - tabs[TabId].Skins[1].Height);
+                        bodyBrush.TranslateTransform(0, formYDown - tabs[TabId].Skins[1].Height);
 
                         tab.graphRender.DrawImage(tab.Skins[0], 0, formYDown - tab.Skins[0].Height, tab.Skins[0].Width, tab.Skins[0].Height);
                         if (tab.X > tab.Skins[0].Width)
-                            tab.graphRender.FillRectangle(strongBrush, new RectangleF(tab.Skins[0].Width, formYDown - tab.Skins[1].Height, tab.X - tab.Skins[0].Width, tab.Skins[1].Height));
+                            tab.graphRender.FillRectangle(bodyBrush, new RectangleF(tab.Skins[0].Width, formYDown - tab.Skins[1].Height, tab.X - tab.Skins[0].Width, tab.Skins[1].Height));
                         tab.graphRender.DrawImage(tab.Skins[2], tab.X, formYDown - tab.Skins[2].Height, tab.Skins[2].Width, tab.Skins[2].Height);
-                        tab.graphRender.FillRectangle(strongBrush, new RectangleF(tab.X + tab.TabSize, formYDown - tab.Skins[1].Height, tabCorpoRight, tab.Skins[1].Height));
+                        tab.graphRender.FillRectangle(bodyBrush, new RectangleF(tab.X + tab.TabSize, formYDown - tab.Skins[1].Height, tabCorpoRight, tab.Skins[1].Height));
                         tab.graphRender.DrawImage(tab.Skins[3], tab.X + tab.TabSize + tabCorpoRight, formYDown - tab.Skins[3].Height, tab.Skins[3].Width, tab.Skins[3].Height);
                         if (tab.TabIcon != null)
                             tab.graphRender.DrawImage(tab.TabIcon, tab.TabIconXGlobal, formYDown - tab.TabIconYGlobal - 2, tab.TabIcon.Width, tab.TabIcon.Height);
@@ -4387,32 +4382,32 @@ namespace SLauncher
             switch (animFormStyle)
             {
                 case AnimFormStyleEnum.Sinusoidal:
-                    animAlphaAux = ((MaxAlpha - MinAlpha) / 2);
+                    animAlphaAmplitude = ((MaxAlpha - MinAlpha) / 2);
                     AnimAlphaCalc = new AnimFormulaDelegate(AnimAlphaCalc_Sinusoidal);
                     AnimFormCalc = new AnimFormulaDelegate(AnimFormCalc_Sinusoidal);
                     switch (dock)
                     {
                         case DockEnum.Up:
                             // Integer division: a hideSize of 65 gives -32.
-                            animFormAux = -hideSize / 2;
+                            animFormAmplitude = -hideSize / 2;
                             break;
                         case DockEnum.Down:
-                            animFormAux = hideSize / 2;
+                            animFormAmplitude = hideSize / 2;
                             break;
                     }
                     break;
                 case AnimFormStyleEnum.Slowdown:
                 case AnimFormStyleEnum.Drawer:
-                    animAlphaAux = (MaxAlpha - MinAlpha);
+                    animAlphaAmplitude = (MaxAlpha - MinAlpha);
                     AnimAlphaCalc = new AnimFormulaDelegate(AnimAlphaCalc_Drawer);
                     switch (dock)
                     {
                         case DockEnum.Up:
-                            animFormAux = -hideSize;
+                            animFormAmplitude = -hideSize;
                             AnimFormCalc = new AnimFormulaDelegate(AnimFormCalc_Drawer_P);
                             break;
                         case DockEnum.Down:
-                            animFormAux = hideSize;
+                            animFormAmplitude = hideSize;
                             AnimFormCalc = new AnimFormulaDelegate(AnimFormCalc_Drawer_M);
                             break;
                     }
@@ -4667,13 +4662,13 @@ namespace SLauncher
         }
 
         /// <summary>
-        /// With animFormAux -32 (Up, hideSize 65), step 0 gives animY = 1.1 * -32 - 32 = -67.2,
+        /// With animFormAmplitude -32 (Up, hideSize 65), step 0 gives animY = 1.1 * -32 - 32 = -67.2,
         /// past the closed limit. It reaches showSize 0 once cos falls below about -0.909, at step
         /// 14 with speed 0.2.
         /// </summary>
         void AnimFormCalc_Sinusoidal()
         {
-            animY = (float)(Math.Cos(animFormPos * animFormSpeed) * 1.1 * animFormAux + animFormAux);
+            animY = (float)(Math.Cos(animFormPos * animFormSpeed) * 1.1 * animFormAmplitude + animFormAmplitude);
         }
         /// <summary>
         /// The +1 (or -1 for Down) carries the decaying curve past the limit it would otherwise
@@ -4682,19 +4677,19 @@ namespace SLauncher
         /// </summary>
         void AnimFormCalc_Drawer_P()
         {
-            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAux + 1);
+            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAmplitude + 1);
         }
         void AnimFormCalc_Drawer_M()
         {
-            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAux - 1);
+            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAmplitude - 1);
         }
         void AnimFormCalc_Slowdown_On_P()
         {
-            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAux + 1);
+            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAmplitude + 1);
         }
         void AnimFormCalc_Slowdown_On_M()
         {
-            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAux - 1);
+            animY = (float)(Math.Pow(0.5, animFormPos * animFormSpeed) * animFormAmplitude - 1);
         }
         /// <summary>
         /// Slowdown closing curves start at step 0 near the open position and ease towards the
@@ -4702,11 +4697,11 @@ namespace SLauncher
         /// </summary>
         void AnimFormCalc_Slowdown_Off_P()
         {
-            animY = (float)(Math.Pow(0.5, animFormPos * -animFormSpeed) * -animFormAux + animFormAux + 1);
+            animY = (float)(Math.Pow(0.5, animFormPos * -animFormSpeed) * -animFormAmplitude + animFormAmplitude + 1);
         }
         void AnimFormCalc_Slowdown_Off_M()
         {
-            animY = (float)(Math.Pow(0.5, animFormPos * -animFormSpeed) * -animFormAux + animFormAux - 1);
+            animY = (float)(Math.Pow(0.5, animFormPos * -animFormSpeed) * -animFormAmplitude + animFormAmplitude - 1);
         }
 
         /// <summary>
@@ -4749,7 +4744,7 @@ namespace SLauncher
 
         void AnimAlphaCalc_Sinusoidal()
         {
-            opacity = (short)(MinAlpha + Math.Cos(animAlphaPos * animAlphaSpeed) * -1.1 * animAlphaAux + animAlphaAux);
+            opacity = (short)(MinAlpha + Math.Cos(animAlphaPos * animAlphaSpeed) * -1.1 * animAlphaAmplitude + animAlphaAmplitude);
         }
         /// <summary>
         /// The +2 lifts the curve so it reaches MaxAlpha - 2 in a finite number of steps; it starts
@@ -4757,11 +4752,11 @@ namespace SLauncher
         /// </summary>
         void AnimAlphaCalc_Drawer()
         {
-            opacity = (short)(MinAlpha + Math.Pow(0.5, animAlphaPos * animAlphaSpeed) * -animAlphaAux + animAlphaAux + 2);
+            opacity = (short)(MinAlpha + Math.Pow(0.5, animAlphaPos * animAlphaSpeed) * -animAlphaAmplitude + animAlphaAmplitude + 2);
         }
         void AnimAlphaCalc_Slowdown_On()
         {
-            opacity = (short)(MinAlpha + Math.Pow(0.5, animAlphaPos * animAlphaSpeed) * -animAlphaAux + animAlphaAux + 2);
+            opacity = (short)(MinAlpha + Math.Pow(0.5, animAlphaPos * animAlphaSpeed) * -animAlphaAmplitude + animAlphaAmplitude + 2);
         }
         /// <summary>
         /// Slowdown closing curve: it starts at MaxAlpha - 2 at step 0 and falls towards MinAlpha -
@@ -4769,7 +4764,7 @@ namespace SLauncher
         /// </summary>
         void AnimAlphaCalc_Slowdown_Off()
         {
-            opacity = (short)(MinAlpha + Math.Pow(0.5, animAlphaPos * -animAlphaSpeed) * animAlphaAux - 2);
+            opacity = (short)(MinAlpha + Math.Pow(0.5, animAlphaPos * -animAlphaSpeed) * animAlphaAmplitude - 2);
         }
 
         void StartIconAnim()
@@ -5031,22 +5026,22 @@ namespace SLauncher
             {
                 graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 textPath = new GraphicsPath(FillMode.Alternate);
-                int diag, left;
+                int boxWidth, left;
                 // Diagonal text gets a box 1.5 times as wide, starting a quarter to the left, so
                 // less of it is cut after rotation: for 32 px, left is -8 and the width 48.
                 if (Separator.DescOrientation == OrientationEnum.DiagonalDown || Separator.DescOrientation == OrientationEnum.DiagonalUp)
                 {
                     left = (int)(-iconSize / 4.0);
-                    diag = (int)(iconSize + iconSize / 2.0);
+                    boxWidth = (int)(iconSize + iconSize / 2.0);
                 }
                 else
                 {
                     left = 0;
-                    diag = iconSize;
+                    boxWidth = iconSize;
                 }
 
                 textPath.AddString(Separator.Desc, Separator.SeparatorFont.FontFamily, (int)Separator.SeparatorFont.Style, Separator.SeparatorFont.Size,
-                    new RectangleF(left, 0, diag, iconSize), formaCenter);
+                    new RectangleF(left, 0, boxWidth, iconSize), formaCenter);
 
                 Matrix matrix = new Matrix();
                 // DescX and DescY are percentages of the icon size, in integer math: 25 on 32 px
@@ -5055,11 +5050,11 @@ namespace SLauncher
                 matrix.RotateAt(Classes.Tools.GetOrientationDegrees(Separator.DescOrientation), new PointF(iconSize / 2, iconSize / 2));
                 textPath.Transform(matrix);
 
-                Pen p = new Pen(Separator.FontOuterColor, 1);
-                Brush b = new SolidBrush(Separator.FontColor);
+                Pen outlinePen = new Pen(Separator.FontOuterColor, 1);
+                Brush fillBrush = new SolidBrush(Separator.FontColor);
 
-                graph.DrawPath(p, textPath);
-                graph.FillPath(b, textPath);
+                graph.DrawPath(outlinePen, textPath);
+                graph.FillPath(fillBrush, textPath);
             }
 
             icon.Icon = (Image)bitmap.Clone();

@@ -29,7 +29,7 @@ namespace SLauncher.Classes
         /// Created on first use and then reused, so the desktop and shell handles are looked up
         /// once per process.
         /// </summary>
-        private static FullScreen Inscante
+        private static FullScreen Instance
         {
             get
             {
@@ -48,7 +48,7 @@ namespace SLauncher.Classes
             shellHandle = GetShellWindow();
         }
 
-        private bool mHasAlwaysOnTopApp()
+        private bool mHasFullScreenApp()
         {
             RECT appBounds;
             System.Drawing.Rectangle screenBounds;
@@ -78,9 +78,9 @@ namespace SLauncher.Classes
             return false;
         }
 
-        public static bool HasAlwaysOnTopApp()
+        public static bool HasFullScreenApp()
         {
-            return Inscante.mHasAlwaysOnTopApp();
+            return Instance.mHasFullScreenApp();
         }
     }
 

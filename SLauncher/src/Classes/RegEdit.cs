@@ -111,12 +111,12 @@ namespace SLauncher.Classes
 				{
 					return list.ToArray();
 				}
-				string text = registryKey.GetValue(registryKey.GetValueNames()[0]).ToString();
-				registryKey = Registry.ClassesRoot.OpenSubKey(text + "\\shell");
+				string progId = registryKey.GetValue(registryKey.GetValueNames()[0]).ToString();
+				registryKey = Registry.ClassesRoot.OpenSubKey(progId + "\\shell");
 				string[] subKeyNames = registryKey.GetSubKeyNames();
-				foreach (string text2 in subKeyNames)
+				foreach (string verb in subKeyNames)
 				{
-					RegistryKey regKey = registryKey.OpenSubKey(text2);
+					RegistryKey regKey = registryKey.OpenSubKey(verb);
 					string keyDescription = GetKeyDescription(regKey);
 					string keyCommand = GetKeyCommand(regKey);
 					StringBuilder stringBuilder = new StringBuilder(keyCommand);
@@ -154,9 +154,8 @@ namespace SLauncher.Classes
 				// key name. For example, "...\shell\open" gives "open".
 				if (regKey.ValueCount == 0)
 				{
-					string name = regKey.Name;
-					string[] array = name.Split('\\');
-					return array[array.Length - 1];
+					string[] parts = regKey.Name.Split('\\');
+					return parts[parts.Length - 1];
 				}
 				return regKey.GetValue(regKey.GetValueNames()[0]).ToString();
 			}

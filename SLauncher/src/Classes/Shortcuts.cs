@@ -118,21 +118,21 @@ namespace SLauncher.Classes
         private static string GetRegistryCode(string ShortcutPath)
         {
             string code = "";
-            string s = GetRegistryCode(ShortcutPath, 0x52);
-            if (s != "")
+            string clsId = GetRegistryCode(ShortcutPath, 0x52);
+            if (clsId != "")
             {
-                code = "/N,::" + s;
-                s = GetRegistryCode(ShortcutPath, 0x66);
-                if (s != "")
+                code = "/N,::" + clsId;
+                clsId = GetRegistryCode(ShortcutPath, 0x66);
+                if (clsId != "")
                 {
-                    code += @"\::" + s;
-                    s = GetRegistryCode(ShortcutPath, 0x84);
-                    if (s != "")
+                    code += @"\::" + clsId;
+                    clsId = GetRegistryCode(ShortcutPath, 0x84);
+                    if (clsId != "")
                     {
-                        code += @"\::" + s;
-                        s = GetRegistryCode(ShortcutPath, 0x9A);
-                        if (s != "")
-                            code += @"\::" + s;
+                        code += @"\::" + clsId;
+                        clsId = GetRegistryCode(ShortcutPath, 0x9A);
+                        if (clsId != "")
+                            code += @"\::" + clsId;
                     }
                 }
             }
