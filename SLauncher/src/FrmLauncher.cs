@@ -1264,9 +1264,9 @@ namespace SLauncher
                     // 5 or more give a file prefix. TabStyle 3 gives the resource Tab3_2.png for
                     // piece 2, and TabStyle 7 gives "Tab7_" and the file Skins\Tab7_2.png.
                     tab.SkinPaths = new String[4];
-                    for (int j2 = 0; j2 < 4; j2++)
+                    for (int piece = 0; piece < 4; piece++)
                     {
-                        path = tabRow["Skin" + j2 + "Path"].ToString();
+                        path = tabRow["Skin" + piece + "Path"].ToString();
                         if (path == "")
                         {
                             if (tabRow.IsTabStyleNull()) path = "0";
@@ -1275,7 +1275,7 @@ namespace SLauncher
                             else
                                 path = tabRow.TabStyle.ToString();
                         }
-                        tab.SkinPaths[j2] = path;
+                        tab.SkinPaths[piece] = path;
                     }
                     
                     // Colours are stored as ARGB ints.
