@@ -4049,16 +4049,17 @@ namespace SLauncher
             graphForm.Clear(Color.Transparent);
             if (hideCompletely)
             {
-                switch (dock)
+                using (SolidBrush line = new SolidBrush(Color.FromArgb(20, Color.LightGray)))
                 {
-                    case DockEnum.Up:
-                        using (SolidBrush line = new SolidBrush(Color.FromArgb(20, Color.LightGray)))
+                    switch (dock)
+                    {
+                        case DockEnum.Up:
                             graphForm.FillRectangle(line, new RectangleF(0, 0, totalWidth, 2));
-                        break;
-                    case DockEnum.Down:
-                        using (SolidBrush line = new SolidBrush(Color.FromArgb(20, Color.LightGray)))
+                            break;
+                        case DockEnum.Down:
                             graphForm.FillRectangle(line, new RectangleF(0, formHeight - 2, totalWidth, 2));
-                        break;
+                            break;
+                    }
                 }
             }
             graphForm.DrawImage(bitmapRender, 0, animY, bitmapRender.Width, bitmapRender.Height);
