@@ -200,8 +200,7 @@ namespace SLauncher.Tests
                 Ui.Call(() => Run(form, "FrmLauncher_KeyDown", form, new KeyEventArgs(Keys.None)));
                 Thread.Sleep(1000);
                 Assert.False(File.Exists(launcher.Folder + "ran"));
-                ConfigDS saved = new ConfigDS();
-                saved.ReadXml(launcher.ConfigFile);
+                ConfigDS saved = launcher.Saved();
                 Assert.Equal(-1, saved.Icon.Rows.Cast<ConfigDS.IconRow>().Single(r => r.Description == "ran").Key);
             }
         }
@@ -258,8 +257,7 @@ namespace SLauncher.Tests
                 Point to = Ui.Call(() => Screen(form, 200));
                 XDrag(ItemCentre(form, 0, 0), to);
                 Assert.Equal(new[] { "Internet Explorer", "Windows Explorer" }, Descs(form, 0));
-                ConfigDS saved = new ConfigDS();
-                saved.ReadXml(launcher.ConfigFile);
+                ConfigDS saved = launcher.Saved();
                 Assert.Equal("Windows Explorer", ((ConfigDS.IconRow)saved.Icon.Select("TabID = 0 AND Id = 1")[0]).Description);
             }
         }
@@ -345,8 +343,7 @@ namespace SLauncher.Tests
                 int emptyY = Ui.Call(() => (int)Get<float>(form, "iconsY") + 5);
                 drag(animX + 300, emptyY, -50);
                 Assert.Equal(animX - 50, (int)Get<float>(form, "animX"));
-                ConfigDS saved = new ConfigDS();
-                saved.ReadXml(launcher.ConfigFile);
+                ConfigDS saved = launcher.Saved();
                 Assert.Equal(animX - 50, saved.Config[0].FormX);
                 Assert.Equal(x0 + 60, saved.Tab[0].TabX);
 

@@ -34,11 +34,13 @@ namespace SLauncher.Tests
     public class IconConfigTests : IClassFixture<IconConfigLauncher>
     {
         readonly FrmLauncher form;
+        readonly Launcher launcher;
         readonly string folder;
 
         public IconConfigTests(IconConfigLauncher fixture)
         {
             form = fixture.Form;
+            launcher = fixture.Launcher;
             folder = fixture.Launcher.Folder;
         }
 
@@ -235,7 +237,7 @@ namespace SLauncher.Tests
             });
 
             Assert.Equal(cancel ? count : count + 1, form.tabs[0].IconCount);
-            ConfigDS saved = Saved();
+            ConfigDS saved = launcher.Saved();
             Assert.Equal(form.tabs[0].IconCount, saved.Icon.Select("TabID = 0").Length);
             if (!cancel)
                 Assert.Equal((byte)FrmLauncher.IconTypeEnum.Plugin, SavedRow(i).IconType);
@@ -312,16 +314,9 @@ namespace SLauncher.Tests
             return Ui.OpenForm<IconConfig>();
         }
 
-        ConfigDS Saved()
-        {
-            ConfigDS saved = new ConfigDS();
-            saved.ReadXml(FrmLauncher.ConfigPathFull);
-            return saved;
-        }
-
         ConfigDS.IconRow SavedRow(int iconIndex)
         {
-            return (ConfigDS.IconRow)Saved().Icon.Select("TabID = 0 AND Id = " + iconIndex)[0];
+            return (ConfigDS.IconRow)launcher.Saved().Icon.Select("TabID = 0 AND Id = " + iconIndex)[0];
         }
 
         string Png(string name, Color color)

@@ -77,20 +77,6 @@ namespace SLauncher.Tests
             Ui.Post(() => item.PerformClick());
         }
 
-        /// <summary>
-        /// Read on the UI thread, so never while the launcher saves: under Mono a save that meets a
-        /// reader empties the file and fails.
-        /// </summary>
-        static ConfigDS Saved(Launcher launcher)
-        {
-            return Ui.Call(() =>
-            {
-                ConfigDS saved = new ConfigDS();
-                saved.ReadXml(launcher.ConfigFile);
-                return saved;
-            });
-        }
-
         static void Type(string text, string button)
         {
             Forms.InputText input = Ui.OpenForm<Forms.InputText>();
@@ -113,19 +99,19 @@ namespace SLauncher.Tests
 
                 Pick(RightClickTab(form, 1), ResText.RenameTab);
                 Type("Tools", "Cancel");
-                Assert.Equal("Applications", Saved(launcher).Tab.Select("Id = 1")[0]["Description"]);
+                Assert.Equal("Applications", launcher.Saved().Tab.Select("Id = 1")[0]["Description"]);
                 Pick(RightClickTab(form, 1), ResText.RenameTab);
                 Type("Tools", "Ok");
                 // The input box is gone from the open forms before InputBox returns.
                 Ui.WaitFor(() => form.tabs[1].Desc == "Tools" ? "" : null);
-                Assert.Equal("Tools", Saved(launcher).Tab.Select("Id = 1")[0]["Description"]);
+                Assert.Equal("Tools", launcher.Saved().Tab.Select("Id = 1")[0]["Description"]);
 
                 Pick(RightClickTab(form, 0), ResText.RemoveTab);
                 Ui.Answer("No");
-                Assert.Equal(2, Saved(launcher).Tab.Count);
+                Assert.Equal(2, launcher.Saved().Tab.Count);
                 Pick(RightClickTab(form, 0), ResText.RemoveTab);
                 Ui.Answer("Yes");
-                ConfigDS saved = Ui.WaitFor(() => Saved(launcher).Tab.Count == 1 ? Saved(launcher) : null);
+                ConfigDS saved = Ui.WaitFor(() => launcher.Saved().Tab.Count == 1 ? launcher.Saved() : null);
                 Assert.Equal("Tools", saved.Tab[0].Description);
                 Assert.Equal(0, saved.Tab[0].Id);
 
@@ -153,7 +139,7 @@ namespace SLauncher.Tests
                 Assert.Equal(1, Ui.Call(() => form.tabs.Length));
                 Assert.Equal(0, Ui.Call(() => form.tabs[0].Id));
                 Assert.Equal(x, Ui.Call(() => form.tabs[0].X));
-                ConfigDS saved = Saved(launcher);
+                ConfigDS saved = launcher.Saved();
                 Assert.Equal(desc, saved.Tab[0].Description);
                 Assert.Equal(0, saved.Tab[0].Id);
                 Assert.Equal(x, saved.Tab[0].TabX);
@@ -220,7 +206,7 @@ namespace SLauncher.Tests
                 Assert.Equal(ResText.RemoveItem, Ui.Answer("OK"));
                 Ui.WaitFor(() => form.tabs[form.tabIndex].IconCount == count - 1 ? "removed" : null);
                 Assert.False(File.Exists(link));
-                Assert.Equal(count - 1, Saved(launcher).Icon.Select("TabID = " + Ui.Call(() => form.tabIndex)).Length);
+                Assert.Equal(count - 1, launcher.Saved().Icon.Select("TabID = " + Ui.Call(() => form.tabIndex)).Length);
             }
         }
 
@@ -312,7 +298,7 @@ namespace SLauncher.Tests
 
                 Pick(Click(form, MouseButtons.Right, empty, y, "menuLauncher"), ResText.LockTabs);
                 Ui.WaitFor(() => form.menuLockTabs.Checked ? "checked" : null);
-                Assert.True(Saved(launcher).Config[0].LockTabs);
+                Assert.True(launcher.Saved().Config[0].LockTabs);
 
                 Pick(Click(form, MouseButtons.Right, empty, y, "menuLauncher"), ResText.About);
                 Forms.About about = Ui.OpenForm<Forms.About>();
@@ -345,7 +331,7 @@ namespace SLauncher.Tests
 
                 Pick(RightClickItem(form, 0), ResText.BrowseFolder);
                 Ui.WaitFor(() => form.tabs[form.tabIndex].Icons[0].FolderBrowse ? "on" : null);
-                Assert.True(Saved(launcher).Icon.Select("TabID = " + Ui.Call(() => form.tabIndex) + " AND Id = 0")[0]["FolderBrowse"].Equals(true));
+                Assert.True(launcher.Saved().Icon.Select("TabID = " + Ui.Call(() => form.tabIndex) + " AND Id = 0")[0]["FolderBrowse"].Equals(true));
 
                 Click(form, MouseButtons.Left, Ui.Call(() => (int)form.tabs[form.tabIndex].Icons[0].X + 2), Ui.Call(() => (int)(float)Get(form, "iconsY") + 2), null);
                 Forms.MiniBrowser browser = Ui.OpenForm<Forms.MiniBrowser>();

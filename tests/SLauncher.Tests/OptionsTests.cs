@@ -46,13 +46,6 @@ namespace SLauncher.Tests
             return options;
         }
 
-        static ConfigDS Saved(Launcher launcher)
-        {
-            ConfigDS saved = new ConfigDS();
-            saved.ReadXml(launcher.ConfigFile);
-            return saved;
-        }
-
         /// <summary>
         /// Without Tahoma the pages are laid out larger than designed; each control must still lie
         /// within its parent, up to the window.
@@ -99,7 +92,7 @@ namespace SLauncher.Tests
                 Assert.False(launcher.Form.autoOpen);
                 Assert.Equal(40, launcher.Form.autoHideDelay);
                 Assert.False(launcher.Form.autoTabChangeOpen);
-                ConfigDS saved = Saved(launcher);
+                ConfigDS saved = launcher.Saved();
                 Assert.False(saved.Config[0].AutoOpen);
                 Assert.Equal(40, saved.Config[0].AutoHideDelay);
                 Assert.False(saved.Config[0].AutoTabChange);
@@ -140,7 +133,7 @@ namespace SLauncher.Tests
                     });
 
                     Assert.Equal("it", Languages.ResText.Culture.Name);
-                    Assert.Equal("IT", Saved(launcher).Config[0].Language);
+                    Assert.Equal("IT", launcher.Saved().Config[0].Language);
                 }
                 finally
                 {
@@ -195,7 +188,7 @@ namespace SLauncher.Tests
                 Assert.Equal(3, launcher.Form.tabCount);
                 Assert.Equal("Player", launcher.Form.tabs[2].Desc);
                 Assert.Equal(FrmLauncher.TabTypeEnum.Player, launcher.Form.tabs[2].TabType);
-                ConfigDS saved = Saved(launcher);
+                ConfigDS saved = launcher.Saved();
                 Assert.Equal(3, saved.Tab.Count);
                 Assert.Equal(new[] { "Remove", "Stop", "Pause", "Previous", "Next" }, saved.Icon.Select("TabID = 2").Cast<ConfigDS.IconRow>().Select(i => i.Run));
             }
@@ -456,7 +449,7 @@ namespace SLauncher.Tests
                 });
 
                 Assert.False(launcher.Form.showIconDesc);
-                Assert.False(Saved(launcher).Config[0].ShowIconDesc);
+                Assert.False(launcher.Saved().Config[0].ShowIconDesc);
             }
         }
 
@@ -485,7 +478,7 @@ namespace SLauncher.Tests
                     Assert.Equal(button == "butCancel_Click", File.Exists(FrmLauncher.ConfigPathFullExe));
                 }
                 Assert.Equal(FrmLauncher.ConfigPathFull, DBTools.mFilePath);
-                Assert.False(Saved(launcher).Config[0].ConfigOnExe);
+                Assert.False(launcher.Saved().Config[0].ConfigOnExe);
             }
         }
 

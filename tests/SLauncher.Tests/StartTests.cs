@@ -19,8 +19,7 @@ namespace SLauncher.Tests
                 launcher.ChooseLanguage();
                 FrmLauncher form = launcher.Loaded();
 
-                ConfigDS saved = new ConfigDS();
-                saved.ReadXml(launcher.ConfigFile);
+                ConfigDS saved = launcher.Saved();
                 Assert.Equal("EN", saved.Config[0].Language);
                 Assert.Equal(new[] { "Internet", "Applications" }, new[] { saved.Tab[0].Description, saved.Tab[1].Description });
                 Assert.Equal(2, form.tabs.Length);
@@ -66,8 +65,7 @@ namespace SLauncher.Tests
                 FrmLauncher form = launcher.Loaded();
 
                 Assert.Equal(2, form.tabs.Length);
-                ConfigDS saved = new ConfigDS();
-                saved.ReadXml(launcher.ConfigFile);
+                ConfigDS saved = launcher.Saved();
                 Assert.Equal(2, saved.Tab.Count);
             }
         }

@@ -124,6 +124,20 @@ namespace SLauncher.Tests
         public string ConfigFile { get { return FrmLauncher.ConfigPathFull; } }
 
         /// <summary>
+        /// The saved configuration, read on the UI thread, so never while the launcher saves: under
+        /// Mono a save that meets a reader empties the file and fails.
+        /// </summary>
+        public DataSets.ConfigDS Saved()
+        {
+            return Ui.Call(() =>
+            {
+                DataSets.ConfigDS saved = new DataSets.ConfigDS();
+                saved.ReadXml(ConfigFile);
+                return saved;
+            });
+        }
+
+        /// <summary>
         /// Starts the launcher; the caller answers the dialogs it shows, then calls Loaded.
         /// </summary>
         public void Start()
